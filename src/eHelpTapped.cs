@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eHelpTapped : MonoBehaviour {
+
+	void OnClick () {
+        // Opens help.
+        cOptions.GotoHelp();
+	}
+}

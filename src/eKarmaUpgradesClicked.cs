@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eKarmaUpgradesClicked : MonoBehaviour
+{
+    void OnClick()
+    {
+        cCoinLab.SetTab(UpgradeType.Karma);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eNotificationsOff : MonoBehaviour {
+	
+	void OnClick () {
+        // Turns notifications off.
+        cOptions.NotificationsOff();
+	}
+}

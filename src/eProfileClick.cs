@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class eProfileClick : MonoBehaviour
+{
+	void OnClick ()
+	{
+		cMainMenu.ShowUserProfile();
+
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class eRotateParrot : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+        
+        // Need to set object's Y axis angle to positive 90 degrees.  The x and z angles do not change.
+        transform.rotation = Quaternion.AngleAxis(90, Vector3.up);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+}

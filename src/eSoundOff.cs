@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eSoundOff : MonoBehaviour {
+
+	void OnClick () {
+        // Turns sound off.
+        cOptions.SoundOff();
+	}
+}

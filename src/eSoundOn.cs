@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eSoundOn : MonoBehaviour {
+
+	void OnClick () {
+        // Turns sound on.
+        cOptions.SoundOn();
+	}
+}

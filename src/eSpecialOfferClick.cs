@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class eSpecialOfferClick : MonoBehaviour {
+
+	void OnClick () {
+	   cHudDialogs.ShowSpecialOfferDialog ();
+	}
+}

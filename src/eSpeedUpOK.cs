@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class eSpeedUpOK : MonoBehaviour
+{
+    /// <summary>
+    /// Clicking does nothing.
+    /// </summary>
+    void OnClick()
+    {
+    }
+}

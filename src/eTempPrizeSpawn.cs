@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class eTempPrizeSpawn : MonoBehaviour
+{
+    void OnClick()
+    {
+        // Spawns a prize each time it is clicked.
+        cSpawner.SpawnPrize();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class eTutorialClick : MonoBehaviour {
+
+	
+	void OnClick () {
+		
+		// Opens the tutorial video link.
+		Application.OpenURL (gSimulation.tutorialVideoUrl);
+	}
+}

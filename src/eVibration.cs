@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class eVibration : MonoBehaviour {
+
+	/// <summary>
+	/// Toggles vibration on or off.
+	/// </summary>
+	void OnClick () {
+        cOptions.ToggleVibration();
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class eWhatsNewCloseClick : MonoBehaviour {
+
+	void OnClick()
+    {
+        // Closes the what's-new dialog.
+        cOptions.CloseWhatsNewDialog();
+	}
+}
