@@ -23,7 +23,7 @@ public class CommonSettingsService : MonoBehaviour
 
 	private void DownloadSettings()
 	{
-		if (!cUtils.IsNetWorkAvailable ())
+		if (!MS.Utility.Utils.IsNetWorkAvailable())
 			return;
 		
 		string dataUrl = "https://settings.example/settings_common.txt";

@@ -276,43 +276,6 @@ public struct mPoolPrize
 
 #endregion
 
-#region EtcClasses
-
-public struct MSShopTranResult
-{
-	/// <summary>
-	/// Error codes for errorCode; 0 is not assigned to any of them.
-	/// </summary>
-	public const int ERROR_PURCHASE_FAILED = 1;
-	public const int ERROR_QUERY_FAILED = 2;
-	public const int ERROR_GOOGLE_BILLING = 3;
-	
-	public string productId;
-	public string errorMessage;
-	public int errorCode;
-}
-
-#endregion
-
-#region PublisherSDKExplicitHandlersDelegates
-
-public delegate void PurchasesDisabled();
-public delegate void NetworkUnvailable();
-public delegate void PurchaseCanceled();
-public delegate void PurchaseFailed(MSShopTranResult result);
-public delegate void PurchaseSuccess(MSShopTranResult result);
-
-#endregion
-
-#region PublisherSDKExplicitHandlersInterface
-
-public interface MSShopProcInterface
-{
-	bool ArePurchasesEnabled();
-	void StartPurchase(string productId);
-	void QueryProducts(string[] productIds);
-}
-#endregion
 /// <summary>
 /// Fairy is the placement used for flying box rewards as well as videos.
 /// </summary>
@@ -324,7 +287,8 @@ public enum AdPlacement
 	SpinUI,
 	SlotUI,
 	GetMoreHUD,
-	Fairy
+	Fairy,
+	FreeShopPotions
 }
 
 #region AmazonSDK

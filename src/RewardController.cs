@@ -58,7 +58,7 @@ public class RewardController : MonoBehaviour
 		{
 		case RewardType.Bucks:
 			// Throws KeyNotFoundException if the table was never filled for this type.
-			cData.AddBucks(_rewardDict[rewardType]);
+			cData.AddDollars(_rewardDict[rewardType]);
 			break;
 
 		case RewardType.Coins:

@@ -15,13 +15,13 @@ public class StartScene : MonoBehaviour
 
 	public void LiveClicked()
 	{
-		gConstants.BUILD_ENVIRONMENT_ID = BuildEnvironment.Live;
+		gConstants.BUILD_ENVIRONMENT_ID = (int)BuildEnvironment.Live;
         Application.LoadLevel("SceneLoading");
 	}
 	
 	public void StagingClicked()
 	{
-		gConstants.BUILD_ENVIRONMENT_ID = BuildEnvironment.Staging;
+		gConstants.BUILD_ENVIRONMENT_ID = (int)BuildEnvironment.Staging;
         Application.LoadLevel("SceneLoading");
 	}
 }

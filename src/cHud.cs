@@ -853,7 +853,7 @@ public static class cHud
 		NGUITools.SetActive(refs.prizeBarGlow, num >= 0.8f);
 		// The visibility flag is set to true just before it is read, so the show branch always
 		// runs.
-		cMasterPrefs.Instance.SetHudPrizeVisible(cMasterPrefs.Instance.TableId, visible: true);
+		cMasterPrefs.Instance.SetHudPrizeVisible(cMasterPrefs.Instance.TableId, val: true);
 		if (cMasterPrefs.Instance.GetHudPrizeVisible(cMasterPrefs.Instance.TableId))
 		{
 			ShowNextPrizeOnFillBar2D();

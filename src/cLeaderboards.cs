@@ -35,7 +35,7 @@ public static class cLeaderboards
             cGameServiceAmazon_ = go.GetComponent<cGameServiceAmazon>();
             cGameServiceAmazon_.Initialize();
         }
-        else if (gSimulation.platform == gSimulation.Platform.Apple)
+        else if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             cGameServiceIOS_ = go.GetComponent<cGameServiceIOS>();
         }
@@ -54,7 +54,7 @@ public static class cLeaderboards
         {
             cGameServiceGoogle_.Authenticate();
         }
-        else if (gSimulation.platform == gSimulation.Platform.Apple)
+        else if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             cGameServiceIOS_.Authenticate();
         }
@@ -62,7 +62,7 @@ public static class cLeaderboards
 
     public static void ShowLeaderboard()
     {
-        if (gSimulation.platform == gSimulation.Platform.Apple)
+        if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             cGameServiceIOS_.ShowLeaderboard();
         }
@@ -78,7 +78,7 @@ public static class cLeaderboards
 
     public static void ShowAchievements()
     {
-        if (gSimulation.platform == gSimulation.Platform.Apple)
+        if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             cGameServiceIOS_.ShowAchievements();
         }
@@ -104,7 +104,7 @@ public static class cLeaderboards
             return;
         }
 
-        if (gSimulation.platform == gSimulation.Platform.Apple)
+        if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             cGameServiceIOS_.ReportScore(coinScore);
         }
@@ -124,7 +124,7 @@ public static class cLeaderboards
         {
             cGameServiceGoogle_.UnlockAchievement(id);
         }
-        else if (gSimulation.platform == gSimulation.Platform.Apple)
+        else if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             cGameServiceIOS_.UnlockAchievement(id);
         }
@@ -197,7 +197,7 @@ public static class cLeaderboards
     /// </summary>
     public static void CheckForAchievements()
     {
-        if (!cUtils.IsNetWorkAvailable() || submitAchievementInProgress)
+        if (!MS.Utility.Utils.IsNetWorkAvailable() || submitAchievementInProgress)
         {
             Debug.Log("not internet or an other achievement is inprogress........." + submitAchievementInProgress);
             return;
@@ -247,7 +247,7 @@ public static class cLeaderboards
                     submitAchievementInProgress = false;
             }
         }
-        else if (gSimulation.platform == gSimulation.Platform.Apple)
+        else if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             if (cGameServiceIOS_.IsSignedIn())
             {

@@ -96,11 +96,11 @@ public static class cMasterPrefsConverter
     }
 
     /// <summary>
-    /// Any type other than Coin or Karma, including Chip, is treated as Special.
+    /// Any type other than Chip or Karma is treated as Special.
     /// </summary>
     public static Dictionary<int, mUpgradeState> GetConvertedUpgrades(UpgradeType upgradeType_)
     {
-        if (upgradeType_ == UpgradeType.Coin)
+        if (upgradeType_ == UpgradeType.Chip)
         {
             return GetConvertedCoinUpgrades();
         }

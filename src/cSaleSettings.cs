@@ -46,7 +46,7 @@ public class cSaleSettings : MonoBehaviour
 
 	private void DownloadSettings()
 	{
-		if (!cUtils.IsNetWorkAvailable ())
+		if (!MS.Utility.Utils.IsNetWorkAvailable())
 			return;
 
 		string dataUrl = "https://settings.example/CP_Egypt/settings_" + gSimulation.platform + ".txt";

@@ -27,7 +27,7 @@ public static class cShop
     #region Public Interfaces
     public static void Initialize()
     {
-        if (gSimulation.platform == gSimulation.Platform.IOS)
+        if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             MSShopManager.InitializeIOS(productIds);
         }
@@ -440,7 +440,7 @@ public static class cShop
 
     public static void PurchasesDisabled()
     {
-        if (gSimulation.platform == gSimulation.Platform.IOS)
+        if (gSimulation.platform == gSimulation.Platform.iOS)
         {
             cHudDialogs.ShowEnableIOSPaymentsDialog();
         }

@@ -5,7 +5,7 @@ public class eFBConnect : MonoBehaviour {
     public void OnClick() 
 	{
         // Without a network connection login is not tried and a prompt is shown instead.
-        if (!cUtils.IsNetWorkAvailable())
+        if (!MS.Utility.Utils.IsNetWorkAvailable())
         {
             cHudDialogs.ShowInternetRequiredDlg();
             return;

@@ -26,7 +26,7 @@ public class eRateUs : MonoBehaviour
 		{
 			path = gSimulation.goodleStoreURL;
 		}
-		else if(gSimulation.platform == gSimulation.Platform.Apple)
+		else if(gSimulation.platform == gSimulation.Platform.iOS)
 		{
 			path = gSimulation.appStoreURL;
 		}else if(gSimulation.platform == gSimulation.Platform.WP8){

@@ -5,7 +5,7 @@ public class eRetriveFBState : MonoBehaviour {
     public void OnClick()
     {
         // Restoring Facebook state needs a network connection.
-        if (!cUtils.IsNetWorkAvailable())
+        if (!MS.Utility.Utils.IsNetWorkAvailable())
         {
          cHudDialogs.ShowInternetRequiredDlg();
         }

@@ -48,6 +48,11 @@ public static class gSimulation
         WindowsUniversal
     };
 
+    /// <summary>
+    /// Colour index of a prize, 0 to 2.
+    /// </summary>
+    public enum PrizeColors { green = 2 }
+
     public static string releaseVersion = "1.4.0";
     public static Platform platform = Platform.Google;
     public static string buildVersion = "32";

@@ -1,0 +1,146 @@
+// The host: the short program that does the engine's part. It loads the scenes (SceneTable.cs), runs the
+// frames, and delivers what the player and the device do, one command a line from standard input.
+// After each command it prints what changed on screen.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Program
+{
+	static Dictionary<string, string> lastScreen = new Dictionary<string, string>();
+
+	public static int Main(string[] args)
+	{
+		Engine.DataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "coin-pusher");
+		for (int i = 0; i < args.Length; i++)
+		{
+			if (args[i] == "--data") Engine.DataFolder = args[++i];
+			else if (args[i] == "--debug") Engine.DebugBuild = true;
+			else if (args[i] == "--verbose") Engine.Verbose = true;
+			else if (args[i] == "--offline") Engine.Offline = true;
+			else if (args[i] == "--seed") UnityEngine.Random.InitState(int.Parse(args[++i]));
+		}
+		SceneTable.Install();
+		Engine.Start("StartScene");
+		Run(10);
+		Report(Screen(), false);
+		string line;
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#")) continue;
+			Console.WriteLine("> " + line.Trim());
+			try { Execute(words); }
+			catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+			Report(Screen(), words[0] == "show");
+		}
+		Quit();
+		return 0;
+	}
+
+	static void Execute(string[] words)
+	{
+		switch (words[0])
+		{
+			case "frames": Run(int.Parse(words[1])); break;
+			case "wait": Run((int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FrameTime)); break;
+			case "click": Click(words[1], words.Skip(2)); break;
+			case "tap": Tap(Number(words[1]), Number(words[2])); break;
+			case "collect": Collect(words[1]); break;
+			case "pause": Engine.Broadcast("OnApplicationPause", true); Run(1); break;
+			case "resume": Engine.Broadcast("OnApplicationPause", false); Run(1); break;
+			case "back": Input.PressKey(KeyCode.Escape); Run(1); break;
+			case "quit": Engine.QuitRequested = true; break;
+			case "show": break;
+			default: Console.WriteLine("unknown command: " + words[0]); break;
+		}
+	}
+
+	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	static void Run(int frames)
+	{
+		for (int i = 0; i < frames && !Engine.QuitRequested; i++) Engine.Frame();
+	}
+
+	/// <summary>Runs frames until a scene the command asked for has loaded and started.</summary>
+	static void Settle()
+	{
+		Run(1);
+		if (Engine.LoadingLevel) Run(1);
+		Run(1);
+	}
+
+	/// <summary>A button carrying TYPE is clicked: OnClick, or METHOD as a UIButtonMessage sends it.</summary>
+	static void Click(string target, IEnumerable<string> fields)
+	{
+		string[] parts = target.Split('.');
+		Type type = typeof(cAppManager).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no behaviour " + parts[0]);
+		MonoBehaviour button = Engine.LiveObjects.Where(o => o.activeInHierarchy)
+			.SelectMany(o => o.GetComponentsInChildren<MonoBehaviour>()).FirstOrDefault(b => b.GetType() == type);
+		if (button == null) button = (MonoBehaviour)Engine.Placeholder(type.Name).AddComponent(type);
+		foreach (string field in fields)
+		{
+			string[] kv = field.Split('=', 2);
+			FieldInfo f = type.GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+				?? throw new ArgumentException("no field " + kv[0]);
+			f.SetValue(button, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, CultureInfo.InvariantCulture));
+		}
+		Engine.Send(button, parts.Length > 1 ? parts[1] : "OnClick");
+		Settle();
+	}
+
+	/// <summary>The player taps the table at world x, z: the tap falls through the UI to the table.</summary>
+	static void Tap(float x, float z)
+	{
+		Input.mousePosition = new Vector3(x, z, 0);
+		if (UICamera.fallThrough != null) UICamera.fallThrough.SendMessage("OnClick", null);
+		Settle();
+	}
+
+	/// <summary>The oldest object on the table with the tag reaches the collect zone.</summary>
+	static void Collect(string tag)
+	{
+		GameObject item = Engine.LiveObjects.Where(o => o.tag == tag && o.activeInHierarchy && o.transform.parent == null && o.name.EndsWith("(Clone)"))
+			.FirstOrDefault() ?? throw new ArgumentException("nothing tagged " + tag + " on the table");
+		eObjectCollected zone = Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<eObjectCollected>()).First();
+		Engine.Send(zone, "OnTriggerEnter", item.GetComponent<Collider>());
+		Settle();
+	}
+
+	static void Quit()
+	{
+		Engine.Broadcast("OnApplicationQuit");
+		PlayerPrefs.Save();
+	}
+
+	/// <summary>The screen as text: scene, screen, dialog, and each active label by name.</summary>
+	static Dictionary<string, string> Screen()
+	{
+		Dictionary<string, string> screen = new Dictionary<string, string>
+		{
+			["scene"] = Engine.LoadedLevel,
+			["screen"] = cAppManager.dataLoaded ? cUI.activeId.ToString() : "loading",
+			["dialog"] = cHudDialogs.currentDialogId.ToString(),
+		};
+		foreach (GameObject go in Engine.LiveObjects.Where(o => o.activeInHierarchy && o.transform.parent == null))
+			foreach (UILabel label in go.GetComponentsInChildren<UILabel>())
+				if (!string.IsNullOrEmpty(label.text)) screen[ScreenPath(label.transform)] = label.text.Replace("\n", " ");
+		return screen;
+	}
+
+	static string ScreenPath(Transform t) { return t.parent == null ? t.gameObject.name : ScreenPath(t.parent) + "/" + t.gameObject.name; }
+
+	static void Report(Dictionary<string, string> screen, bool all)
+	{
+		foreach (KeyValuePair<string, string> kv in screen.OrderBy(kv => kv.Key.Contains('/')).ThenBy(kv => kv.Key))
+			if (all || !lastScreen.TryGetValue(kv.Key, out string old) || old != kv.Value) Console.WriteLine(kv.Key + ": " + kv.Value);
+		if (!all)
+			foreach (string gone in lastScreen.Keys.Where(k => !screen.ContainsKey(k)).OrderBy(k => k)) Console.WriteLine(gone + ": (gone)");
+		lastScreen = screen;
+	}
+}

@@ -1,0 +1,116 @@
+// The host's scene table. Scenes are not written here: each scene is the list of its root objects and
+// the behaviours on them, as the game's code finds them. Every object is a blank placeholder (see the
+// engine stand-in); only what the code needs beyond that (prefab names and tags, colliders, kept
+// objects) is set here.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class SceneTable
+{
+	static readonly Dictionary<string, Action> table = new Dictionary<string, Action>
+	{
+		["StartScene"] = () => Add<StartScene>("StartScene"),
+		["SceneLoading"] = BuildLoading,
+		["SceneJungle"] = BuildJungle,
+	};
+
+	public static void Install()
+	{
+		Engine.SceneNames.Add("StartScene");
+		Engine.SceneNames.AddRange(Enum.GetNames(typeof(Scenes)));
+		Engine.SceneBuilder = name =>
+		{
+			if (table.TryGetValue(name, out Action build)) build();
+			else Debug.LogError("The scene table has no scene " + name);
+		};
+	}
+
+	static T Add<T>(string name) where T : Component
+	{
+		return Engine.Placeholder(name).AddComponent<T>();
+	}
+
+	/// <summary>An object that survives scene loads, as the boot scenes mark theirs.</summary>
+	static T Kept<T>(string name) where T : Component
+	{
+		T c = Add<T>(name);
+		UnityEngine.Object.DontDestroyOnLoad(c.gameObject);
+		return c;
+	}
+
+	static void BuildLoading()
+	{
+		Add<cMasterPrefs>("MasterPrefs");
+		Add<AppstateHelper>("permanentUI");
+		Kept<pAudioReferences>("AudioReferences").gameObject.AddComponent<AudioSource>();
+		Kept<cGameServiceGoogle>("GameServices");
+		Add<cFBStateManager>("FBStateManager");
+		Kept<cAdsManager>("AdsManager");
+		Add<RewardController>("RewardController");
+		Kept<SceneSwitchHandler>("SceneSwitchHandler");
+		Kept<eEconomyUpdate>("EconomyUpdate");
+		Kept<cSaleSettings>("SaleSettings");
+		Kept<CommonSettingsService>("CommonSettings");
+		Kept<GCMManager>("GCMManager");
+		Add<eLoadingSceneHelper>("LoadingSceneHelper");
+	}
+
+	static void BuildJungle()
+	{
+		pInactiveReferences refs = Add<pInactiveReferences>("InactiveReferences");
+		Prefab(refs.coinSmall, "Basic", "smallCoin");
+		Prefab(refs.coinTypeBonus, "Bonus", "bonusCoin");
+		Prefab(refs.coinTypeXP, "XP", "xpCoin");
+		Prefab(refs.coinTypeMagnet, "Magnet", "magnetCoin");
+		Prefab(refs.coinTypeKarma, "Karma", "karmaCoin");
+		Prefab(refs.coinTypeBlitz, "Blitz", "blitzCoin");
+		Prefab(refs.coinTypeComet, "Comet", "cometCoin");
+		Prefab(refs.coinTypeSidePortal, "Portal", "portalCoin");
+		Prefab(refs.coinTypePrize, "Prize", "prizeCoin");
+		Prefab(refs.coinTypePremium, "Premium", "premiumCoin");
+		Prefab(refs.coinTypeJoker, "Jester", "jokerCoin");
+		Prefab(refs.coinTypeBurnt, "Burnt", "burntCoin");
+		Prefab(refs.coin25, "coins_25", "coin25");
+		Prefab(refs.potion, "potion", "potion");
+		Prefab(refs.spinToken, "SpinToken", "spinToken");
+		string[] prizes = { "candy", "puppy", "boomBox", "chocolates", "penguin", "clock", "panda", "car", "monkey", "jester" };
+		List<GameObject>[] lists = { refs.prizeOne, refs.prizeTwo, refs.prizeThree, refs.prizeFour, refs.prizeFive,
+			refs.prizeSix, refs.prizeSeven, refs.prizeEight, refs.prizeNine, refs.prizeTen };
+		for (int id = 1; id <= 10; id++)
+			for (int color = 0; color < 3; color++)
+			{
+				GameObject prize = Engine.Placeholder(id + "_" + prizes[id - 1] + "_" + (char)('a' + color), refs.transform);
+				prize.tag = "prize";
+				pOriginalPrizeState state = prize.AddComponent<pOriginalPrizeState>();
+				state.id = id;
+				state.color = color;
+				lists[id - 1].Add(prize);
+			}
+		refs.collectZone.AddComponent<eObjectCollected>();
+		refs.portalCollectZone.AddComponent<ePortalCoinCollected>();
+
+		GameObject dropZone = Engine.Placeholder("DropZone");
+		dropZone.tag = "dropZonePlate";
+		dropZone.layer = 10;
+		dropZone.transform.position = new Vector3(-2.8f, 0f, -1.5f);
+		dropZone.transform.localScale = new Vector3(6f, 0.2f, 6f);
+		dropZone.AddComponent<BoxCollider>();
+		Add<cInput>("Input");
+
+		Add<pUIMainHudReferences>("UIMainHudReferences");
+		Add<pUIHudDialogReferences>("UIHudDialogReferences");
+		Add<eventsRefs>("EventsRefs");
+		Add<pFireworksReferences>("FireworksReferences");
+		Add<cTableFence>("TableFence");
+		Engine.Placeholder("MainGameCamera");
+		Add<eMainSceneHelper>("MainSceneHelper");
+	}
+
+	/// <summary>A prefab is an object of the scene's references; its name is what the save records.</summary>
+	static void Prefab(GameObject prefab, string name, string tag)
+	{
+		prefab.name = name;
+		prefab.tag = tag;
+	}
+}

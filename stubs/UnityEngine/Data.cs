@@ -1,0 +1,144 @@
+// Stand-in for the Unity engine (UnityEngine): PlayerPrefs kept in a file in the player's data folder
+// (saved by Save() and at quit), Resources read from the Resources folder beside the build (text files
+// are TextAssets; a prefab, which is art, is a blank placeholder), and WWW doing real HTTP. Each outside
+// host is reached only when the GAME_HOSTS setting ("name=127.0.0.1:port,...") maps it to this machine;
+// an unmapped host fails as it would offline.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text.Json;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, object> values;
+
+		static string FilePath { get { return Path.Combine(Engine.DataFolder, "PlayerPrefs.json"); } }
+
+		static Dictionary<string, object> Values
+		{
+			get
+			{
+				if (values != null) return values;
+				values = new Dictionary<string, object>();
+				if (File.Exists(FilePath))
+					foreach (JsonProperty p in JsonDocument.Parse(File.ReadAllText(FilePath)).RootElement.EnumerateObject())
+						values[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString()
+							: p.Value.TryGetInt32(out int i) && !p.Value.GetRawText().Contains('.') ? (object)i : (float)p.Value.GetDouble();
+				return values;
+			}
+		}
+
+		public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
+		public static float GetFloat(string key, float defaultValue) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
+		public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
+		public static void SetInt(string key, int value) { Values[key] = value; }
+		public static void SetFloat(string key, float value) { Values[key] = value; }
+		public static void SetString(string key, string value) { Values[key] = value ?? ""; }
+		public static void DeleteKey(string key) { Values.Remove(key); }
+
+		public static void Save()
+		{
+			Directory.CreateDirectory(Engine.DataFolder);
+			Dictionary<string, object> written = Values.ToDictionary(p => p.Key, p => p.Value is float f ? (object)(double)f : p.Value);
+			File.WriteAllText(FilePath, JsonSerializer.Serialize(written, new JsonSerializerOptions { WriteIndented = true }));
+		}
+	}
+
+	public class TextAsset : Object
+	{
+		public TextAsset(string text) { this.text = text; }
+
+		public string text { get; }
+
+		public override string ToString() { return text; }
+	}
+
+	public static class Resources
+	{
+		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+		public static Object Load(string path)
+		{
+			if (loaded.TryGetValue(path, out Object found)) return found;
+			string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path) ?? "");
+			string file = Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+			Object asset;
+			if (file != null) asset = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
+			else
+			{
+				GameObject prefab = Engine.Placeholder(Path.GetFileName(path));
+				prefab.asset = true;
+				asset = prefab;
+			}
+			return loaded[path] = asset;
+		}
+
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+	}
+
+	public sealed class AssetBundle : Object
+	{
+		public Object mainAsset { get; internal set; }
+
+		public void Unload(bool unloadAllLoadedObjects) { }
+	}
+
+	public sealed class Caching
+	{
+		public static bool ready { get { return true; } }
+	}
+
+	public class WWW : IDisposable
+	{
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		readonly Task<string> request;
+		string failure;
+
+		public WWW(string url)
+		{
+			string target = Route(url);
+			if (target == null) failure = "Could not resolve host: " + new Uri(url).Host;
+			else request = client.GetStringAsync(target);
+		}
+
+		/// <summary>Maps an outside host to this machine by the GAME_HOSTS setting; null when it is not mapped.</summary>
+		static string Route(string url)
+		{
+			Uri uri = new Uri(url);
+			foreach (string pair in (Environment.GetEnvironmentVariable("GAME_HOSTS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] parts = pair.Split('=');
+				if (parts.Length == 2 && parts[0].Trim() == uri.Host)
+					return uri.Scheme + "://" + parts[1].Trim() + uri.PathAndQuery;
+			}
+			return uri.IsLoopback ? url : null;
+		}
+
+		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+
+		public bool isDone { get { return request == null || request.IsCompleted; } }
+
+		public string error
+		{
+			get
+			{
+				if (failure != null || request == null) return failure;
+				return request.IsFaulted ? request.Exception.GetBaseException().Message : null;
+			}
+		}
+
+		public string text { get { return isDone && error == null ? request.Result : ""; } }
+
+		public AssetBundle assetBundle
+		{
+			get { return error == null && isDone ? new AssetBundle { mainAsset = new TextAsset(text) } : null; }
+		}
+
+		public void Dispose() { }
+	}
+}
