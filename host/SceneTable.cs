@@ -2,33 +2,60 @@
 // the behaviours on them, as the game's code finds them. Every object is a blank placeholder (see the
 // engine stand-in); only what the code needs beyond that (prefab names and tags, colliders, kept
 // objects) is set here.
+// Each scene is a method Build<SceneName>; scenes other than the boot scenes and the table are in
+// files of their own (host/Scene*.cs).
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
-public static class SceneTable
+public static partial class SceneTable
 {
-	static readonly Dictionary<string, Action> table = new Dictionary<string, Action>
-	{
-		["StartScene"] = () => Add<StartScene>("StartScene"),
-		["SceneLoading"] = BuildLoading,
-		["SceneJungle"] = BuildJungle,
-	};
-
 	public static void Install()
 	{
 		Engine.SceneNames.Add("StartScene");
 		Engine.SceneNames.AddRange(Enum.GetNames(typeof(Scenes)));
 		Engine.SceneBuilder = name =>
 		{
-			if (table.TryGetValue(name, out Action build)) build();
+			MethodInfo build = typeof(SceneTable).GetMethod("Build" + name, BindingFlags.Static | BindingFlags.NonPublic);
+			if (build != null) build.Invoke(null, null);
 			else Debug.LogError("The scene table has no scene " + name);
 		};
+	}
+
+	static void BuildStartScene()
+	{
+		Add<StartScene>("StartScene");
 	}
 
 	static T Add<T>(string name) where T : Component
 	{
 		return Engine.Placeholder(name).AddComponent<T>();
+	}
+
+	/// <summary>
+	/// Puts the named fields' objects under the group's object, as the scene nests a dialog's parts,
+	/// so they show only while the group is active.
+	/// </summary>
+	static void Nest(Component refs, string group, params string[] parts)
+	{
+		Transform parent = Part(refs, group).transform;
+		foreach (string part in parts) Part(refs, part).transform.parent = parent;
+	}
+
+	static GameObject Part(Component refs, string field)
+	{
+		object value = refs.GetType().GetField(field).GetValue(refs);
+		return value as GameObject ?? ((Component)value).gameObject;
+	}
+
+	/// <summary>A scene's screen helper with its references object as a child, as screens find theirs.</summary>
+	static TRefs Screen<THelper, TRefs>(string refsName) where THelper : Component where TRefs : Component
+	{
+		GameObject helper = Engine.Placeholder(typeof(THelper).Name);
+		TRefs refs = Engine.Placeholder(refsName, helper.transform).AddComponent<TRefs>();
+		helper.AddComponent<THelper>();
+		return refs;
 	}
 
 	/// <summary>An object that survives scene loads, as the boot scenes mark theirs.</summary>
@@ -39,10 +66,12 @@ public static class SceneTable
 		return c;
 	}
 
-	static void BuildLoading()
+	static void BuildSceneLoading()
 	{
 		Add<cMasterPrefs>("MasterPrefs");
-		Add<AppstateHelper>("permanentUI");
+		AppstateHelper permanent = Add<AppstateHelper>("permanentUI");
+		Nest(permanent, "crashDialogue", "crashLabel");
+		Nest(permanent, "purchaseDlgGroup", "purchaseTxtError", "purchaseTxtInternet", "purchaseTxtSettings", "purchaseTxtLoginGoogle");
 		Kept<pAudioReferences>("AudioReferences").gameObject.AddComponent<AudioSource>();
 		Kept<cGameServiceGoogle>("GameServices");
 		Add<cFBStateManager>("FBStateManager");
@@ -56,7 +85,7 @@ public static class SceneTable
 		Add<eLoadingSceneHelper>("LoadingSceneHelper");
 	}
 
-	static void BuildJungle()
+	static void BuildSceneJungle()
 	{
 		pInactiveReferences refs = Add<pInactiveReferences>("InactiveReferences");
 		Prefab(refs.coinSmall, "Basic", "smallCoin");
@@ -99,7 +128,19 @@ public static class SceneTable
 		Add<cInput>("Input");
 
 		Add<pUIMainHudReferences>("UIMainHudReferences");
-		Add<pUIHudDialogReferences>("UIHudDialogReferences");
+		pUIHudDialogReferences dialogs = Add<pUIHudDialogReferences>("UIHudDialogReferences");
+		Nest(dialogs, "dlgLevelUpGroup", "lblLevel", "offlineRegen", "regenMax", "reward1Potion", "reward1Coin", "reward1Token", "reward1Chip",
+			"reward2Potion", "reward2Coin", "reward2Token", "reward2Chip");
+		Nest(dialogs, "dlgNeedCoinsGroup", "needCoinsDlgController");
+		Nest(dialogs, "welcomeDialogGroup", "earnedCoins", "level", "currentCoins", "xpToNextLevel", "regenLimit", "bucksWelcomeBack",
+			"goldbarsWelcomeBack", "spin_reward", "spin_no_reward", "spinCountLbl", "eventAward");
+		Nest(dialogs, "starterPackSaleOffer", "starterPackTimer");
+		Nest(dialogs, "instantKarmaDialogGroup", "tornadoLockBtn", "tornadoUnLockBtn", "instantKarmaCount", "freeInstantKarmaCount",
+			"instantKarmaFreeTries", "instantKarmaCannonBtn", "instantKarmaShieldBtn", "instantCoinQuakeBtn", "instantTornadoBtn",
+			"instantKarmaDozerBtn", "instantKarmaBuyBtn", "instantKarmaDlgCount");
+		Nest(dialogs, "menuDlgGroup", "MenuRefs");
+		Nest(dialogs, "fbRetriveDlgGroup", "fbRetriveLevel");
+		Nest(dialogs, "fbLoadinglgGroup", "fbError", "fbErrorTitle", "fbDlgOKBtn", "fbDlgLoadingAnim");
 		Add<eventsRefs>("EventsRefs");
 		Add<pFireworksReferences>("FireworksReferences");
 		Add<cTableFence>("TableFence");
