@@ -118,7 +118,7 @@ public static class Program
 		PlayerPrefs.Save();
 	}
 
-	/// <summary>The screen as text: scene, screen, dialog, and each active label by name.</summary>
+	/// <summary>The screen as text: scene, screen, dialog, each active label by name and each bar's fill.</summary>
 	static Dictionary<string, string> Screen()
 	{
 		Dictionary<string, string> screen = new Dictionary<string, string>
@@ -128,8 +128,12 @@ public static class Program
 			["dialog"] = cHudDialogs.currentDialogId.ToString(),
 		};
 		foreach (GameObject go in Engine.LiveObjects.Where(o => o.activeInHierarchy && o.transform.parent == null))
+		{
 			foreach (UILabel label in go.GetComponentsInChildren<UILabel>())
 				if (!string.IsNullOrEmpty(label.text)) screen[ScreenPath(label.transform)] = label.text.Replace("\n", " ");
+			foreach (UIFilledSprite bar in go.GetComponentsInChildren<UIFilledSprite>())
+				screen[ScreenPath(bar.transform)] = Math.Round(bar.fillAmount * 100) + "%";
+		}
 		return screen;
 	}
 

@@ -61,6 +61,7 @@ public static class cHudDialogs
 			case mHudDialogs.DialogId.feedbackDialog: return refs.FeedbackDlg;
 			case mHudDialogs.DialogId.starterPackSaleDialog: return refs.starterPackSaleOffer;
 			case mHudDialogs.DialogId.adsConfirmationDialog: return refs.AdsConfirmationDlg;
+			case mHudDialogs.DialogId.Menu: return refs.menuDlgGroup;
 			case mHudDialogs.DialogId.videoNotAvailable: return permanentRefs.FreeShopAdsNotAvailableDlgGrp;
 			case mHudDialogs.DialogId.rewardNotAvailable: return permanentRefs.FreeShopAdsNotAvailableDlgGrp;
 			default: return null;

@@ -11,7 +11,7 @@ public class LaunchTests
 			Assert.Contains("scene: SceneJungle", first);
 			Assert.Contains("UIMainHudReferences/coinText: 100", first);
 			Assert.Contains("UIMainHudReferences/levelText: 1", first);
-			Assert.Contains("UIMainHudReferences/coinText: 98", first);
+			Assert.Contains("coinText: 98\n", Player.After(first, 3));
 
 			string second = player.Play("show");
 			Assert.Contains("screen: mainMenu", second);

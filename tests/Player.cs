@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.Json.Nodes;
 using Xunit;
 
 /// <summary>
@@ -34,6 +35,33 @@ public sealed class Player : IDisposable
 			Assert.DoesNotContain("Exception", errors + output);
 			return output;
 		}
+	}
+
+	/// <summary>What the screen printed after the command of that number (0: at start).</summary>
+	public static string After(string screen, int command)
+	{
+		return screen.Split("\n> ")[command] + "\n";
+	}
+
+	/// <summary>Between two plays: changes the saved prefs (kinds "ints", "floats", "strings").</summary>
+	public void EditSave(Action<JsonObject> edit)
+	{
+		string file = Path.Combine(DataFolder, "PlayerPrefs.json");
+		JsonObject prefs = JsonNode.Parse(File.ReadAllText(file)).AsObject();
+		edit(prefs);
+		File.WriteAllText(file, prefs.ToJsonString());
+	}
+
+	/// <summary>Between two plays: puts the named prefabs on the saved table, as if they had landed there.</summary>
+	public void PutOnTable(params string[] prefabNames)
+	{
+		EditSave(prefs =>
+		{
+			JsonArray items = JsonNode.Parse((string)prefs["strings"]["MPK_JUNGLE_TABLE_ITEMS"]).AsArray();
+			foreach (string name in prefabNames)
+				items.Add(new JsonObject { ["prefabName"] = name, ["px"] = -3, ["py"] = 0, ["pz"] = 2, ["rw"] = 1 });
+			prefs["strings"]["MPK_JUNGLE_TABLE_ITEMS"] = items.ToJsonString();
+		});
 	}
 
 	public void Dispose()

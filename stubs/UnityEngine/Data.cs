@@ -19,6 +19,7 @@ namespace UnityEngine
 
 		static string FilePath { get { return Path.Combine(Engine.DataFolder, "PlayerPrefs.json"); } }
 
+		/// <summary>The file keeps each kind apart: {"ints": {...}, "floats": {...}, "strings": {...}}.</summary>
 		static Dictionary<string, object> Values
 		{
 			get
@@ -26,9 +27,9 @@ namespace UnityEngine
 				if (values != null) return values;
 				values = new Dictionary<string, object>();
 				if (File.Exists(FilePath))
-					foreach (JsonProperty p in JsonDocument.Parse(File.ReadAllText(FilePath)).RootElement.EnumerateObject())
-						values[p.Name] = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString()
-							: p.Value.TryGetInt32(out int i) && !p.Value.GetRawText().Contains('.') ? (object)i : (float)p.Value.GetDouble();
+					foreach (JsonProperty kind in JsonDocument.Parse(File.ReadAllText(FilePath)).RootElement.EnumerateObject())
+						foreach (JsonProperty p in kind.Value.EnumerateObject())
+							values[p.Name] = kind.Name == "ints" ? p.Value.GetInt32() : kind.Name == "floats" ? (object)p.Value.GetSingle() : p.Value.GetString();
 				return values;
 			}
 		}
@@ -44,7 +45,12 @@ namespace UnityEngine
 		public static void Save()
 		{
 			Directory.CreateDirectory(Engine.DataFolder);
-			Dictionary<string, object> written = Values.ToDictionary(p => p.Key, p => p.Value is float f ? (object)(double)f : p.Value);
+			var written = new Dictionary<string, Dictionary<string, object>>
+			{
+				["ints"] = Values.Where(p => p.Value is int).ToDictionary(p => p.Key, p => p.Value),
+				["floats"] = Values.Where(p => p.Value is float).ToDictionary(p => p.Key, p => p.Value),
+				["strings"] = Values.Where(p => p.Value is string).ToDictionary(p => p.Key, p => p.Value),
+			};
 			File.WriteAllText(FilePath, JsonSerializer.Serialize(written, new JsonSerializerOptions { WriteIndented = true }));
 		}
 	}

@@ -1,0 +1,88 @@
+using System.Linq;
+using Xunit;
+
+public class TablePlayTests
+{
+	static string[] Repeat(string command, int times)
+	{
+		return Enumerable.Repeat(command, times).ToArray();
+	}
+
+	[Fact]
+	public void TappedCoinIsPaidAndBankedCoinIsCredited()
+	{
+		using (Player player = new Player())
+		{
+			string screen = player.Play("tap -3 -2", "collect smallCoin");
+			Assert.Contains("coinText: 99\n", Player.After(screen, 1));
+			Assert.Contains("coinText: 100\nUIMainHudReferences/score: 1\n", Player.After(screen, 2));
+		}
+	}
+
+	[Fact]
+	public void LimiterAllowsFiveQuickTapsAndRefillsAfterItsWait()
+	{
+		using (Player player = new Player())
+		{
+			string screen = player.Play(Repeat("tap -3 -2", 6).Concat(new[] { "wait 3", "tap -3 -2" }).ToArray());
+			Assert.Contains("coinText: 95\n", Player.After(screen, 5));
+			Assert.DoesNotContain("coinText", Player.After(screen, 6));
+			Assert.Contains("coinText: 94\n", Player.After(screen, 8));
+		}
+	}
+
+	[Fact]
+	public void CoinsRegenerateOnlyUpToTheRegenMax()
+	{
+		using (Player player = new Player())
+		{
+			string screen = player.Play("tap -3 -2", "tap -3 -2", "wait 30", "wait 30", "wait 31");
+			Assert.Contains("coinText: 99\n", Player.After(screen, 3));
+			Assert.Contains("coinText: 100\n", Player.After(screen, 4));
+			Assert.DoesNotContain("coinText", Player.After(screen, 5));
+		}
+	}
+
+	[Fact]
+	public void EnoughXpRaisesTheLevelAndTheDialogsOkDropsTheReward()
+	{
+		using (Player player = new Player())
+		{
+			string screen = player.Play(Repeat("collect smallCoin", 24).Concat(new[] { "wait 2", "click eHudDialogOk", "collect coin25", "collect spinToken" }).ToArray());
+			Assert.Contains("score: 23\nUIMainHudReferences/xpFill: 96%", screen);
+			Assert.Contains("levelText: 2\nUIMainHudReferences/score: 24", screen);
+			Assert.Contains("dialog: levelUp\nUIHudDialogReferences/dlgLevelUpGroup/lblLevel: 2", Player.After(screen, 25));
+			Assert.Contains("coinText: 149\n", Player.After(screen, 27));
+		}
+	}
+
+	[Fact]
+	public void EachChipIsCreditedAsItsInfoSays()
+	{
+		using (Player player = new Player())
+		{
+			player.Play("quit");
+			player.PutOnTable("Bonus", "Premium", "SpinToken", "potion", "XP");
+			string screen = player.Play("collect bonusCoin", "collect premiumCoin", "collect spinToken", "collect potion", "collect xpCoin", "click eMenuClick");
+			Assert.Contains("MenuRefs/goldbars: 31", screen);
+			Assert.Contains("MenuRefs/bucks: 11", screen);
+			Assert.Contains("MenuRefs/spinTokens: 2", screen);
+			Assert.Contains("MenuRefs/potions: 4", screen);
+			Assert.Contains("boXPCoinCounter: +10\nUIMainHudReferences/levelText: 2\n", Player.After(screen, 5));
+		}
+	}
+
+	[Fact]
+	public void WithoutCoinsATapOpensTheNeedCoinsDialogAndDropsNothing()
+	{
+		using (Player player = new Player())
+		{
+			player.Play("quit");
+			player.EditSave(prefs => prefs["ints"]["MPK_COINS_COUNT"] = 0);
+			string screen = player.Play("tap -3 -2");
+			Assert.Contains("coinText: 0", screen);
+			Assert.StartsWith("tap -3 -2\ndialog: needCoins", Player.After(screen, 1));
+			Assert.DoesNotContain("coinText: -1", screen);
+		}
+	}
+}
