@@ -118,7 +118,7 @@ public static class Program
 		PlayerPrefs.Save();
 	}
 
-	/// <summary>The screen as text: scene, screen, dialog, each active label by name and each bar's fill.</summary>
+	/// <summary>The screen as text: scene, screen, dialog, what lies on the table, each active label by name and each bar's fill.</summary>
 	static Dictionary<string, string> Screen()
 	{
 		Dictionary<string, string> screen = new Dictionary<string, string>
@@ -127,7 +127,10 @@ public static class Program
 			["screen"] = cAppManager.dataLoaded ? cUI.activeId.ToString() : "loading",
 			["dialog"] = cHudDialogs.currentDialogId.ToString(),
 		};
-		foreach (GameObject go in Engine.LiveObjects.Where(o => o.activeInHierarchy && o.transform.parent == null))
+		List<GameObject> roots = Engine.LiveObjects.Where(o => o.activeInHierarchy && o.transform.parent == null).ToList();
+		screen["table"] = string.Join(", ", roots.Where(o => o.name.EndsWith("(Clone)") && o.tag != "Untagged")
+			.GroupBy(o => o.tag).OrderBy(g => g.Key).Select(g => g.Count() + " " + g.Key));
+		foreach (GameObject go in roots)
 		{
 			foreach (UILabel label in go.GetComponentsInChildren<UILabel>())
 				if (!string.IsNullOrEmpty(label.text)) screen[ScreenPath(label.transform)] = label.text.Replace("\n", " ");

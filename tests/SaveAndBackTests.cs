@@ -1,0 +1,34 @@
+using Xunit;
+
+public class SaveAndBackTests
+{
+	[Fact]
+	public void ExitFromTheBackButtonSavesTheTableAndTheNextLaunchPutsItBack()
+	{
+		using (Player player = new Player())
+		{
+			string first = player.Play("tap -3 -2", "back", "click eHudDialogOk", "show");
+			Assert.Contains("table: 51 smallCoin\n", Player.After(first, 1));
+			Assert.Contains("dialog: exitGame\n", Player.After(first, 2));
+			Assert.DoesNotContain("> show", first);
+
+			string second = player.Play("show");
+			Assert.Contains("table: 51 smallCoin\n", second);
+			Assert.Contains("coinText: 99\n", second);
+		}
+	}
+
+	[Fact]
+	public void BackClosesTheScreenThenTheMenuThenAsksToExit()
+	{
+		using (Player player = new Player())
+		{
+			string screen = player.Play("click eOptionsClick", "back", "back", "back", "back");
+			Assert.Contains("screen: options\n", Player.After(screen, 1));
+			Assert.Contains("screen: mainMenu\n", Player.After(screen, 2));
+			Assert.Contains("MenuRefs/coins: (gone)\n", Player.After(screen, 3));
+			Assert.Contains("dialog: exitGame\n", Player.After(screen, 4));
+			Assert.Contains("dialog: none\n", Player.After(screen, 5));
+		}
+	}
+}
