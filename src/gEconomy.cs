@@ -21,6 +21,8 @@ public static class gEconomy
 	public static Dictionary<int, mWheelSlot> standardWheelSlots = new Dictionary<int, mWheelSlot> ();
 	public static Dictionary<int, mWheelSlot> megaWheelSlots = new Dictionary<int, mWheelSlot> ();
 
+	public static mSlotSettings slotSettings;
+
 	public static Dictionary<int, mLevel> levels = new Dictionary<int, mLevel> ();
 
 
