@@ -43,6 +43,12 @@ public sealed class Player : IDisposable
 		return screen.Split("\n> ")[command] + "\n";
 	}
 
+	/// <summary>A value the game saved, as text.</summary>
+	public string Saved(string kind, string key)
+	{
+		return JsonNode.Parse(File.ReadAllText(Path.Combine(DataFolder, "PlayerPrefs.json")))[kind][key].ToString();
+	}
+
 	/// <summary>Between two plays: changes the saved prefs (kinds "ints", "floats", "strings").</summary>
 	public void EditSave(Action<JsonObject> edit)
 	{
