@@ -10,6 +10,9 @@ using Xunit;
 /// </summary>
 public sealed class Player : IDisposable
 {
+	/// <summary>Set by a test that makes the game fail on purpose.</summary>
+	public bool AllowExceptions;
+
 	public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "coin-pusher-test-" + Guid.NewGuid().ToString("N"));
 
 	/// <summary>Starts the game, plays the commands, quits, and returns all the game printed.</summary>
@@ -32,7 +35,7 @@ public sealed class Player : IDisposable
 			game.BeginErrorReadLine();
 			string output = game.StandardOutput.ReadToEnd();
 			Assert.True(game.WaitForExit(60000), "the game did not quit");
-			Assert.DoesNotContain("Exception", errors + output);
+			Assert.True(AllowExceptions || !(errors + output).Contains("Exception"), errors);
 			return output;
 		}
 	}

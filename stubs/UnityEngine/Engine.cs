@@ -497,12 +497,14 @@ namespace UnityEngine
 
 		public static void LogException(Exception exception) { Write(exception, LogType.Exception); }
 
+		/// <summary>As Unity logs: an exception's condition is its type and message, its stack the trace.</summary>
 		static void Write(object message, LogType type)
 		{
-			string text = message == null ? "Null" : message.ToString();
-			if (Engine.Verbose || type == LogType.Exception) Console.Error.WriteLine(type + ": " + text);
-			try { Application.logHandler?.Invoke(text, type == LogType.Exception ? message.ToString() : Environment.StackTrace, type); }
-			catch (Exception e) { Console.Error.WriteLine("Exception in the log callback: " + e); }
+			Exception e = message as Exception;
+			string text = e != null ? e.GetType().Name + ": " + e.Message : message == null ? "Null" : message.ToString();
+			if (Engine.Verbose || e != null) Console.Error.WriteLine(type + ": " + (e != null ? e.ToString() : text));
+			try { Application.logHandler?.Invoke(text, e != null ? e.StackTrace : Environment.StackTrace, type); }
+			catch (Exception failure) { Console.Error.WriteLine("Exception in the log callback: " + failure); }
 		}
 	}
 

@@ -1,0 +1,36 @@
+using Xunit;
+
+public class DebugToolsTests
+{
+	[Fact]
+	public void PlayerEditorChangesThePlayerAndShowsIt()
+	{
+		using (Player player = new Player())
+		{
+			string screen = player.Play("click eEditorClick", "click ePlusCoin100", "click ePlusLevel1", "click eCloseClicked");
+			Assert.Contains("screen: playerEditor\n", Player.After(screen, 1));
+			Assert.Contains("UIPlayerEditorReferences/coins: 100\n", Player.After(screen, 1));
+			Assert.Contains("UIPlayerEditorReferences/coins: 200\n", Player.After(screen, 2));
+			Assert.Contains("UIPlayerEditorReferences/level: 2\n", Player.After(screen, 3));
+			Assert.Contains("coinText: 200\n", Player.After(screen, 4));
+		}
+	}
+
+	[Fact]
+	public void AnExceptionOpensTheCrashDialogWhichMailsTheStackOrGoesOn()
+	{
+		using (Player player = new Player())
+		{
+			player.Play("tap -3 -2");
+			player.AllowExceptions = true;
+			player.EditSave(prefs => prefs["strings"]["MPK_NEXT_PRIZES"] = "{broken");
+			string screen = player.Play("wait 31", "click eSubmitCrash", "wait 31");
+			Assert.Contains("crashLabel: JsonReaderException: Unexpected end", Player.After(screen, 0));
+			Assert.DoesNotContain("regenText", Player.After(screen, 1));
+			Assert.Contains("open URL: mailto:support%40studio.example?subject=Coin%20Party%20Support&body=%0DJsonReaderException", Player.After(screen, 2));
+			Assert.Contains("cMasterPrefs.get_NextPrizes", Player.After(screen, 2));
+			Assert.Contains("crashLabel: (gone)", Player.After(screen, 2));
+			Assert.Contains("regenText", Player.After(screen, 3));
+		}
+	}
+}
