@@ -3,6 +3,7 @@
 // OnDestroy), coroutines and InvokeRepeating in fixed 0.02 s frames, destroys at the end of a frame,
 // and loads scenes by asking the host's scene table for their root objects. Objects of a scene are
 // blank placeholders: a component added to one gets its Inspector fields filled with placeholders.
+// A loaded prefab outlives scene loads, and its clones refer to their own copies of its parts.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +37,7 @@ namespace UnityEngine
 
 		internal class Repeat { public string method; public float next, rate; }
 
-		public static IEnumerable<GameObject> LiveObjects { get { return objects.Where(o => !o.destroyed); } }
+		public static IEnumerable<GameObject> LiveObjects { get { return objects.Where(o => !o.destroyed && !o.asset); } }
 
 		public static string LoadedLevel { get; private set; } = "";
 		public static bool LoadingLevel { get { return pendingLevel != null; } }
@@ -113,7 +114,7 @@ namespace UnityEngine
 		static void LoadLevelNow(string name)
 		{
 			foreach (GameObject go in objects.ToArray())
-				if (!go.destroyed && !IsKept(go)) DestroyNow(go);
+				if (!go.destroyed && !go.asset && !IsKept(go)) DestroyNow(go);
 			objects.RemoveAll(o => o.destroyed);
 			foreach (Coroutine c in coroutines) if (c.owner.destroyed) c.done = true;
 			coroutines.RemoveAll(c => c.done);
@@ -277,7 +278,7 @@ namespace UnityEngine
 			foreach (Object o in map.Values)
 				if (o is Component c && !(c is Transform))
 					foreach (FieldInfo f in AllFields(c.GetType()))
-						if (f.GetValue(c) is Object v && map.TryGetValue(v, out Object mapped)) f.SetValue(c, mapped);
+						f.SetValue(c, Remap(f.GetValue(c), map));
 			if (position.HasValue) copy.transform.position = position.Value;
 			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
 			List<MonoBehaviour> awake = pendingAwake;
@@ -325,11 +326,35 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>Fields that hold objects, or arrays or lists of them.</summary>
 		static IEnumerable<FieldInfo> AllFields(Type type)
 		{
 			for (Type t = type; t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (typeof(Object).IsAssignableFrom(f.FieldType)) yield return f;
+				{
+					Type item = f.FieldType.IsArray ? f.FieldType.GetElementType()
+						: f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
+					if (typeof(Object).IsAssignableFrom(item)) yield return f;
+				}
+		}
+
+		/// <summary>A clone's reference to an object of the cloned tree points at its copy; arrays and lists are copied.</summary>
+		static object Remap(object value, Dictionary<Object, Object> map)
+		{
+			if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
+			if (value is Array array)
+			{
+				Array copy = (Array)array.Clone();
+				for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(array.GetValue(i), map), i);
+				return copy;
+			}
+			if (value is IList list)
+			{
+				IList copy = (IList)Activator.CreateInstance(value.GetType());
+				foreach (object item in list) copy.Add(Remap(item, map));
+				return copy;
+			}
+			return value;
 		}
 
 		internal static void Destroy(Object obj, float t)
