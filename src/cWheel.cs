@@ -39,7 +39,7 @@ public static class cWheel
 	}
 
 	/// <summary>
-	/// Called when the scene goes; a spin still turning is given up with it.
+	/// Called when the scene goes; a spin still turning ends with it, unpaid.
 	/// </summary>
 	public static void OnClose()
 	{
