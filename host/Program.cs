@@ -12,6 +12,7 @@ using UnityEngine;
 public static class Program
 {
 	static Dictionary<string, string> lastScreen = new Dictionary<string, string>();
+	static HashSet<GameObject> madeButtons = new HashSet<GameObject>();
 
 	public static int Main(string[] args)
 	{
@@ -51,6 +52,7 @@ public static class Program
 			case "click": Click(words[1], words.Skip(2)); break;
 			case "tap": Tap(Number(words[1]), Number(words[2])); break;
 			case "collect": Collect(words[1]); break;
+			case "land": Land(words[1]); break;
 			case "pause": Engine.Broadcast("OnApplicationPause", true); Run(1); break;
 			case "resume": Engine.Broadcast("OnApplicationPause", false); Run(1); break;
 			case "back": Input.PressKey(KeyCode.Escape); Run(1); break;
@@ -75,14 +77,29 @@ public static class Program
 		Run(1);
 	}
 
-	/// <summary>A button carrying TYPE is clicked: OnClick, or METHOD as a UIButtonMessage sends it.</summary>
+	/// <summary>
+	/// A button carrying TYPE is clicked: OnClick, or METHOD as a UIButtonMessage sends it. Of the
+	/// buttons the scene holds on screen, the one whose Inspector holds the given values is clicked,
+	/// unless its collider is off; when the scene holds none, one of the screen carrying the values is.
+	/// </summary>
 	static void Click(string target, IEnumerable<string> fields)
 	{
 		string[] parts = target.Split('.');
 		Type type = typeof(cAppManager).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no behaviour " + parts[0]);
-		MonoBehaviour button = Engine.LiveObjects.Where(o => o.activeInHierarchy)
-			.SelectMany(o => o.GetComponentsInChildren<MonoBehaviour>()).FirstOrDefault(b => b.GetType() == type);
-		if (button == null) button = (MonoBehaviour)Engine.Placeholder(type.Name).AddComponent(type);
+		List<MonoBehaviour> live = Engine.LiveObjects.Where(o => o.activeInHierarchy)
+			.SelectMany(o => o.GetComponentsInChildren<MonoBehaviour>()).Where(b => b.GetType() == type).ToList();
+		MonoBehaviour button;
+		if (live.Any(b => !madeButtons.Contains(b.gameObject)))
+		{
+			button = live.FirstOrDefault(b => !madeButtons.Contains(b.gameObject) && fields.All(f => Holds(b.gameObject, f.Split('=', 2)))
+				&& b.gameObject.GetComponentsInChildren<Collider>().All(c => c.enabled)) ?? throw new ArgumentException("no " + type.Name + " to click");
+			fields = new string[0];
+		}
+		else
+		{
+			button = live.FirstOrDefault() ?? (MonoBehaviour)Engine.Placeholder(type.Name).AddComponent(type);
+			madeButtons.Add(button.gameObject);
+		}
 		foreach (string field in fields)
 		{
 			string[] kv = field.Split('=', 2);
@@ -92,6 +109,11 @@ public static class Program
 		}
 		Engine.Send(button, parts.Length > 1 ? parts[1] : "OnClick");
 		Settle();
+	}
+
+	static bool Holds(GameObject go, string[] kv)
+	{
+		return go.GetComponentsInChildren<Component>().Select(c => c.GetType().GetField(kv[0])?.GetValue(c)).Any(v => v != null && Convert.ToString(v, CultureInfo.InvariantCulture) == kv[1]);
 	}
 
 	/// <summary>The player taps the table at world x, z: the tap falls through the UI to the table.</summary>
@@ -105,11 +127,23 @@ public static class Program
 	/// <summary>The oldest object on the table with the tag reaches the collect zone.</summary>
 	static void Collect(string tag)
 	{
-		GameObject item = Engine.LiveObjects.Where(o => o.tag == tag && o.activeInHierarchy && o.transform.parent == null && o.name.EndsWith("(Clone)"))
-			.FirstOrDefault() ?? throw new ArgumentException("nothing tagged " + tag + " on the table");
+		GameObject item = Oldest(tag);
 		eObjectCollected zone = Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<eObjectCollected>()).First();
 		Engine.Send(zone, "OnTriggerEnter", item.GetComponent<Collider>());
 		Settle();
+	}
+
+	/// <summary>The oldest object on the table with the tag touches the table (its OnCollisionEnter).</summary>
+	static void Land(string tag)
+	{
+		Oldest(tag).SendMessage("OnCollisionEnter", new Collision { gameObject = GameObject.Find("DropZone") });
+		Settle();
+	}
+
+	static GameObject Oldest(string tag)
+	{
+		return Engine.LiveObjects.Where(o => o.tag == tag && o.activeInHierarchy && o.transform.parent == null && o.name.EndsWith("(Clone)"))
+			.FirstOrDefault() ?? throw new ArgumentException("nothing tagged " + tag + " on the table");
 	}
 
 	static void Quit()

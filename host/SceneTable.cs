@@ -103,6 +103,13 @@ public static partial class SceneTable
 		Prefab(refs.coin25, "coins_25", "coin25");
 		Prefab(refs.potion, "potion", "potion");
 		Prefab(refs.spinToken, "SpinToken", "spinToken");
+		Prefab(refs.PrizeBox, "PrizeBox", "prizeBox");
+		Engine.Placeholder("box", refs.PrizeBox.transform).AddComponent<MeshCollider>();
+		TweenScale shrink = refs.PrizeBox.AddComponent<TweenScale>();
+		shrink.enabled = false;
+		shrink.eventReceiver = refs.PrizeBox;
+		shrink.callWhenFinished = "TweenFinish";
+		refs.PrizeBox.AddComponent<eGiftBoxAnimation>();
 		string[] prizes = { "candy", "puppy", "boomBox", "chocolates", "penguin", "clock", "panda", "car", "monkey", "jester" };
 		List<GameObject>[] lists = { refs.prizeOne, refs.prizeTwo, refs.prizeThree, refs.prizeFour, refs.prizeFive,
 			refs.prizeSix, refs.prizeSeven, refs.prizeEight, refs.prizeNine, refs.prizeTen };

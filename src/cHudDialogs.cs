@@ -203,7 +203,17 @@ public static class cHudDialogs
 
 	public static void CloseKarmaPowerLockedDialog() { CloseDialog(); }
 
-	public static void ShowChangeUpcomingDialog() { Queue(mHudDialogs.DialogId.changeUpcomingPrize); }
+	/// <summary>
+	/// Queues the change-upcoming-prize dialog; opening it ends the tutorial step whose arrow points
+	/// at its button.
+	/// </summary>
+	public static void ShowChangeUpcomingDialog()
+	{
+		cAnalyticsInterface.PlayAreaNextPrizeOpen();
+		cTutorialData.MarkTutorialStepComplete(TutorialSteps.tStepUpcomingPrizeChange);
+		NGUITools.SetActive(cHud.refs.tutorialArrow, false);
+		Queue(mHudDialogs.DialogId.changeUpcomingPrize);
+	}
 
 	public static void ShowRateUsDialog() { Queue(mHudDialogs.DialogId.rateUsDialog); }
 

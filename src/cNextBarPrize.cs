@@ -26,4 +26,21 @@ public static class cNextBarPrize
 		mPoolPrize prize = cPool.GetPrizeFromAllThreePools();
 		SetNextPrize(prize.id, prize.color);
 	}
+
+	/// <summary>
+	/// The change-prize dialog's buy: for UPCOMING_RANDOM_BUY_PRICE_BUCKS bucks the next prize is
+	/// rolled from the bought-prize pools and the bar glows. Without the bucks nothing changes.
+	/// </summary>
+	public static void BuyRandomPrize()
+	{
+		int price = gConstants.UPCOMING_RANDOM_BUY_PRICE_BUCKS;
+		if (!cData.HasEnoughPartyBucks(price))
+			return;
+		cData.AddDollars(-price);
+		mPoolPrize prize = cPool.GetRandomBoughtPrize();
+		SetNextPrize(prize.id, prize.color);
+		cHud.ShowNextPrizeOnFillBar2D();
+		cHud.ShowGlowOnPrizeChange();
+		cAnalyticsInterface.PlayAreaNextPrizeBuy(price);
+	}
 }

@@ -74,7 +74,10 @@ public class eHudDialogOk : MonoBehaviour
             cData.SpawnLevelupReward();
         }
 
-        
+        else if (cHudDialogs.currentDialogId == mHudDialogs.DialogId.changeUpcomingPrize)
+        {
+            cNextBarPrize.BuyRandomPrize();
+        }
 
         else if (cHudDialogs.currentDialogId == mHudDialogs.DialogId.karmaPowerLocked)
         {
