@@ -325,9 +325,10 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>The fields a component's own class and the plug-in classes under it declare, not the engine's.</summary>
 		static IEnumerable<FieldInfo> AllFields(Type type)
 		{
-			for (Type t = type; t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
+			for (Type t = type; t != null && t.Namespace != typeof(Engine).Namespace; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (typeof(Object).IsAssignableFrom(f.FieldType)) yield return f;
 		}
