@@ -1,0 +1,45 @@
+using System.Linq;
+using Xunit;
+
+public class PrizeTests
+{
+	const string Cabinet = "ePrizeCabinetSceneHelper/UIPrizeCabinetReferences/";
+
+	[Fact]
+	public void AFullPrizeBarDropsABoxWhosePrizeIsBankedIntoTheCabinet()
+	{
+		using (Player player = new Player())
+		{
+			string output = player.Play(Enumerable.Repeat("tap -3 -2", 5)
+				.Concat(new[] { "collect prize", "land prizeBox", "wait 2", "collect prize", "click ePrizeCabinetClick" }).ToArray());
+			Assert.Contains("error: nothing tagged prize on the table", output);
+			Assert.Contains("boPrizeWonCounter: +1", output);
+			Assert.Contains(Cabinet + "slot1/countRed: x 2", output);
+		}
+	}
+
+	[Fact]
+	public void SellingAPrizePaysItsValueUntilNoneIsLeft()
+	{
+		using (Player player = new Player())
+		{
+			string output = player.Play("click ePrizeCabinetClick", "click ePrizeSellClick prizeId=1 colorId=2", "click ePrizeSellOk", "wait 1",
+				"click ePrizeSellClick prizeId=1 colorId=2", "click eCloseClicked");
+			Assert.Contains(Cabinet + "slot1/countRed: x 0", output);
+			Assert.Contains(Cabinet + "coinsLabel: 110", output);
+			Assert.Contains("error: no ePrizeSellClick to click", output);
+			Assert.Contains("screen: mainMenu", output);
+		}
+	}
+
+	[Fact]
+	public void ChangingTheNextPrizeCostsBucks()
+	{
+		using (Player player = new Player())
+		{
+			string output = player.Play("click eChangePrize", "click eHudDialogOk", "click ePrizeCabinetClick");
+			Assert.Contains("dialog: changeUpcomingPrize", output);
+			Assert.Contains(Cabinet + "bucksLabel: 7", output);
+		}
+	}
+}
