@@ -10,11 +10,12 @@ public class PrizeTests
 	{
 		using (Player player = new Player())
 		{
-			string output = player.Play(Enumerable.Repeat("tap -3 -2", 5)
-				.Concat(new[] { "collect prize", "land prizeBox", "wait 2", "collect prize", "click ePrizeCabinetClick" }).ToArray());
-			Assert.Contains("error: nothing tagged prize on the table", output);
-			Assert.Contains("boPrizeWonCounter: +1", output);
-			Assert.Contains(Cabinet + "slot1/countRed: x 2", output);
+			string screen = player.Play(Enumerable.Repeat("tap -3 -2", 5)
+				.Concat(new[] { "land prizeBox", "wait 2", "collect prize", "click ePrizeCabinetClick" }).ToArray());
+			Assert.Contains("prizeDropperFill: 0%", Player.After(screen, 5));
+			Assert.Contains("table: 1 prizeBox, ", Player.After(screen, 5));
+			Assert.Contains("table: 1 prize, ", Player.After(screen, 7));
+			Assert.Contains(Cabinet + "slot1/countRed: x 2", Player.After(screen, 9));
 		}
 	}
 
