@@ -326,10 +326,11 @@ namespace UnityEngine
 			return copy;
 		}
 
-		/// <summary>Fields that hold objects, or arrays or lists of them.</summary>
+		/// <summary>Fields that hold objects, or arrays or lists of them, declared by the component's own
+		/// class and the plug-in classes under it, not the engine's.</summary>
 		static IEnumerable<FieldInfo> AllFields(Type type)
 		{
-			for (Type t = type; t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
+			for (Type t = type; t != null && t.Namespace != typeof(Engine).Namespace; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					Type item = f.FieldType.IsArray ? f.FieldType.GetElementType()
