@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The HUD dialogs. A dialog is queued and opens when no other dialog is open and no power-up runs;
-/// closing it opens the next one. Offers, the instant karma dialog and the purchase waiter open on
-/// their own, beside the queue.
+/// closing it opens the next one. Offers, the instant karma dialog and the permanent UI's dialogs (the
+/// purchase waiter, the free shop's) open on their own, beside the queue.
 /// </summary>
 public static class cHudDialogs
 {
@@ -45,7 +45,7 @@ public static class cHudDialogs
 			case mHudDialogs.DialogId.updateAvailable: return refs.updateDialogGroup;
 			case mHudDialogs.DialogId.needKarmaPotion: return refs.needPotionDlgGroup;
 			case mHudDialogs.DialogId.leaderBoardNotAvailable: return refs.leaderboardDlgGroup;
-			case mHudDialogs.DialogId.internetRequired: return refs.internetAvailableDlgGroup;
+			case mHudDialogs.DialogId.internetRequired: return permanentRefs.internetAvailableDlgGroup;
 			case mHudDialogs.DialogId.hallofFameLogin: return refs.hallOfFameLoginDlgGroup;
 			case mHudDialogs.DialogId.exitGame: return refs.exitGameDlgGroup;
 			case mHudDialogs.DialogId.fbRetrieve: return refs.fbRetriveDlgGroup;
@@ -193,12 +193,6 @@ public static class cHudDialogs
 
 	public static void ShowLeaderboardNotAvailableDlg() { Queue(mHudDialogs.DialogId.leaderBoardNotAvailable); }
 
-	public static void ShowInternetRequiredDlg() { Queue(mHudDialogs.DialogId.internetRequired); }
-
-	public static void ShowVideoNotAvailableDlg() { Queue(mHudDialogs.DialogId.videoNotAvailable); }
-
-	public static void ShowRewardNotAvailableDlg() { Queue(mHudDialogs.DialogId.rewardNotAvailable); }
-
 	public static void ShowKarmaPowerLockedDialog() { Queue(mHudDialogs.DialogId.karmaPowerLocked); }
 
 	public static void CloseKarmaPowerLockedDialog() { CloseDialog(); }
@@ -319,7 +313,7 @@ public static class cHudDialogs
 	}
 	#endregion
 
-	#region Purchases (the shop's dialog on the permanent UI)
+	#region Purchases and the free shop (dialogs on the permanent UI)
 	public static void EnableWaiter()
 	{
 		NGUITools.SetActive(permanentRefs.shopDlgBlocker, true);
@@ -351,6 +345,30 @@ public static class cHudDialogs
 	public static void ClosePurchaseDialog()
 	{
 		NGUITools.SetActive(permanentRefs.purchaseDlgGroup, false);
+	}
+
+	/// <summary>
+	/// Shows a dialog of the permanent UI at once, over any screen and beside the queue: its own
+	/// button hides it (eInternetAvailableDlg, eFreeShopDlgClose), and leaving the shop clears its id.
+	/// It takes the current id only from no dialog, so an open dialog's buttons still find theirs.
+	/// </summary>
+	private static void ShowPermanentDialog(mHudDialogs.DialogId id)
+	{
+		if (currentDialogId == mHudDialogs.DialogId.none)
+			currentDialogId = id;
+		NGUITools.SetActive(GroupOf(id), true);
+	}
+
+	public static void ShowInternetRequiredDlg() { ShowPermanentDialog(mHudDialogs.DialogId.internetRequired); }
+
+	public static void ShowVideoNotAvailableDlg() { ShowFreeShopDialog(mHudDialogs.DialogId.videoNotAvailable); }
+
+	public static void ShowRewardNotAvailableDlg() { ShowFreeShopDialog(mHudDialogs.DialogId.rewardNotAvailable); }
+
+	private static void ShowFreeShopDialog(mHudDialogs.DialogId id)
+	{
+		ShowPermanentDialog(id);
+		NGUITools.SetActive(permanentRefs.freeShopDlgBlocker, true);
 	}
 
 	public static void HideInternetDialog()
