@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -14,6 +15,10 @@ public sealed class Player : IDisposable
 	public bool AllowExceptions;
 
 	public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "coin-pusher-test-" + Guid.NewGuid().ToString("N"));
+	readonly string[] options;
+
+	/// <summary>A player whose game starts with the host's options, e.g. "--offline".</summary>
+	public Player(params string[] options) { this.options = options; }
 
 	/// <summary>Starts the game, plays the commands, quits, and returns all the game printed.</summary>
 	public string Play(params string[] commands)
@@ -24,7 +29,7 @@ public sealed class Player : IDisposable
 			RedirectStandardOutput = true,
 			RedirectStandardError = true,
 		};
-		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "host.dll"), "--data", DataFolder, "--seed", "1" })
+		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "host.dll"), "--data", DataFolder, "--seed", "1" }.Concat(options))
 			start.ArgumentList.Add(arg);
 		using (Process game = Process.Start(start))
 		{

@@ -1,0 +1,65 @@
+using System.Linq;
+using Xunit;
+
+public class FreeShopTests
+{
+	const string Watched = "ad: rewarded video watched to the end";
+
+	static string[] InFreeShop(params string[] commands)
+	{
+		return new[] { "click eShopClick", "click eOpenOfferWall" }.Concat(commands).ToArray();
+	}
+
+	[Fact]
+	public void FreeShopVideoPaysItsReward()
+	{
+		using (Player player = new Player())
+		{
+			string screen = player.Play(InFreeShop("click eWatchVideoClick rewardType=Coins placement=Store"));
+			Assert.Contains(Watched, Player.After(screen, 3));
+			Assert.Contains("offerWallUI/lblfreeShopCoins: 120\n", Player.After(screen, 3));
+			Assert.Contains("permanentUI/uiLabNotification/coinsCount: 20\n", Player.After(screen, 3));
+		}
+	}
+
+	[Fact]
+	public void OnePotionVideoIn48HoursOtherVideosStillPlay()
+	{
+		using (Player player = new Player())
+		{
+			string first = player.Play(InFreeShop("click eWatchVideoClick rewardType=Potions placement=FreeShopPotions", "click eShopCloseClicked"));
+			Assert.Contains(Watched, Player.After(first, 3));
+			Assert.Contains("countsGroup/lblPotion: 4\n", Player.After(first, 4));
+
+			string second = player.Play(InFreeShop("click eWatchVideoClick rewardType=Potions placement=FreeShopPotions",
+				"click eWatchVideoClick rewardType=Coins placement=Store"));
+			Assert.Contains("dialog: videoNotAvailable\n", Player.After(second, 3));
+			Assert.DoesNotContain(Watched, Player.After(second, 3));
+			Assert.Contains(Watched, Player.After(second, 4));
+		}
+	}
+
+	[Fact]
+	public void OfflineVideoAsksForTheInternet()
+	{
+		using (Player player = new Player("--offline"))
+		{
+			string screen = player.Play(InFreeShop("click eWatchVideoClick rewardType=Coins placement=Store"));
+			Assert.Contains("dialog: internetRequired\n", Player.After(screen, 3));
+			Assert.DoesNotContain(Watched, screen);
+			Assert.DoesNotContain("lblfreeShopCoins: 120", screen);
+		}
+	}
+
+	[Fact]
+	public void FairyBoxGivesCoinsFirstThenOffersAVideo()
+	{
+		using (Player player = new Player())
+		{
+			string screen = player.Play("wait 180", "click eFlyingBoxClick", "click eFlyingBoxClick", "click eFlyingBoxClick", "click eShowAdsOnFairyClick");
+			Assert.Contains("coinsCount: 5\nUIMainHudReferences/coinText: 105\n", Player.After(screen, 2));
+			Assert.Contains("dialog: adsConfirmationDialog\n", Player.After(screen, 4));
+			Assert.Contains(Watched + "\nUIMainHudReferences/coinText: 130\n", Player.After(screen, 5));
+		}
+	}
+}
