@@ -240,7 +240,7 @@ public static class cHudDialogs
 		NGUITools.SetActive(refs.fbDlgOKBtn, false);
 	}
 
-	public static void ShowFBErrorDialog(string title, string message)
+	public static void ShowFBErrorDialog(string message, string title)
 	{
 		if (currentDialogId == mHudDialogs.DialogId.fbLoading)
 			CloseDialog();

@@ -4,7 +4,7 @@ using System.Linq;
 /// <summary>
 /// Local notifications: while the game is away the player is told when the coins are full again
 /// and when an upgrade is ready. They are scheduled on pause and quit, and cancelled when the game
-/// is back.
+/// is back. A new player's record of them is made at launch, so the saved state always holds one.
 /// </summary>
 public static class cNotifications
 {
@@ -54,12 +54,9 @@ public static class cNotifications
 	public static void ProcessNotifications()
 	{
 		LocalNotifications.CancelAll();
-		mNotificationInfo info = cMasterPrefs.Instance.NotificationInfo;
-		if (info != null && (info.coinsFullTime != 0 || info.upgradeReadyTime != 0))
-		{
-			info.coinsFullTime = 0;
-			info.upgradeReadyTime = 0;
-			cMasterPrefs.Instance.NotificationInfo = info;
-		}
+		mNotificationInfo info = cMasterPrefs.Instance.NotificationInfo ?? new mNotificationInfo();
+		info.coinsFullTime = 0;
+		info.upgradeReadyTime = 0;
+		cMasterPrefs.Instance.NotificationInfo = info;
 	}
 }

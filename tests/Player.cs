@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text.Json.Nodes;
@@ -11,6 +12,8 @@ using Xunit;
 public sealed class Player : IDisposable
 {
 	public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "coin-pusher-test-" + Guid.NewGuid().ToString("N"));
+	/// <summary>The settings the game is started with (GAME_HOSTS, GAME_PLAYER_ID, ...).</summary>
+	public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
 
 	/// <summary>Starts the game, plays the commands, quits, and returns all the game printed.</summary>
 	public string Play(params string[] commands)
@@ -23,6 +26,7 @@ public sealed class Player : IDisposable
 		};
 		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "host.dll"), "--data", DataFolder, "--seed", "1" })
 			start.ArgumentList.Add(arg);
+		foreach (KeyValuePair<string, string> setting in Settings) start.Environment[setting.Key] = setting.Value;
 		using (Process game = Process.Start(start))
 		{
 			game.StandardInput.Write(string.Join("\n", commands) + "\n");

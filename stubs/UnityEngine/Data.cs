@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine): PlayerPrefs kept in a file in the player's data folder
 // (saved by Save() and at quit), Resources read from the Resources folder beside the build (text files
-// are TextAssets; a prefab, which is art, is a blank placeholder), and WWW doing real HTTP. Each outside
-// host is reached only when the GAME_HOSTS setting ("name=127.0.0.1:port,...") maps it to this machine;
-// an unmapped host fails as it would offline.
+// are TextAssets; a prefab, which is art, is a blank placeholder), and WWW doing real HTTP (GET, or POST
+// of a WWWForm). Each outside host is reached only when the GAME_HOSTS setting ("name=127.0.0.1:port,...")
+// maps it to this machine, where the servers' stand-in speaks plain HTTP; an unmapped host fails as it
+// would offline.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -105,11 +106,14 @@ namespace UnityEngine
 		readonly Task<string> request;
 		string failure;
 
-		public WWW(string url)
+		public WWW(string url) : this(url, null) { }
+
+		public WWW(string url, WWWForm form)
 		{
 			string target = Route(url);
 			if (target == null) failure = "Could not resolve host: " + new Uri(url).Host;
-			else request = client.GetStringAsync(target);
+			else if (form == null) request = client.GetStringAsync(target);
+			else request = client.PostAsync(target, new FormUrlEncodedContent(form.fields)).ContinueWith(r => r.Result.EnsureSuccessStatusCode().Content.ReadAsStringAsync()).Unwrap();
 		}
 
 		/// <summary>Maps an outside host to this machine by the GAME_HOSTS setting; null when it is not mapped.</summary>
@@ -120,14 +124,15 @@ namespace UnityEngine
 			{
 				string[] parts = pair.Split('=');
 				if (parts.Length == 2 && parts[0].Trim() == uri.Host)
-					return uri.Scheme + "://" + parts[1].Trim() + uri.PathAndQuery;
+					return "http://" + parts[1].Trim() + uri.PathAndQuery;
 			}
 			return uri.IsLoopback ? url : null;
 		}
 
 		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 
-		public bool isDone { get { return request == null || request.IsCompleted; } }
+		/// <summary>The reply is waited for when the game first asks, so a run goes the same at any frame rate.</summary>
+		public bool isDone { get { if (request != null) Task.WaitAny(request); return true; } }
 
 		public string error
 		{
@@ -146,5 +151,15 @@ namespace UnityEngine
 		}
 
 		public void Dispose() { }
+	}
+
+	/// <summary>The fields of a form that a WWW posts.</summary>
+	public class WWWForm
+	{
+		internal readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+
+		public void AddField(string fieldName, string value) { fields[fieldName] = value ?? ""; }
+
+		public void AddField(string fieldName, int i) { fields[fieldName] = i.ToString(); }
 	}
 }
