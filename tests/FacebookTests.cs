@@ -103,7 +103,7 @@ public class FacebookTests
 			using (Player device = Device(server, "42"))
 			{
 				Assert.Contains("MenuRefs/maxRegen: 150", device.Play("click eMenuClick", "click eFBConnect"));
-				Assert.Contains("\"MPK_SALE_SERVER_CHECK\": 1", File.ReadAllText(Path.Combine(device.DataFolder, "PlayerPrefs.json")));
+				Assert.Equal("1", device.Saved("ints", "MPK_SALE_SERVER_CHECK"));
 			}
 			server.Stop();
 			Assert.Contains("POST /backup/index.php/us/get_xp/ fb_id=42", server.Log);

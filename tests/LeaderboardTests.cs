@@ -1,19 +1,17 @@
 using System;
-using System.IO;
 using System.Text.RegularExpressions;
-using System.Text.Json.Nodes;
 using Xunit;
 
 public class LeaderboardTests
 {
 	/// <summary>A saved player with a coin score of 249 whose login prompt was last shown hours ago.</summary>
-	static void Saved(Player player, double hours)
+	static void Seed(Player player, double hours)
 	{
-		string file = Path.Combine(player.DataFolder, "PlayerPrefs.json");
-		JsonNode prefs = JsonNode.Parse(File.ReadAllText(file));
-		prefs["MPK_COIN_SCORE"] = 249;
-		prefs["MPK_LOGIN_DIALOG_SHOWN_TIME"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - hours * 3600 + 0.5;
-		File.WriteAllText(file, prefs.ToJsonString());
+		player.EditSave(prefs =>
+		{
+			prefs["ints"]["MPK_COIN_SCORE"] = 249;
+			prefs["floats"]["MPK_LOGIN_DIALOG_SHOWN_TIME"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - hours * 3600;
+		});
 	}
 
 	[Fact]
@@ -22,7 +20,7 @@ public class LeaderboardTests
 		using (Player player = new Player())
 		{
 			player.Play("show");
-			Saved(player, 1);
+			Seed(player, 1);
 			player.Settings["GAME_PLAYER_ID"] = "42";
 			string played = player.Play("click eHallOfFamePick clickType=Achievements", "tap -3 -2", "collect smallCoin", "wait 61");
 			Assert.Contains("Google Play Games: achievements", played);
@@ -41,10 +39,10 @@ public class LeaderboardTests
 		using (Player player = new Player())
 		{
 			player.Play("show");
-			Saved(player, 1);
+			Seed(player, 1);
 			Assert.DoesNotContain("hallofFameLogin", player.Play("tap -3 -2", "collect smallCoin"));
 
-			Saved(player, 13);
+			Seed(player, 13);
 			string played = player.Play("tap -3 -2", "collect smallCoin", "click eHudDialogCancel", "tap -3 -2", "collect smallCoin", "wait 61");
 			Assert.Single(Regex.Matches(played, "dialog: hallofFameLogin"));
 			Assert.DoesNotContain("achievement YOUR_GOOGLE", played);
