@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -20,6 +21,9 @@ public sealed class Player : IDisposable
 	/// <summary>A player whose game starts with the host's options, e.g. "--offline".</summary>
 	public Player(params string[] options) { this.options = options; }
 
+	/// <summary>The settings the game is started with (GAME_HOSTS, GAME_PLAYER_ID, ...).</summary>
+	public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
+
 	/// <summary>Starts the game, plays the commands, quits, and returns all the game printed.</summary>
 	public string Play(params string[] commands)
 	{
@@ -31,6 +35,7 @@ public sealed class Player : IDisposable
 		};
 		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "host.dll"), "--data", DataFolder, "--seed", "1" }.Concat(options))
 			start.ArgumentList.Add(arg);
+		foreach (KeyValuePair<string, string> setting in Settings) start.Environment[setting.Key] = setting.Value;
 		using (Process game = Process.Start(start))
 		{
 			game.StandardInput.Write(string.Join("\n", commands) + "\n");
