@@ -124,7 +124,7 @@ public static class Program
 		Settle();
 	}
 
-	/// <summary>The oldest object on the table with the tag reaches the collect zone.</summary>
+	/// <summary>The oldest object on the table with the tag (or the tagged part of one) reaches the collect zone.</summary>
 	static void Collect(string tag)
 	{
 		GameObject item = Oldest(tag);
@@ -142,7 +142,8 @@ public static class Program
 
 	static GameObject Oldest(string tag)
 	{
-		return Engine.LiveObjects.Where(o => o.tag == tag && o.activeInHierarchy && o.transform.parent == null && o.name.EndsWith("(Clone)"))
+		return Engine.LiveObjects.Where(o => o.tag == tag && o.activeInHierarchy
+			&& (o.transform.parent ?? o.transform).parent == null && (o.transform.parent ?? o.transform).name.EndsWith("(Clone)"))
 			.FirstOrDefault() ?? throw new ArgumentException("nothing tagged " + tag + " on the table");
 	}
 

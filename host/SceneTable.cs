@@ -151,6 +151,7 @@ public static partial class SceneTable
 		Add<eventsRefs>("EventsRefs");
 		Add<pFireworksReferences>("FireworksReferences");
 		Add<cTableFence>("TableFence");
+		BuildJunglePowersAndEvents();
 		Engine.Placeholder("MainGameCamera");
 		Add<eMainSceneHelper>("MainSceneHelper");
 	}

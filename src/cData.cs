@@ -246,6 +246,11 @@ public static class cData
 		return (int)KarmaValue(cKarma.COIN_CANNON);
 	}
 
+	public static int GetUmbrellasForPigmyAmbush()
+	{
+		return (int)KarmaValue(cKarma.PHARAOH_MAGIC);
+	}
+
 	public static float GetQuakeDuration()
 	{
 		return KarmaValue(cKarma.COIN_QUAKE);

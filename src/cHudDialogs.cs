@@ -172,6 +172,7 @@ public static class cHudDialogs
 		refs.spinCountLbl.text = info.spinTokensToAward.ToString();
 		NGUITools.SetActive(refs.spin_reward, info.spinTokensToAward > 0);
 		NGUITools.SetActive(refs.spin_no_reward, info.spinTokensToAward == 0);
+		NGUITools.SetActive(refs.eventWelcomeDlg, cEventsManager.IsEventValid());
 	}
 	#endregion
 

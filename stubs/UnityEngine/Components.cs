@@ -38,6 +38,7 @@ namespace UnityEngine
 	{
 		public Color backgroundColor { get; set; }
 		public int cullingMask { get; set; } = -1;
+		public float fieldOfView { get; set; } = 60f;
 
 		/// <summary>The stand-in camera looks straight down on the table: screen x, y are world x, z.</summary>
 		public Ray ScreenPointToRay(Vector3 pos) { return new Ray(new Vector3(pos.x, 100f, pos.y), Vector3.down); }
