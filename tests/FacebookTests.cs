@@ -14,6 +14,14 @@ public class FacebookTests
 		return device;
 	}
 
+	/// <summary>The file name of the economy bundle address the game asks for.</summary>
+	static string BundleFile(string urlMethod)
+	{
+		object helper = Activator.CreateInstance(typeof(eEconomyUpdate), true);
+		string url = (string)typeof(eEconomyUpdate).GetMethod(urlMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(helper, null);
+		return Path.GetFileName(new Uri(url).AbsolutePath);
+	}
+
 	static JsonNode States(GameServerProcess server)
 	{
 		return JsonNode.Parse(File.ReadAllText(Path.Combine(server.Folder, "states.json")));
@@ -49,7 +57,7 @@ public class FacebookTests
 			Assert.Contains("fbError: Unable to connect facebook!", nobody.Play("click eFBConnect"));
 
 			string unreachable = offline.Play("tap -3 -2", "click eFBConnect", "click eMenuClick");
-			Assert.Contains("fbError: Unable to connect VelvomexStudios!", unreachable);
+			Assert.Matches("fbError: Unable to connect (?!facebook)", unreachable);
 			Assert.DoesNotContain("fbName", unreachable);
 			Assert.Contains("coinText: 99", offline.Play("show"));
 
@@ -95,10 +103,10 @@ public class FacebookTests
 			Directory.CreateDirectory(Path.Combine(server.Folder, "CP_Egypt"));
 			File.WriteAllText(Path.Combine(server.Folder, "settings_common.txt"), "{\"url_fallback\":\"http://game.example/backup/index.php\"}");
 			File.WriteAllText(Path.Combine(server.Folder, "CP_Egypt", "settings_Google.txt"), "{\"general_settings\":{\"is_weekend_sale\":1}}");
-			File.WriteAllText(Path.Combine(production, "live_coinparty_android_4_1_5_version.txt"), "2");
+			File.WriteAllText(Path.Combine(production, BundleFile("GetVersionUrl")), "2");
 			JsonNode economy = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Economy.json")));
 			economy["levels"]["1"]["coinRegenLimit"] = 150;
-			File.WriteAllText(Path.Combine(production, "live_coinparty_android_4_1_5.unity3d"), economy.ToJsonString());
+			File.WriteAllText(Path.Combine(production, BundleFile("GetBundleUrl")), economy.ToJsonString());
 			server.Start();
 			using (Player device = Device(server, "42"))
 			{

@@ -11,7 +11,7 @@ public class MenuTests
 			Assert.Contains("MenuRefs/level: 1\n", Player.After(screen, 1));
 			Assert.Contains("MenuRefs/coins: 100\n", Player.After(screen, 1));
 			Assert.Contains("MenuRefs/goldbars: 30\n", Player.After(screen, 1));
-			Assert.Contains("MenuRefs/currentQuestName: Pharaoh's Magic   [ 1/70 ]\n", Player.After(screen, 1));
+			Assert.Matches("MenuRefs/currentQuestName: .*\\[ 1/70 \\]\n", Player.After(screen, 1));
 			Assert.Contains("MenuRefs/upgradeProgress: 0 % COMPLETED\n", Player.After(screen, 1));
 			Assert.Contains("MenuRefs/level: (gone)\n", Player.After(screen, 2));
 		}

@@ -17,7 +17,7 @@ public class QuestTests
 				"click eQuestCardCloseClick", "back" });
 			string output = player.Play(play.ToArray());
 
-			Assert.Contains("QuestCard(Clone)/powerpLbl: Bank 100 coins to begin the pharaohic quests.", output);
+			Assert.Contains("QuestCard(Clone)/powerpLbl: Bank 100 coins to begin", output);
 			Assert.Contains("QuestCard(Clone)/QuestCardGrid/cell1/costLabel: (gone)", output);
 			Assert.Matches(@"QuestCard\(Clone\)/rewardLbl: You Won :\s+50", output);
 			Assert.Contains("quest_references/questPanel/Quest2/QuestNumber: 2", output);

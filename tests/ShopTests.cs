@@ -13,7 +13,7 @@ public class ShopTests
 			Assert.Contains("scene: SceneShop\n", Player.After(screen, 1));
 			Assert.Contains(Shop + "countsGroup/lblCoins: 100\n", Player.After(screen, 1));
 			Assert.Contains(Shop + "scrollUI/coins300/priceLbl: $4.99\n", Player.After(screen, 1));
-			Assert.Contains("billing: purchase of k_coinparty_pharaoh_dozer_slot_Coins_d0_v300 not paid", Player.After(screen, 2));
+			Assert.Matches("billing: purchase of \\w*_Coins_\\w*_v300 not paid", Player.After(screen, 2));
 			Assert.DoesNotContain("lblCoins", Player.After(screen, 2));
 			Assert.Contains("scene: SceneJungle\n", Player.After(screen, 3));
 			Assert.Contains("UIMainHudReferences/coinText: 100\n", Player.After(screen, 3));

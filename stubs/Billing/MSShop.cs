@@ -1,7 +1,7 @@
 // Stand-in for the in-app billing library (MSShopManager, MSIAPDetail, MSShopErrorCode). Billing is a
 // service that is not rebuilt here: every purchase answers unpaid, through the cancel listener. Only a
 // test's own call (CompletePurchase) may make a purchase succeed. The library's contract types below
-// were carried in the game's DormefenConstants.cs and are kept here, beside the library they belong to.
+// were carried in the game's constants file and are kept here, beside the library they belong to.
 using System;
 using UnityEngine;
 
