@@ -807,14 +807,14 @@ public class cMasterPrefs : MonoBehaviour
 			{MPK_IAP_TOKENS_COUNT,  IapTokenCount},
 			{MPK_IAP_TOKENS_PRICE,  IapTokenPrice},
 			{MPK_IAP_POTIONS_COUNT,  IapPotionsCount},
-			{MPK_IAP_POTIONS_PRICE, _iapPotionsPrice},
+			{MPK_IAP_POTIONS_PRICE, IapPotionsPrice},
 			{MPK_IAP_GOLDBARS_COUNT,  IapGoldbarsCount},
-			{MPK_IAP_GOLDBARS_PRICE, _iapGoldBarsPrice},
-			{MPK_EVENTS_SERVER_KEYS, _eventsServerDates},
+			{MPK_IAP_GOLDBARS_PRICE, IapGoldbarsPrice},
+			{MPK_EVENTS_SERVER_KEYS, EventsServerDates},
 
-			{MPK_STARTERPACK_FIRST_TIMESTAMP, _starterPackFirstTimeStampValue},
-			{MPK_SALE_SERVER_CHECK, _saleServerCheckValue},
-			{MPK_VIDEO_FOR_POTION_TIMESTAMP, _videoForPotionTimeStampValue},
+			{MPK_STARTERPACK_FIRST_TIMESTAMP, StarterPackFirstTimeStamp},
+			{MPK_SALE_SERVER_CHECK, SaleServerCheck},
+			{MPK_VIDEO_FOR_POTION_TIMESTAMP, VideoForPotionTimeStamp},
 		};
 		string stateJson = Newtonsoft.Json.JsonConvert.SerializeObject(stateDictionary);
 
@@ -2106,7 +2106,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapCoinsCount == INT_NOT_INITIALIZED) {
-				_iapCoinsCount = 0;
+				_iapCoinsCount = PlayPrefs.GetInt (MPK_IAP_COINS_COUNT, 0);
 			}
 			return _iapCoinsCount;
 		}
@@ -2121,7 +2121,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapCoinsPrice == INT_NOT_INITIALIZED) {
-				_iapCoinsPrice = 0;
+				_iapCoinsPrice = PlayPrefs.GetInt (MPK_IAP_COINS_PRICE, 0);
 			}
 			return _iapCoinsPrice;
 		}
@@ -2137,7 +2137,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapBucksPrice == INT_NOT_INITIALIZED) {
-				_iapBucksPrice = 0;
+				_iapBucksPrice = PlayPrefs.GetInt (MPK_IAP_BUCKS_PRICE, 0);
 			}
 			return _iapBucksPrice;
 		}
@@ -2153,7 +2153,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapBucksCount == INT_NOT_INITIALIZED) {
-				_iapBucksCount = 0;
+				_iapBucksCount = PlayPrefs.GetInt (MPK_IAP_BUCKS_COUNT, 0);
 			}
 			return _iapBucksCount;
 		}
@@ -2169,7 +2169,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapSpinTokensCount == INT_NOT_INITIALIZED) {
-				_iapSpinTokensCount = 0;
+				_iapSpinTokensCount = PlayPrefs.GetInt (MPK_IAP_TOKENS_COUNT, 0);
 			}
 			return _iapSpinTokensCount;
 		}
@@ -2184,7 +2184,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapSpinTokensPrice == INT_NOT_INITIALIZED) {
-				_iapSpinTokensPrice = 0;
+				_iapSpinTokensPrice = PlayPrefs.GetInt (MPK_IAP_TOKENS_PRICE, 0);
 			}
 			return _iapSpinTokensPrice;
 		}
@@ -2199,7 +2199,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapPotionsCount == INT_NOT_INITIALIZED) {
-				_iapPotionsCount = 0;
+				_iapPotionsCount = PlayPrefs.GetInt (MPK_IAP_POTIONS_COUNT, 0);
 			}
 			return _iapPotionsCount;
 		}
@@ -2215,7 +2215,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapPotionsPrice == INT_NOT_INITIALIZED) {
-				_iapPotionsPrice = 0;
+				_iapPotionsPrice = PlayPrefs.GetInt (MPK_IAP_POTIONS_PRICE, 0);
 			}
 			return _iapPotionsPrice;
 		}
@@ -2230,7 +2230,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get {
 			if (_iapGoldBarsCount == INT_NOT_INITIALIZED) {
-				_iapGoldBarsCount = 0;
+				_iapGoldBarsCount = PlayPrefs.GetInt (MPK_IAP_GOLDBARS_COUNT, 0);
 			}
 			return _iapGoldBarsCount;
 		}
@@ -2246,7 +2246,7 @@ public class cMasterPrefs : MonoBehaviour
 		get {
 			
 			if (_iapGoldBarsPrice == INT_NOT_INITIALIZED) {
-				_iapGoldBarsPrice = 0;
+				_iapGoldBarsPrice = PlayPrefs.GetInt (MPK_IAP_GOLDBARS_PRICE, 0);
 			}
 			return _iapGoldBarsPrice;
 		}
