@@ -603,7 +603,7 @@ public class cMasterPrefs : MonoBehaviour
 				else
 				{
 					PlayerPrefs.DeleteKey(MPK_DIAMONDS_COUNT);
-					Diamonds = INT_NOT_INITIALIZED;
+					_diamonds = INT_NOT_INITIALIZED;
 					Debug.Log(Diamonds);
 				}
 
@@ -611,7 +611,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapCoinsCount = System.Convert.ToInt32 (serverData [MPK_IAP_COINS_COUNT]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_COINS_COUNT);
-					IapCoinsCount = INT_NOT_INITIALIZED;
+					_iapCoinsCount = INT_NOT_INITIALIZED;
 					Debug.Log(IapCoinsCount);
 				}
 
@@ -619,7 +619,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapCoinsPrice = System.Convert.ToInt32 (serverData [MPK_IAP_COINS_PRICE]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_COINS_PRICE);
-					IapCoinsPrice = INT_NOT_INITIALIZED;
+					_iapCoinsPrice = INT_NOT_INITIALIZED;
 					Debug.Log(IapCoinsPrice);
 				}
 
@@ -627,7 +627,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapBucksCount = System.Convert.ToInt32 (serverData [MPK_IAP_BUCKS_COUNT]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_BUCKS_COUNT);
-					IapBucksCount = INT_NOT_INITIALIZED;
+					_iapBucksCount = INT_NOT_INITIALIZED;
 					Debug.Log(IapBucksCount);
 				}
 
@@ -635,7 +635,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapBucksPrice = System.Convert.ToInt32 (serverData [MPK_IAP_BUCKS_PRICE]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_BUCKS_PRICE);
-					IapBucksPrice = INT_NOT_INITIALIZED;
+					_iapBucksPrice = INT_NOT_INITIALIZED;
 					Debug.Log(IapBucksPrice);
 				}
 
@@ -643,7 +643,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapTokenCount = System.Convert.ToInt32 (serverData [MPK_IAP_TOKENS_COUNT]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_TOKENS_COUNT);
-					IapTokenCount = INT_NOT_INITIALIZED;
+					_iapSpinTokensCount = INT_NOT_INITIALIZED;
 					Debug.Log(IapTokenCount);
 				}
 
@@ -651,7 +651,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapTokenPrice = System.Convert.ToInt32 (serverData [MPK_IAP_TOKENS_PRICE]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_TOKENS_PRICE);
-					IapTokenPrice = INT_NOT_INITIALIZED;
+					_iapSpinTokensPrice = INT_NOT_INITIALIZED;
 					Debug.Log(IapTokenPrice);
 				}
 
@@ -659,7 +659,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapPotionsCount = System.Convert.ToInt32 (serverData [MPK_IAP_POTIONS_COUNT]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_POTIONS_COUNT);
-					IapPotionsCount = INT_NOT_INITIALIZED;
+					_iapPotionsCount = INT_NOT_INITIALIZED;
 					Debug.Log(IapPotionsCount);
 				}
 
@@ -667,7 +667,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapPotionsPrice = System.Convert.ToInt32 (serverData [MPK_IAP_POTIONS_PRICE]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_POTIONS_PRICE);
-					IapPotionsPrice = INT_NOT_INITIALIZED;
+					_iapPotionsPrice = INT_NOT_INITIALIZED;
 					Debug.Log(IapPotionsPrice);
 				}
 
@@ -675,7 +675,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapGoldbarsPrice = System.Convert.ToInt32 (serverData [MPK_IAP_GOLDBARS_PRICE]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_GOLDBARS_PRICE);
-					IapGoldbarsPrice = INT_NOT_INITIALIZED;
+					_iapGoldBarsPrice = INT_NOT_INITIALIZED;
 					Debug.Log(IapGoldbarsPrice);
 				}
 
@@ -683,7 +683,7 @@ public class cMasterPrefs : MonoBehaviour
 					IapGoldbarsCount = System.Convert.ToInt32 (serverData [MPK_IAP_GOLDBARS_COUNT]);
 				} else {
 					PlayerPrefs.DeleteKey(MPK_IAP_GOLDBARS_COUNT);
-					IapGoldbarsCount = INT_NOT_INITIALIZED;
+					_iapGoldBarsCount = INT_NOT_INITIALIZED;
 					Debug.Log(IapGoldbarsCount);
 				}
 
