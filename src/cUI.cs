@@ -31,6 +31,8 @@ public static class cUI
 		cLoadingView.Show();
 		cMasterPrefs.Instance.CopyTableItemsToPrefsData();
 		CloseActiveScreen();
+		// The menu is a dialog of the table, so it is gone with the table.
+		gSimulation.isMenuOpened = false;
 		activeId = id;
 		Application.LoadLevel(SceneOf(id).ToString());
 	}
