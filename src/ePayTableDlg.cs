@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the part of the screen it sits on; the game reaches it only as a reference.
+/// The slot machine's pay table dialog; the slot screen only refers to it.
 /// </summary>
 public class ePayTableDlg : MonoBehaviour
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the part of the screen it sits on; the game reaches it only as a reference.
+/// The star trail effect of the slot machine; the slot screen only refers to it.
 /// </summary>
 public class eStarsTrail : MonoBehaviour
 {
