@@ -53,6 +53,7 @@ public static class Program
 			case "tap": Tap(Number(words[1]), Number(words[2])); break;
 			case "collect": Collect(words[1]); break;
 			case "land": Land(words[1]); break;
+			case "fall": Fall(words[1]); break;
 			case "pause": Engine.Broadcast("OnApplicationPause", true); Run(1); break;
 			case "resume": Engine.Broadcast("OnApplicationPause", false); Run(1); break;
 			case "back": Input.PressKey(KeyCode.Escape); Run(1); break;
@@ -125,6 +126,17 @@ public static class Program
 	}
 
 	/// <summary>The oldest object on the table with the tag (or the tagged part of one) reaches the collect zone.</summary>
+	/// <summary>The oldest object on the table with the tag falls off a side: into the open portal, or the dead zone.</summary>
+	static void Fall(string tag)
+	{
+		GameObject item = Oldest(tag);
+		MonoBehaviour zone = gSimulation.collectPortalCoins
+			? Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<ePortalCoinCollected>()).First()
+			: (MonoBehaviour)Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<eObjectGuttered>()).First();
+		Engine.Send(zone, "OnTriggerEnter", item.GetComponent<Collider>());
+		Settle();
+	}
+
 	static void Collect(string tag)
 	{
 		GameObject item = Oldest(tag);

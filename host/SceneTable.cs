@@ -125,6 +125,8 @@ public static partial class SceneTable
 			}
 		refs.collectZone.AddComponent<eObjectCollected>();
 		refs.portalCollectZone.AddComponent<ePortalCoinCollected>();
+		refs.portalCollectZone.SetActive(false);
+		refs.deadZone.AddComponent<eObjectGuttered>();
 
 		GameObject dropZone = Engine.Placeholder("DropZone");
 		dropZone.tag = "dropZonePlate";
