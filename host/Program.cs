@@ -126,22 +126,26 @@ public static class Program
 	}
 
 	/// <summary>The oldest object on the table with the tag (or the tagged part of one) reaches the collect zone.</summary>
+	static void Collect(string tag)
+	{
+		Enter(tag, Zone<eObjectCollected>());
+	}
+
 	/// <summary>The oldest object on the table with the tag falls off a side: into the open portal, or the dead zone.</summary>
 	static void Fall(string tag)
 	{
-		GameObject item = Oldest(tag);
-		MonoBehaviour zone = gSimulation.collectPortalCoins
-			? Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<ePortalCoinCollected>()).First()
-			: (MonoBehaviour)Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<eObjectGuttered>()).First();
-		Engine.Send(zone, "OnTriggerEnter", item.GetComponent<Collider>());
-		Settle();
+		Enter(tag, gSimulation.collectPortalCoins ? Zone<ePortalCoinCollected>() : Zone<eObjectGuttered>());
 	}
 
-	static void Collect(string tag)
+	static MonoBehaviour Zone<T>() where T : MonoBehaviour
 	{
-		GameObject item = Oldest(tag);
-		eObjectCollected zone = Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<eObjectCollected>()).First();
-		Engine.Send(zone, "OnTriggerEnter", item.GetComponent<Collider>());
+		return Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<T>()).First();
+	}
+
+	/// <summary>The oldest object with the tag enters the zone's trigger.</summary>
+	static void Enter(string tag, MonoBehaviour zone)
+	{
+		Engine.Send(zone, "OnTriggerEnter", Oldest(tag).GetComponent<Collider>());
 		Settle();
 	}
 

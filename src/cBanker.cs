@@ -44,7 +44,7 @@ public static class cBanker
 			&& Time.time - gSimulation.limiterLastFillStamp >= gSimulation.limiterFillInterval)
 		{
 			gSimulation.limiterLastFillStamp = Time.time;
-			gSimulation.limiterCount = Mathf.Min(kMaxLimiter, gSimulation.limiterCount + 1) > gSimulation.limiterCount ? gSimulation.limiterCount + 1 : kMaxLimiter;
+			gSimulation.limiterCount = System.Math.Min(kMaxLimiter, gSimulation.limiterCount + 1);
 			if (gSimulation.limiterCount >= kMaxLimiter)
 			{
 				gSimulation.limiterMode = gConstants.kLimiterModeIdle;

@@ -137,7 +137,8 @@ public static class cHudDialogs
 	private static void FillLevelUpDialog(int level)
 	{
 		refs.lblLevel.text = level.ToString();
-		refs.offlineRegen.text = (cData.GetOfflineRegenRate() / 60) + ":" + (cData.GetOfflineRegenRate() % 60).ToString("00");
+		int offlineRegen = cData.GetOfflineRegenRate();
+		refs.offlineRegen.text = (offlineRegen / 60) + ":" + (offlineRegen % 60).ToString("00");
 		refs.regenMax.text = cData.GetRegenMax().ToString();
 		FillLevelUpReward(gSimulation.levelupRewards[0], refs.reward1Potion, refs.reward1Coin, refs.reward1Token, refs.reward1Chip);
 		FillLevelUpReward(gSimulation.levelupRewards[1], refs.reward2Potion, refs.reward2Coin, refs.reward2Token, refs.reward2Chip);
