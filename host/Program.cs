@@ -11,8 +11,10 @@ using UnityEngine;
 
 public static class Program
 {
+	/// <summary>The layer of the screen's full-screen colliders (blockers, dialog and menu backgrounds), which take a tap.</summary>
+	public const int UILayer = 5;
+
 	static Dictionary<string, string> lastScreen = new Dictionary<string, string>();
-	static HashSet<GameObject> madeButtons = new HashSet<GameObject>();
 
 	public static int Main(string[] args)
 	{
@@ -20,7 +22,7 @@ public static class Program
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--data") Engine.DataFolder = args[++i];
-			else if (args[i] == "--debug") Engine.DebugBuild = true;
+			else if (args[i] == "--debug") Engine.DebugBuild = gSimulation.isDevelopmentBuild = true;
 			else if (args[i] == "--verbose") Engine.Verbose = true;
 			else if (args[i] == "--offline") Engine.Offline = true;
 			else if (args[i] == "--seed") UnityEngine.Random.InitState(int.Parse(args[++i]));
@@ -80,33 +82,20 @@ public static class Program
 
 	/// <summary>
 	/// A button carrying TYPE is clicked: OnClick, or METHOD as a UIButtonMessage sends it. Of the
-	/// buttons the scene holds on screen, the one whose Inspector holds the given values is clicked,
-	/// unless its collider is off; when the scene holds none, one of the screen carrying the values is.
+	/// buttons the scene holds, active and with their colliders on, the first whose Inspector holds the
+	/// given values is clicked; when there is none, nothing is.
 	/// </summary>
 	static void Click(string target, IEnumerable<string> fields)
 	{
 		string[] parts = target.Split('.');
 		Type type = typeof(cAppManager).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no behaviour " + parts[0]);
-		List<MonoBehaviour> live = Engine.LiveObjects.Where(o => o.activeInHierarchy)
-			.SelectMany(o => o.GetComponentsInChildren<MonoBehaviour>()).Where(b => b.GetType() == type).ToList();
-		MonoBehaviour button;
-		if (live.Any(b => !madeButtons.Contains(b.gameObject)))
+		MonoBehaviour button = Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<MonoBehaviour>())
+			.FirstOrDefault(b => b.GetType() == type && fields.All(f => Holds(b.gameObject, f.Split('=', 2)))
+				&& b.gameObject.GetComponentsInChildren<Collider>().All(c => c.enabled));
+		if (button == null)
 		{
-			button = live.FirstOrDefault(b => !madeButtons.Contains(b.gameObject) && fields.All(f => Holds(b.gameObject, f.Split('=', 2)))
-				&& b.gameObject.GetComponentsInChildren<Collider>().All(c => c.enabled)) ?? throw new ArgumentException("no " + type.Name + " to click");
-			fields = new string[0];
-		}
-		else
-		{
-			button = live.FirstOrDefault() ?? (MonoBehaviour)Engine.Placeholder(type.Name).AddComponent(type);
-			madeButtons.Add(button.gameObject);
-		}
-		foreach (string field in fields)
-		{
-			string[] kv = field.Split('=', 2);
-			FieldInfo f = type.GetField(kv[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				?? throw new ArgumentException("no field " + kv[0]);
-			f.SetValue(button, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType, CultureInfo.InvariantCulture));
+			Console.WriteLine("no " + type.Name + " to click");
+			return;
 		}
 		Engine.Send(button, parts.Length > 1 ? parts[1] : "OnClick");
 		Settle();
@@ -117,10 +106,14 @@ public static class Program
 		return go.GetComponentsInChildren<Component>().Select(c => c.GetType().GetField(kv[0])?.GetValue(c)).Any(v => v != null && Convert.ToString(v, CultureInfo.InvariantCulture) == kv[1]);
 	}
 
-	/// <summary>The player taps the table at world x, z: the tap falls through the UI to the table.</summary>
+	/// <summary>
+	/// The player taps the table at world x, z: the tap falls through the UI to the table, unless an
+	/// open dialog, menu or blocker of the screen takes it.
+	/// </summary>
 	static void Tap(float x, float z)
 	{
 		Input.mousePosition = new Vector3(x, z, 0);
+		if (Engine.LiveObjects.SelectMany(o => o.GetComponentsInChildren<Collider>()).Any(c => c.enabled && c.gameObject.layer == UILayer)) return;
 		if (UICamera.fallThrough != null) UICamera.fallThrough.SendMessage("OnClick", null);
 		Settle();
 	}
@@ -131,10 +124,14 @@ public static class Program
 		Enter(tag, Zone<eObjectCollected>());
 	}
 
-	/// <summary>The oldest object on the table with the tag falls off a side: into the open portal, or the dead zone.</summary>
+	/// <summary>
+	/// The oldest object on the table with the tag falls off a side: into the open portal (of those
+	/// near enough to reach it, z under 5), or the dead zone.
+	/// </summary>
 	static void Fall(string tag)
 	{
-		Enter(tag, gSimulation.collectPortalCoins ? Zone<ePortalCoinCollected>() : Zone<eObjectGuttered>());
+		if (gSimulation.collectPortalCoins) Enter(tag, Zone<ePortalCoinCollected>(), o => o.transform.position.z < 5);
+		else Enter(tag, Zone<eObjectGuttered>());
 	}
 
 	static MonoBehaviour Zone<T>() where T : MonoBehaviour
@@ -143,9 +140,9 @@ public static class Program
 	}
 
 	/// <summary>The oldest object with the tag enters the zone's trigger.</summary>
-	static void Enter(string tag, MonoBehaviour zone)
+	static void Enter(string tag, MonoBehaviour zone, Func<GameObject, bool> reaches = null)
 	{
-		Engine.Send(zone, "OnTriggerEnter", Oldest(tag).GetComponent<Collider>());
+		Engine.Send(zone, "OnTriggerEnter", Oldest(tag, reaches).GetComponent<Collider>());
 		Settle();
 	}
 
@@ -156,11 +153,11 @@ public static class Program
 		Settle();
 	}
 
-	static GameObject Oldest(string tag)
+	static GameObject Oldest(string tag, Func<GameObject, bool> reaches = null)
 	{
 		return Engine.LiveObjects.Where(o => o.tag == tag && o.activeInHierarchy
 			&& (o.transform.parent ?? o.transform).parent == null && (o.transform.parent ?? o.transform).name.EndsWith("(Clone)"))
-			.FirstOrDefault() ?? throw new ArgumentException("nothing tagged " + tag + " on the table");
+			.FirstOrDefault(reaches ?? (o => true)) ?? throw new ArgumentException("nothing tagged " + tag + " on the table");
 	}
 
 	static void Quit()

@@ -4,9 +4,9 @@ using UnityEngine;
 public static partial class SceneTable
 {
 	/// <summary>
-	/// The coin lab: ten chip cells, five karma cells and three special cells (no cell for special 3),
-	/// each with ten level stars, three recipe checks and its buttons; the need-bucks and need-recipe
-	/// dialogs start hidden.
+	/// The coin lab: the tabs' buttons, ten chip cells, five karma cells and three special cells (no cell
+	/// for special 3), each with ten level stars, three recipe checks and its buttons; the need-bucks and
+	/// need-recipe dialogs start hidden.
 	/// </summary>
 	static void BuildSceneCoinLab()
 	{
@@ -14,10 +14,17 @@ public static partial class SceneTable
 		Cells(lab, lab.coin_slot_set, "chip", 10);
 		Cells(lab, lab.karma_slot_set, "karma", 5);
 		Cells(lab, lab.special_slot_set, "special", 3);
+		Button<eCoinUpgradesClicked>(lab, "btnChips");
+		Button<eKarmaUpgradesClicked>(lab, "btnKarma");
+		Button<eSpecialUpgradesClicked>(lab, "btnSpecial");
+		lab.backBtn.AddComponent<eLabCloseClick>();
 		lab.dlgNeedDollarsRegular = new[] { Hidden(lab, "needBucksBlocker", null) };
 		lab.dlgNeedDollarsTweenables = new[] { Hidden(lab, "needBucksDialog", "Not enough Party Bucks") };
+		Engine.Placeholder("btnShop", lab.dlgNeedDollarsTweenables[0].transform).AddComponent<eShopRedirect>();
 		lab.dlgNeedRecipeRegular = new[] { Hidden(lab, "needRecipeBlocker", null) };
 		lab.dlgNeedRecipeTweenables = new[] { Hidden(lab, "needRecipeDialog", "Collect the recipe's prizes first") };
+		foreach (GameObject dialog in new[] { lab.dlgNeedDollarsTweenables[0], lab.dlgNeedRecipeTweenables[0] })
+			Engine.Placeholder("btnClose", dialog.transform).AddComponent<eDialogClosed>();
 	}
 
 	static void Cells(pUICoinLabReferences lab, List<GameObject> set, string name, int count)
@@ -32,6 +39,10 @@ public static partial class SceneTable
 			cell.btnSpeedUp.AddComponent<eSpeedUpBtnClicked>();
 			foreach (GameObject button in new[] { cell.btnResearch, cell.btnInstant, cell.btnSpeedUp })
 				button.AddComponent<pButtonIndex>().index = name == "special" && i == 3 ? 4 : i;
+			// A locked cell shows its quest button in place of the upgrade's buttons and labels.
+			Nest(cell, "unlockStates", "btnResearch", "btnInstant", "btnSpeedUp", "fillBar", "fillBarCover", "lblInstantCost", "lblSpeedUpCost",
+				"lblTime", "maxedOut");
+			cell.btnQuest.AddComponent<eCompleteQuestBtnClicked>();
 			set.Add(cell.gameObject);
 		}
 	}

@@ -4,12 +4,18 @@ public static partial class SceneTable
 {
 	static void BuildScenePlayerEditor()
 	{
-		Add<pUIPlayerEditorReferences>("UIPlayerEditorReferences");
+		pUIPlayerEditorReferences editor = Add<pUIPlayerEditorReferences>("UIPlayerEditorReferences");
+		foreach (System.Type button in new[] { typeof(ePlusCoins1), typeof(ePlusCoins10), typeof(ePlusCoin100), typeof(ePlusDollars1), typeof(ePlusDollars10),
+			typeof(ePlusDollars100), typeof(ePlusDiamonds), typeof(ePlusKarma1), typeof(ePlusKarma10), typeof(ePlusLevel1), typeof(eOtherMaxKarma),
+			typeof(eOtherReset), typeof(eResetCoins), typeof(eCloseClicked) })
+			Engine.Placeholder(button.Name, editor.transform).AddComponent(button);
 		Add<eEditorSceneLoaded>("EditorSceneLoaded");
 	}
 
-	/// <summary>The debug spawner screen holds only its buttons, which clicks bring.</summary>
+	/// <summary>The debug spawner: the table with a button that drops the next prize.</summary>
 	static void BuildSceneSpawner()
 	{
+		BuildSceneJungle();
+		Button<eTempPrizeSpawn>(GameObject.Find("UIMainHudReferences").transform, "btnSpawnPrize");
 	}
 }

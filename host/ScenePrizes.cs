@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static partial class SceneTable
 {
-	/// <summary>The prize cabinet: ten jungle slots, each with a sell button per colour.</summary>
+	/// <summary>The prize cabinet: ten jungle slots, each with a sell button per colour; the sell dialog with its buttons.</summary>
 	static void BuildScenePrizes()
 	{
 		pUIPrizeCabinetReferences cabinet = Screen<ePrizeCabinetSceneHelper, pUIPrizeCabinetReferences>("UIPrizeCabinetReferences");
@@ -21,6 +21,9 @@ public static partial class SceneTable
 				sell.tableId = 1;
 			}
 		}
+		cabinet.closeBtn.AddComponent<eCloseClicked>();
+		Button<ePrizeSellOk>(cabinet, "btnOk", "sellDialog");
+		Button<ePrizeSellCancel>(cabinet, "btnCancel", "sellDialog");
 		cabinet.sellDialog.SetActive(false);
 		cabinet.dialogBlocker.SetActive(false);
 	}

@@ -13,6 +13,7 @@ public static partial class SceneTable
 			island.QuestID = id;
 			quest.questIslands[id - 1] = island;
 		}
+		quest.backBtnQuest.AddComponent<eCloseClicked>();
 		pQuestDialogReferences dialogs = Add<pQuestDialogReferences>("quest_dialogs_references");
 		Nest(dialogs, "bucksDialog", "countBucks");
 		Nest(dialogs, "goldBarsDialog", "countGoldBars");
@@ -27,13 +28,20 @@ public static partial class SceneTable
 			dialogs.stars[row] = Engine.Placeholder("stars" + (row + 1), dialogs.upgradesDialog.transform);
 			for (int star = 0; star <= row; star++) Engine.Placeholder("star" + star, dialogs.stars[row].transform).AddComponent<UISprite>();
 		}
+		// Each shortfall dialog's button leads to where the missing prize, currency or upgrade is had.
+		string[] shortfalls = { "prizesDialog", "diamondDialog", "CoinDialog", "wheelDialog", "slotDialog", "PotionDialog" };
+		eDialogPrizeClick.PrizeType[] leadsTo = { eDialogPrizeClick.PrizeType.prize, eDialogPrizeClick.PrizeType.Diamond, eDialogPrizeClick.PrizeType.CoinScore,
+			eDialogPrizeClick.PrizeType.SpinWheel, eDialogPrizeClick.PrizeType.SpinSlot, eDialogPrizeClick.PrizeType.Potion };
+		for (int i = 0; i < shortfalls.Length; i++) Button<eDialogPrizeClick>(dialogs, "btnGet", shortfalls[i]).type = leadsTo[i];
+		dialogs.upgradeNowClickScript.type = eDialogPrizeClick.PrizeType.chip;
 		foreach (string dialog in new[] { "blocker", "bucksDialog", "lockedIslandDialog", "jungleLockedDialog", "jungleUnlockedDialog", "goldBarsDialog",
 			"diamondDialog", "slotDialog", "wheelDialog", "PotionDialog", "CoinDialog", "prizesDialog", "upgradesDialog", "cellRevealEffect" })
 			Part(dialogs, dialog).SetActive(false);
 
-		// The card prefab that an island opens: its builder and the twelve cells it lays out.
+		// The card prefab that an island opens: its builder, its close and the twelve cells it lays out.
 		cQuestCardBuilder card = ((GameObject)Resources.Load(eQuestIslandClick.QUESTCARDPREFAB)).GetComponent<cQuestCardBuilder>();
 		List<GameObject> cells = card.questCellRefs.cellsList;
+		if (cells.Count == 0) Engine.Placeholder("btnClose", card.transform).AddComponent<eQuestCardCloseClick>();
 		for (int id = cells.Count + 1; id <= 12; id++)
 		{
 			GameObject cell = Engine.Placeholder("cell" + id, card.QuestCardGrid.transform);

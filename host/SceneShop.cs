@@ -10,6 +10,17 @@ public static partial class SceneTable
 		Nest(shop, "iBundle", "iBundleItemImg2", "iBundleItemLbl2", "iBundleItemImg3", "iBundleItemLbl3");
 		Nest(shop, "eBundle", "eBundleItemLblCoins", "eBundleItemLblBucks", "eBundleItemLblPotions", "eBundleItemLblTokens",
 			"eBundleItemLblGoldbars", "eBundleItemLblPrice");
+		shop.backBtn.AddComponent<eShopCloseClicked>();
+		shop.banner.AddComponent<eOpenOfferWall>();
+		shop.iBundle.AddComponent<eBuyBundle>().type = BundleType.iBundle;
+		shop.eBundle.AddComponent<eBuyEventBundle>();
+		// The free shop's videos, one for each reward.
+		foreach (RewardType reward in new[] { RewardType.Coins, RewardType.Bucks, RewardType.SpinTokens, RewardType.GoldBars, RewardType.Potions })
+		{
+			eWatchVideoClick video = Button<eWatchVideoClick>(shop, "video" + reward, "offerWallUI");
+			video.rewardType = reward;
+			video.placement = reward == RewardType.Potions ? AdPlacement.FreeShopPotions : AdPlacement.Store;
+		}
 		shop.offerWallUI.SetActive(false);
 		shop.coinsTabs = Cells(shop, eBuyShopItem.ItemTypes.coins, 50, 0.99f, 300, 4.99f, 650, 9.99f, 1500, 19.99f, 4000, 49.99f);
 		shop.bucksTabs = Cells(shop, eBuyShopItem.ItemTypes.bucks, 10, 1.99f, 30, 4.99f, 75, 9.99f, 200, 19.99f);

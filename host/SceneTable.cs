@@ -71,7 +71,27 @@ public static partial class SceneTable
 		Add<cMasterPrefs>("MasterPrefs");
 		AppstateHelper permanent = Add<AppstateHelper>("permanentUI");
 		Nest(permanent, "crashDialogue", "crashLabel");
+		Button<eSubmitCrash>(permanent, "btnSubmit", "crashDialogue");
+		Button<eCancelCrash>(permanent, "btnCancel", "crashDialogue");
 		Nest(permanent, "purchaseDlgGroup", "purchaseTxtError", "purchaseTxtInternet", "purchaseTxtSettings", "purchaseTxtLoginGoogle");
+		Button<eShopDlgClosed>(permanent, "btnClose", "purchaseDlgGroup");
+		Button<eInternetAvailableDlg>(permanent, "btnOk", "internetAvailableDlgGroup");
+		eFreeShopDlgClose freeShopClose = Button<eFreeShopDlgClose>(permanent, "btnClose", "FreeShopAdsNotAvailableDlgGrp");
+		freeShopClose.freeShopDlg = permanent.FreeShopAdsNotAvailableDlgGrp;
+		freeShopClose.FreeShopBlocker = permanent.freeShopDlgBlocker;
+		foreach (GameObject dialog in new[] { permanent.crashDialogue, permanent.purchaseDlgGroup, permanent.shopDlgBlocker,
+			permanent.internetAvailableDlgGroup, permanent.freeShopDlgBlocker, permanent.FreeShopAdsNotAvailableDlgGrp })
+		{
+			Blocker(dialog);
+			dialog.SetActive(false);
+		}
+		// The offer notification shows the count of the one offer it slides in.
+		pLabNotifications notification = permanent.uiLabNotification.AddComponent<pLabNotifications>();
+		Nest(notification, "coinsOffer", "coinsCount");
+		Nest(notification, "bucksOffer", "bucksCount");
+		Nest(notification, "spinTokenOffer", "tokenCount");
+		Nest(notification, "goldBarOffer", "goldBarCount");
+		Nest(notification, "potionOffer", "potionCount");
 		Kept<pAudioReferences>("AudioReferences").gameObject.AddComponent<AudioSource>();
 		Kept<cGameServiceGoogle>("GameServices");
 		Add<cFBStateManager>("FBStateManager");
@@ -154,6 +174,7 @@ public static partial class SceneTable
 		Add<pFireworksReferences>("FireworksReferences");
 		Add<cTableFence>("TableFence");
 		BuildJunglePowersAndEvents();
+		BuildJungleHud();
 		Engine.Placeholder("MainGameCamera");
 		Add<eMainSceneHelper>("MainSceneHelper");
 	}

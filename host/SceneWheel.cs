@@ -13,5 +13,15 @@ public static partial class SceneTable
 		wheel.defaultDeactivationList.Add(wheel.dlg_bg);
 		foreach (string part in parts) wheel.defaultDeactivationList.Add(Part(wheel, part));
 		wheel.dlg_caption_tokens.AddComponent<UILabel>().text = "OUT OF SPIN TOKENS";
+		wheel.btnSpin.gameObject.AddComponent<eWheelSpinClick>();
+		wheel.CloseBtn.AddComponent<eCloseClicked>();
+		wheel.dlg_btn_ok.AddComponent<eWheelDialogClose>();
+		wheel.dlg_btn_cancel.AddComponent<eWheelDialogClose>();
+		foreach (GameObject button in new[] { wheel.dlg_btn_tv_ads, wheel.newsFeedVideoButton })
+		{
+			eWatchVideoClick video = button.AddComponent<eWatchVideoClick>();
+			video.rewardType = RewardType.SpinTokens;
+			video.placement = AdPlacement.SpinUI;
+		}
 	}
 }

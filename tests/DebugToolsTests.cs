@@ -6,13 +6,18 @@ public class DebugToolsTests
 	public void PlayerEditorChangesThePlayerAndShowsIt()
 	{
 		using (Player player = new Player())
+			Assert.Contains("no eEditorClick to click", player.Play("click eEditorClick"));
+		using (Player player = new Player("--debug"))
 		{
-			string screen = player.Play("click eEditorClick", "click ePlusCoin100", "click ePlusLevel1", "click eCloseClicked");
-			Assert.Contains("screen: playerEditor\n", Player.After(screen, 1));
-			Assert.Contains("UIPlayerEditorReferences/coins: 100\n", Player.After(screen, 1));
-			Assert.Contains("UIPlayerEditorReferences/coins: 200\n", Player.After(screen, 2));
-			Assert.Contains("UIPlayerEditorReferences/level: 2\n", Player.After(screen, 3));
-			Assert.Contains("coinText: 200\n", Player.After(screen, 4));
+			string screen = player.Play("click StartScene.LiveClicked", "click eEditorClick", "click ePlusCoin100", "click ePlusLevel1", "click eCloseClicked",
+				"click eSpawnerClick", "click eTempPrizeSpawn");
+			Assert.Contains("screen: playerEditor\n", Player.After(screen, 2));
+			Assert.Contains("UIPlayerEditorReferences/coins: 100\n", Player.After(screen, 2));
+			Assert.Contains("UIPlayerEditorReferences/coins: 200\n", Player.After(screen, 3));
+			Assert.Contains("UIPlayerEditorReferences/level: 2\n", Player.After(screen, 4));
+			Assert.Contains("coinText: 200\n", Player.After(screen, 5));
+			// The spawner is a table with a button that drops the next prize on it.
+			Assert.Contains("table: 1 prizeBox, ", Player.After(screen, 7));
 		}
 	}
 

@@ -50,7 +50,9 @@ public class EventTests
 			}
 			ServerDates(player, ended);
 			player.EditSave(prefs => prefs["strings"]["MPK_SHOULD_SHOW_EVENT_BTN"] = "true");
-			Assert.DoesNotContain("freeCupidBtn/TimerLabel", player.Play("show"));
+			string over = player.Play("click eSpawnEventReward");
+			Assert.DoesNotContain("freeCupidBtn/TimerLabel", over);
+			Assert.Contains("no eSpawnEventReward to click", over);
 
 			ended["NewYearEventStartDate"] = Day(0);
 			ended["NewYearEventEndDate"] = Day(0);

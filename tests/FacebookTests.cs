@@ -35,11 +35,11 @@ public class FacebookTests
 			server.Start();
 			using (Player first = Device(server, "42"), second = Device(server, "42"))
 			{
-				string connected = first.Play("tap -3 -2", "tap -3 -2", "tap -3 -2", "collect smallCoin", "click eFBConnect", "click eMenuClick");
+				string connected = first.Play("tap -3 -2", "tap -3 -2", "tap -3 -2", "collect smallCoin", "click eMenuClick", "click eFBConnect", "click eMenuCloseClick", "click eMenuClick");
 				Assert.Contains("MenuRefs/fbName: Ann", connected);
 				Assert.Contains("\"MPK_COINS_COUNT\":98", (string)States(server)["42"]["user_data"]);
 
-				string restored = second.Play("show", "click eFBConnect", "click eHudDialogOk", "show");
+				string restored = second.Play("show", "click eMenuClick", "click eFBConnect", "click eHudDialogOk", "show");
 				Assert.Contains("coinText: 100", restored);
 				Assert.Contains("dialog: fbRetrieve", restored);
 				Assert.Contains("coinText: 98", restored.Substring(restored.IndexOf("> click eHudDialogOk")));
@@ -54,9 +54,9 @@ public class FacebookTests
 		using (GameServerProcess server = new GameServerProcess())
 		using (Player nobody = Device(null, null), offline = Device(null, "42"))
 		{
-			Assert.Contains("fbError: Unable to connect facebook!", nobody.Play("click eFBConnect"));
+			Assert.Contains("fbError: Unable to connect facebook!", nobody.Play("click eMenuClick", "click eFBConnect"));
 
-			string unreachable = offline.Play("tap -3 -2", "click eFBConnect", "click eMenuClick");
+			string unreachable = offline.Play("tap -3 -2", "click eMenuClick", "click eFBConnect");
 			Assert.Matches("fbError: Unable to connect (?!facebook)", unreachable);
 			Assert.DoesNotContain("fbName", unreachable);
 			Assert.Contains("coinText: 99", offline.Play("show"));
@@ -64,9 +64,9 @@ public class FacebookTests
 			server.Start();
 			using (Player device = Device(server, "7"))
 			{
-				device.Play("click eFBConnect");
+				device.Play("click eMenuClick", "click eFBConnect");
 				device.Settings["GAME_PLAYER_ID"] = "42";
-				Assert.Contains("fbError: This game is already registered with another facebook account.", device.Play("click eFBConnect"));
+				Assert.Contains("fbError: This game is already registered with another facebook account.", device.Play("click eMenuClick", "click eFBConnect"));
 			}
 		}
 	}
@@ -78,7 +78,7 @@ public class FacebookTests
 		{
 			server.Start();
 			using (Player first = Device(server, "42"))
-				first.Play("tap -3 -2", "collect smallCoin", "click eFBConnect");
+				first.Play("tap -3 -2", "collect smallCoin", "click eMenuClick", "click eFBConnect");
 			server.Stop();
 			JsonNode states = States(server);
 			JsonObject state = JsonNode.Parse((string)states["42"]["user_data"]).AsObject();
@@ -88,7 +88,7 @@ public class FacebookTests
 
 			server.Start();
 			using (Player second = Device(server, "42"))
-				Assert.Contains("score: 1", second.Play("click eFBConnect", "click eHudDialogOk"));
+				Assert.Contains("score: 1", second.Play("click eMenuClick", "click eFBConnect", "click eHudDialogOk"));
 			Assert.Contains("MPK_NEXT_PRIZES", (string)States(server)["42"]["user_data"]);
 		}
 	}

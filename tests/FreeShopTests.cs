@@ -7,7 +7,7 @@ public class FreeShopTests
 
 	static string[] InFreeShop(params string[] commands)
 	{
-		return new[] { "click eShopClick", "click eOpenOfferWall" }.Concat(commands).ToArray();
+		return new[] { "click eMenuClick", "click eShopClick", "click eOpenOfferWall" }.Concat(commands).ToArray();
 	}
 
 	[Fact]
@@ -16,9 +16,9 @@ public class FreeShopTests
 		using (Player player = new Player())
 		{
 			string screen = player.Play(InFreeShop("click eWatchVideoClick rewardType=Coins placement=Store"));
-			Assert.Contains(Watched, Player.After(screen, 3));
-			Assert.Contains("offerWallUI/lblfreeShopCoins: 120\n", Player.After(screen, 3));
-			Assert.Contains("permanentUI/uiLabNotification/coinsCount: 20\n", Player.After(screen, 3));
+			Assert.Contains(Watched, Player.After(screen, 4));
+			Assert.Contains("offerWallUI/lblfreeShopCoins: 120\n", Player.After(screen, 4));
+			Assert.Contains("permanentUI/uiLabNotification/coinsOffer/coinsCount: 20\n", Player.After(screen, 4));
 		}
 	}
 
@@ -28,14 +28,14 @@ public class FreeShopTests
 		using (Player player = new Player())
 		{
 			string first = player.Play(InFreeShop("click eWatchVideoClick rewardType=Potions placement=FreeShopPotions", "click eShopCloseClicked"));
-			Assert.Contains(Watched, Player.After(first, 3));
-			Assert.Contains("countsGroup/lblPotion: 4\n", Player.After(first, 4));
+			Assert.Contains(Watched, Player.After(first, 4));
+			Assert.Contains("countsGroup/lblPotion: 4\n", Player.After(first, 5));
 
 			string second = player.Play(InFreeShop("click eWatchVideoClick rewardType=Potions placement=FreeShopPotions",
 				"click eWatchVideoClick rewardType=Coins placement=Store"));
-			Assert.Contains("dialog: videoNotAvailable\n", Player.After(second, 3));
-			Assert.DoesNotContain(Watched, Player.After(second, 3));
-			Assert.Contains(Watched, Player.After(second, 4));
+			Assert.Contains("dialog: videoNotAvailable\n", Player.After(second, 4));
+			Assert.DoesNotContain(Watched, Player.After(second, 4));
+			Assert.Contains(Watched, Player.After(second, 5));
 		}
 	}
 
@@ -45,7 +45,7 @@ public class FreeShopTests
 		using (Player player = new Player("--offline"))
 		{
 			string screen = player.Play(InFreeShop("click eWatchVideoClick rewardType=Coins placement=Store"));
-			Assert.Contains("dialog: internetRequired\n", Player.After(screen, 3));
+			Assert.Contains("dialog: internetRequired\n", Player.After(screen, 4));
 			Assert.DoesNotContain(Watched, screen);
 			Assert.DoesNotContain("lblfreeShopCoins: 120", screen);
 		}
@@ -56,10 +56,15 @@ public class FreeShopTests
 	{
 		using (Player player = new Player())
 		{
-			string screen = player.Play("wait 180", "click eFlyingBoxClick", "click eFlyingBoxClick", "click eFlyingBoxClick", "click eShowAdsOnFairyClick");
-			Assert.Contains("coinsCount: 5\nUIMainHudReferences/coinText: 105\n", Player.After(screen, 2));
-			Assert.Contains("dialog: adsConfirmationDialog\n", Player.After(screen, 4));
-			Assert.Contains(Watched + "\nUIMainHudReferences/coinText: 130\n", Player.After(screen, 5));
+			// The fairy shows about every 180 s, and 300 s after a click; once clicked she is gone.
+			string screen = player.Play("click eFlyingBoxClick", "wait 185", "click eFlyingBoxClick", "click eFlyingBoxClick", "wait 305",
+				"click eFlyingBoxClick", "wait 305", "click eFlyingBoxClick", "click eShowAdsOnFairyClick");
+			Assert.Contains("no eFlyingBoxClick to click", Player.After(screen, 1));
+			Assert.Contains("coinsCount: 5\nUIMainHudReferences/coinText: 105\n", Player.After(screen, 3));
+			Assert.Contains("no eFlyingBoxClick to click", Player.After(screen, 4));
+			Assert.Contains("dialog: adsConfirmationDialog\n", Player.After(screen, 8));
+			Assert.Contains(Watched, Player.After(screen, 9));
+			Assert.Contains("UIMainHudReferences/coinText: 130\n", Player.After(screen, 9));
 		}
 	}
 }

@@ -16,13 +16,15 @@ public class KarmaTests
 		{
 			player.Play("quit");
 			player.PutOnTable("Karma", "Karma", "Karma", "Karma");
-			string screen = player.Play("collect karmaCoin", "collect karmaCoin", "collect karmaCoin", "collect karmaCoin",
+			string screen = player.Play("click eKarmaClicked", "collect karmaCoin", "collect karmaCoin", "collect karmaCoin", "collect karmaCoin",
 				"click eKarmaClicked", "wait 4");
+			// With an empty bar the karma button is hidden.
+			Assert.Contains("no eKarmaClicked to click", Player.After(screen, 1));
 			// 40 karma is past the first tier; the bar shows it over 90% of its length.
-			Assert.Contains("karmaFill1Obj: 36%\n", Player.After(screen, 4));
-			Assert.Contains("karmaFill1Obj: 0%\n", Player.After(screen, 5));
+			Assert.Contains("karmaFill1Obj: 36%\n", Player.After(screen, 5));
+			Assert.Contains("karmaFill1Obj: 0%\n", Player.After(screen, 6));
 			// The jungle table's first power is the monkey drum: the table quakes and the device vibrates.
-			Assert.Contains("the device vibrates", Player.After(screen, 5) + Player.After(screen, 6));
+			Assert.Contains("the device vibrates", Player.After(screen, 6) + Player.After(screen, 7));
 		}
 	}
 

@@ -22,12 +22,12 @@ public class LeaderboardTests
 			player.Play("show");
 			Seed(player, 1);
 			player.Settings["GAME_PLAYER_ID"] = "42";
-			string played = player.Play("click eHallOfFamePick clickType=Achievements", "tap -3 -2", "collect smallCoin", "wait 61");
+			string played = player.Play("click eMenuClick", "click eHallOfFamePick clickType=Achievements", "tap -3 -2", "collect smallCoin", "wait 61");
 			Assert.Contains("Google Play Games: achievements", played);
 			Assert.Contains("achievement YOUR_GOOGLE_ACHIEVEMENT_ID_01: 100", played);
 			Assert.Contains("score 250 on GOOGLE_LEADERBOARD_ID", played);
 
-			string again = player.Play("click eHallOfFamePick clickType=Leaderboards", "tap -3 -2", "collect smallCoin", "wait 61");
+			string again = player.Play("click eMenuClick", "click eHallOfFamePick clickType=Leaderboards", "tap -3 -2", "collect smallCoin", "wait 61");
 			Assert.Contains("Google Play Games: leaderboard", again);
 			Assert.DoesNotContain("achievement YOUR_GOOGLE", again);
 		}

@@ -14,6 +14,8 @@ public class MenuTests
 			Assert.Matches("MenuRefs/currentQuestName: .*\\[ 1/70 \\]\n", Player.After(screen, 1));
 			Assert.Contains("MenuRefs/upgradeProgress: 0 % COMPLETED\n", Player.After(screen, 1));
 			Assert.Contains("MenuRefs/level: (gone)\n", Player.After(screen, 2));
+			// No tutorial arrow pointed at the menu, so its HUD-spin step is not done.
+			Assert.Equal(0, int.Parse(player.Saved("ints", "MPK_TUTORIAL_INFO")) & 1 << (int)TutorialStep.HUDSpinTheWheel);
 		}
 	}
 
@@ -32,7 +34,7 @@ public class MenuTests
 		}
 	}
 
-	enum TutorialStep { TapHere = 1, PrizeCollected, UpgradeStarted }
+	enum TutorialStep { TapHere = 1, PrizeCollected, UpgradeStarted, HUDSpinTheWheel = 9 }
 
 	[Fact]
 	public void RateUsAsksFromTheFifthSessionAndRemembersLaterAndYes()

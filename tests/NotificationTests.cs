@@ -27,7 +27,7 @@ public class NotificationTests
 		using (Player player = new Player())
 		{
 			Assert.DoesNotContain("notification 1", player.Play("pause", "resume"));
-			Assert.DoesNotContain("notification 1", player.Play("tap -3 -2", "click eOptionsClick", "click eNotificationsOff", "click eOptionsClose", "pause"));
+			Assert.DoesNotContain("notification 1", player.Play("tap -3 -2", "click eMenuClick", "click eOptionsClick", "click eNotificationsOff", "click eOptionsClose", "pause"));
 		}
 	}
 }

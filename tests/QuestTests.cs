@@ -13,7 +13,7 @@ public class QuestTests
 			// The new table's 50 coins and the coin of each of the two level-ups bank 100 coins.
 			List<string> play = Enumerable.Repeat("collect smallCoin", 24).Concat(new[] { "wait 2", "click eHudDialogOk", "collect coin25" }).ToList();
 			play.AddRange(Enumerable.Repeat("collect smallCoin", 26).Concat(new[] { "wait 2", "click eHudDialogOk", "collect coin25" }));
-			play.AddRange(new[] { "click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 2",
+			play.AddRange(new[] { "click eMenuClick", "click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 2",
 				"click eQuestCardCloseClick", "back" });
 			string output = player.Play(play.ToArray());
 
@@ -33,7 +33,7 @@ public class QuestTests
 		using (Player player = new Player())
 		{
 			// A new player has banked no coins: card 1 says how many are missing, closes, and reveals nothing.
-			string first = player.Play("click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 1");
+			string first = player.Play("click eMenuClick", "click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 1");
 			Assert.Contains("quest_dialogs_references/CoinDialog/countCoins: 100", first);
 			Assert.Contains("> wait 1\nscreen: quest\n", first);
 			Assert.DoesNotContain("Quest2/QuestNumber", first);
@@ -41,14 +41,14 @@ public class QuestTests
 			// Card 3 asks for the red prize 1 that the first session gave: it is taken, the card pays
 			// its potion and unlocks card 4.
 			player.EditSave(save => save["ints"]["MPK_CURRENT_QUEST_CARD"] = 3);
-			string third = player.Play("click eProfileQuestClick", "click eQuestIslandClick QuestID=3", "click eQuestCellClick", "back", "back");
+			string third = player.Play("click eMenuClick", "click eProfileQuestClick", "click eQuestIslandClick QuestID=3", "click eQuestCellClick", "back", "back");
 			Assert.Contains("quest_references/questPanel/Quest4/QuestNumber: 4", third);
 			Assert.Contains("UIMainHudReferences/karmaPotionCount: 4", third);
 			JsonNode prizes = JsonNode.Parse(player.Saved("strings", "MPK_JUNGLE_TABLE_PRIZES"));
 			Assert.Equal(0, (int)prizes["1"]["redCount"]);
 
 			// Card 4's first cell asks for 2 bucks: they are paid and the card waits for its prize cell.
-			string fourth = player.Play("click eProfileQuestClick", "click eQuestIslandClick QuestID=4", "click eQuestCellClick");
+			string fourth = player.Play("click eMenuClick", "click eProfileQuestClick", "click eQuestIslandClick QuestID=4", "click eQuestCellClick");
 			Assert.Contains("QuestCard(Clone)/currentPartyBucks: 8", fourth);
 			Assert.Contains("QuestCard(Clone)/QuestCardGrid/cell1/costLabel: (gone)", fourth);
 			Assert.Contains("QuestCard(Clone)/QuestCardGrid/cell2/costLabel: 1", fourth);

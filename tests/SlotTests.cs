@@ -12,13 +12,13 @@ public class SlotTests
 	{
 		using (Player player = new Player())
 		{
-			string output = player.Play("click eSlotMachineClick", "click eSlotSpinClick", "back", "wait 2", "back");
+			string output = player.Play("click eMenuClick", "click eSlotMachineClick", "click eSlotSpinClick", "back", "wait 2", "back");
 			Assert.Contains(Refs + "lblGoldBars: 30", output);
 			Assert.Contains(Refs + "lblGoldBars: 29", output);
 			string[] steps = output.Split("> ");
-			Assert.DoesNotContain("scene: SceneJungle", steps[3]);
-			Assert.Contains("scene: SceneJungle", steps[5]);
-			Assert.Contains("MenuRefs/goldbars: 29", steps[5]);
+			Assert.DoesNotContain("scene: SceneJungle", steps[4]);
+			Assert.Contains("scene: SceneJungle", steps[6]);
+			Assert.Contains("MenuRefs/goldbars: 29", steps[6]);
 		}
 	}
 
@@ -26,7 +26,7 @@ public class SlotTests
 	public void EachSpinTakesItsStakeAndAWinPaysCoinsByThePayTableTimesTheStake()
 	{
 		int[] pays = { 10, 20, 50, 100 };
-		List<string> commands = new List<string> { "click eSlotMachineClick" };
+		List<string> commands = new List<string> { "click eMenuClick", "click eSlotMachineClick" };
 		for (int i = 0; i < 12; i++) commands.AddRange(new[] { "click eSlotSpinClick", "wait 2" });
 		commands.AddRange(new[] { "click eBetBucks", "click eSlotSpinClick", "wait 2" });
 		using (Player player = new Player())
@@ -54,7 +54,7 @@ public class SlotTests
 	{
 		using (Player player = new Player())
 		{
-			string output = player.Play("click eSlotMachineClick", "click eBet", "click eBet", "click eBet", "click eBet", "click eSlotSpinClick",
+			string output = player.Play("click eMenuClick", "click eSlotMachineClick", "click eBet", "click eBet", "click eBet", "click eBet", "click eSlotSpinClick",
 				"click eMoreGoldBarsDialogClose", "click eBetBucks", "click eBetBucks", "click eBetBucks", "click eBetBucks", "click eSlotSpinClick",
 				"click eMoreBucksDialogClose", "back");
 			Assert.Contains(Refs + "lblBetAmount: 50", output);

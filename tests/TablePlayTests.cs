@@ -92,13 +92,12 @@ public class TablePlayTests
 		using (Player player = new Player())
 		{
 			player.Play("quit");
-			player.EditSave(prefs => prefs["strings"]["MPK_JUNGLE_TABLE_ITEMS"] = "[]");
-			player.PutOnTable("Portal", "Basic", "Basic");
+			player.PutOnTable("Portal");
 			string screen = player.Play("collect portalCoin", "fall smallCoin", "wait 11", "fall smallCoin");
-			Assert.Contains("table: 1 portalCoin, 2 smallCoin\n", Player.After(screen, 0));
-			Assert.Contains("table: 1 smallCoin\n", Player.After(screen, 2));
+			Assert.Contains("table: 1 portalCoin, 50 smallCoin\n", Player.After(screen, 0));
+			Assert.Contains("table: 49 smallCoin\n", Player.After(screen, 2));
 			Assert.Contains("coinText: 101\n", Player.After(screen, 2));
-			Assert.Contains("table: \n", Player.After(screen, 4));
+			Assert.Contains("table: 48 smallCoin\n", Player.After(screen, 4));
 			Assert.DoesNotContain("coinText", Player.After(screen, 4));
 		}
 	}

@@ -11,16 +11,16 @@ public class WheelTests
 	{
 		using (Player player = new Player())
 		{
-			string screen = player.Play("click eSpinClick", "click eWheelSpinClick", "back", "wait 16", "click eWheelSpinClick", "wait 16",
+			string screen = player.Play("click eMenuClick", "click eSpinClick", "click eWheelSpinClick", "back", "wait 16", "click eWheelSpinClick", "wait 16",
 				"click eWatchVideoClick placement=SpinUI rewardType=SpinTokens", "click eCloseClicked");
-			Assert.Contains("lblSpinTokens: 1\n", Player.After(screen, 1));
-			Assert.Contains("lblSpinTokens: 0\n", Player.After(screen, 2));
-			Assert.DoesNotContain("scene:", Player.After(screen, 3));
-			Assert.Matches(@"dlg_lbl_item_title: \d+ \w+", Player.After(screen, 4));
-			Assert.Contains("dlg_caption_tokens: OUT OF SPIN TOKENS\n", Player.After(screen, 5));
-			Assert.DoesNotContain("dlg_lbl_item_title: ", Player.After(screen, 6));
-			Assert.Contains("lblSpinTokens: 1\n", Player.After(screen, 7));
-			Assert.Contains("screen: mainMenu\n", Player.After(screen, 8));
+			Assert.Contains("lblSpinTokens: 1\n", Player.After(screen, 2));
+			Assert.Contains("lblSpinTokens: 0\n", Player.After(screen, 3));
+			Assert.DoesNotContain("scene:", Player.After(screen, 4));
+			Assert.Matches(@"dlg_lbl_item_title: \d+ \w+", Player.After(screen, 5));
+			Assert.Contains("dlg_caption_tokens: OUT OF SPIN TOKENS\n", Player.After(screen, 6));
+			Assert.DoesNotContain("dlg_lbl_item_title: ", Player.After(screen, 7));
+			Assert.Contains("lblSpinTokens: 1\n", Player.After(screen, 8));
+			Assert.Contains("screen: mainMenu\n", Player.After(screen, 9));
 		}
 	}
 
@@ -32,7 +32,7 @@ public class WheelTests
 			JsonObject before = null, after = null;
 			player.Play();
 			player.EditSave(prefs => { prefs["ints"]["MPK_SPIN_TOKEN_COUNT"] = 18; before = prefs.DeepClone().AsObject(); });
-			string screen = player.Play(new[] { "click eSpinClick" }.Concat(Enumerable.Repeat(new[] { "click eWheelSpinClick", "wait 16" }, 18)
+			string screen = player.Play(new[] { "click eMenuClick", "click eSpinClick" }.Concat(Enumerable.Repeat(new[] { "click eWheelSpinClick", "wait 16" }, 18)
 				.SelectMany(c => c)).ToArray());
 			player.EditSave(prefs => after = prefs);
 
