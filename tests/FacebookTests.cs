@@ -1,13 +1,15 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Http;
 using System.Text.Json.Nodes;
 using Xunit;
 
 public class FacebookTests
 {
-	static Player Device(GameServerProcess server, string playerId)
+	static Player Device(GameServerProcess server, string playerId, params string[] options)
 	{
-		Player device = new Player();
+		Player device = new Player(options);
 		if (server != null) device.Settings["GAME_HOSTS"] = server.Hosts;
 		if (playerId != null) device.Settings["GAME_PLAYER_ID"] = playerId;
 		device.Settings["GAME_PLAYER_NAME"] = "Ann";
@@ -44,6 +46,52 @@ public class FacebookTests
 				Assert.Contains("dialog: fbRetrieve", restored);
 				Assert.Contains("coinText: 98", restored.Substring(restored.IndexOf("> click eHudDialogOk")));
 				Assert.Contains("score: 1", restored);
+			}
+		}
+	}
+
+	[Fact]
+	public void ASecondStartKeepsTheSessionAndPauseUploadsTheState()
+	{
+		using (GameServerProcess server = new GameServerProcess())
+		{
+			server.Start();
+			using (Player device = Device(server, "42"))
+			{
+				device.Play("tap -3 -2", "collect smallCoin", "click eFBConnect");
+				Assert.Contains("MenuRefs/fbName: Ann", device.Play("click eMenuClick", "tap -3 -2", "collect smallCoin", "pause"));
+				Assert.Equal("3", (string)States(server)["42"]["xp"]);
+			}
+		}
+	}
+
+	[Fact]
+	public void OfflineNothingIsSentOnlineTheServerKeepsThePushToken()
+	{
+		using (GameServerProcess server = new GameServerProcess())
+		{
+			server.Start();
+			using (Player offline = Device(server, null, "--offline"))
+			{
+				offline.Settings["GAME_PUSH_TOKEN"] = "token-1";
+				offline.Play("show");
+			}
+			server.Stop();
+			Assert.Equal("", server.Log);
+
+			server.Start();
+			using (Player online = Device(server, null))
+			{
+				online.Settings["GAME_PUSH_TOKEN"] = "token-1";
+				online.Play("show");
+			}
+			JsonNode tokens = JsonNode.Parse(File.ReadAllText(Path.Combine(server.Folder, "device_tokens.json")));
+			Assert.Equal("token-1", (string)tokens[""]["device_token"]);
+			string address = "http://" + server.Hosts.Split(',')[0].Split('=')[1];
+			using (HttpClient client = new HttpClient())
+			{
+				Assert.Equal(HttpStatusCode.NotFound, client.PostAsync(address + "/us/set_u/", null).Result.StatusCode);
+				Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(address + "/states.json").Result.StatusCode);
 			}
 		}
 	}
@@ -112,8 +160,9 @@ public class FacebookTests
 			{
 				Assert.Contains("MenuRefs/maxRegen: 150", device.Play("click eMenuClick", "click eFBConnect"));
 				Assert.Equal("1", device.Saved("ints", "MPK_SALE_SERVER_CHECK"));
+				server.Stop();
+				Assert.Contains("MenuRefs/maxRegen: 150", device.Play("click eMenuClick"));
 			}
-			server.Stop();
 			Assert.Contains("POST /backup/index.php/us/get_xp/ fb_id=42", server.Log);
 		}
 	}

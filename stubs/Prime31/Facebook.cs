@@ -1,7 +1,10 @@
 // Stand-in for Prime31's Facebook plug-in for Android (namespace Prime31) and its core helpers. Sign-in
 // is a service that is not rebuilt: login succeeds as the local player whose id and name come from the
-// GAME_PLAYER_ID and GAME_PLAYER_NAME settings; without them it fails.
+// GAME_PLAYER_ID and GAME_PLAYER_NAME settings; without them it fails. As the SDK does, the session is
+// kept between launches until logout: the player's id in FacebookSession.txt in the data folder, valid
+// while it is still the GAME_PLAYER_ID player. Offline, the profile request fails as the SDK's would.
 using System;
+using System.IO;
 using UnityEngine;
 
 namespace Prime31
@@ -22,20 +25,24 @@ namespace Prime31
 
 	public static class FacebookAndroid
 	{
-		static bool session;
+		static string SessionFile { get { return Path.Combine(Engine.DataFolder, "FacebookSession.txt"); } }
 
 		public static void init(bool printDebugStatements) { }
 
-		public static bool isSessionValid() { return session; }
+		public static bool isSessionValid() { return LocalPlayer.Id != null && File.Exists(SessionFile) && File.ReadAllText(SessionFile) == LocalPlayer.Id; }
 
 		public static void loginWithReadPermissions(string[] permissions)
 		{
-			session = LocalPlayer.Id != null;
-			if (session) FacebookManager.Raise();
+			if (LocalPlayer.Id != null)
+			{
+				Directory.CreateDirectory(Engine.DataFolder);
+				File.WriteAllText(SessionFile, LocalPlayer.Id);
+			}
+			if (isSessionValid()) FacebookManager.Raise();
 			else FacebookManager.Fail(new P31Error("Facebook login is not available: no player is set"));
 		}
 
-		public static void logout() { session = false; }
+		public static void logout() { File.Delete(SessionFile); }
 	}
 
 	public class FacebookManager
@@ -54,7 +61,8 @@ namespace Prime31
 
 		public void getMe(Action<string, FacebookMeResult> completionHandler)
 		{
-			if (!FacebookAndroid.isSessionValid()) completionHandler("not logged in", null);
+			if (Engine.Offline) completionHandler("The Internet connection appears to be offline.", null);
+			else if (!FacebookAndroid.isSessionValid()) completionHandler("not logged in", null);
 			else completionHandler(null, new FacebookMeResult { id = LocalPlayer.Id, name = LocalPlayer.Name, username = LocalPlayer.Name, email = "" });
 		}
 

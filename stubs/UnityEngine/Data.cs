@@ -2,8 +2,9 @@
 // (saved by Save() and at quit), Resources read from the Resources folder beside the build (text files
 // are TextAssets; a prefab, which is art, is a blank placeholder), and WWW doing real HTTP (GET, or POST
 // of a WWWForm). Each outside host is reached only when the GAME_HOSTS setting ("name=127.0.0.1:port,...")
-// maps it to this machine, where the servers' stand-in speaks plain HTTP; an unmapped host fails as it
-// would offline.
+// maps it to this machine, where the servers' stand-in speaks plain HTTP; an unmapped host, or any host
+// when the device is offline (Engine.Offline), fails as it would with no network. A bundle downloaded by
+// LoadFromCacheOrDownload is kept by URL and version in the data folder's Cache folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -103,14 +104,16 @@ namespace UnityEngine
 	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-		readonly Task<string> request;
+		Task<string> request;
 		string failure;
 
 		public WWW(string url) : this(url, null) { }
 
+		WWW(Task<string> kept) { request = kept; }
+
 		public WWW(string url, WWWForm form)
 		{
-			string target = Route(url);
+			string target = Engine.Offline ? null : Route(url);
 			if (target == null) failure = "Could not resolve host: " + new Uri(url).Host;
 			else if (form == null) request = client.GetStringAsync(target);
 			else request = client.PostAsync(target, new FormUrlEncodedContent(form.fields)).ContinueWith(r => r.Result.EnsureSuccessStatusCode().Content.ReadAsStringAsync()).Unwrap();
@@ -129,7 +132,20 @@ namespace UnityEngine
 			return uri.IsLoopback ? url : null;
 		}
 
-		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+		/// <summary>The kept bundle of that URL and version, without the network; else a download, kept on arrival.</summary>
+		public static WWW LoadFromCacheOrDownload(string url, int version)
+		{
+			string file = Path.Combine(Engine.DataFolder, "Cache", Uri.EscapeDataString(url) + "." + version);
+			if (File.Exists(file)) return new WWW(Task.FromResult(File.ReadAllText(file)));
+			WWW download = new WWW(url);
+			download.request = download.request?.ContinueWith(r =>
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(file));
+				File.WriteAllText(file, r.Result);
+				return r.Result;
+			});
+			return download;
+		}
 
 		/// <summary>The reply is waited for when the game first asks, so a run goes the same at any frame rate.</summary>
 		public bool isDone { get { if (request != null) Task.WaitAny(request); return true; } }

@@ -57,6 +57,8 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.time += FrameTime;
+			// As in Unity, a coroutine started during this frame goes on in the next one.
+			Coroutine[] resumed = coroutines.ToArray();
 			foreach (MonoBehaviour mb in Running())
 				if (!mb.started)
 				{
@@ -72,7 +74,7 @@ namespace UnityEngine
 						r.next += r.rate;
 						Send(mb, r.method);
 					}
-			foreach (Coroutine c in coroutines.ToArray()) Step(c);
+			foreach (Coroutine c in resumed) Step(c);
 			coroutines.RemoveAll(c => c.done);
 			EndOfFrame();
 			keysDown.Clear();
