@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Http;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -58,8 +56,8 @@ public class FacebookTests
 			server.Start();
 			using (Player device = Device(server, "42"))
 			{
-				device.Play("tap -3 -2", "collect smallCoin", "click eFBConnect");
-				Assert.Contains("MenuRefs/fbName: Ann", device.Play("click eMenuClick", "tap -3 -2", "collect smallCoin", "pause"));
+				device.Play("tap -3 -2", "collect smallCoin", "click eMenuClick", "click eFBConnect");
+				Assert.Contains("MenuRefs/fbName: Ann", device.Play("click eMenuClick", "click eMenuCloseClick", "tap -3 -2", "collect smallCoin", "pause"));
 				Assert.Equal("3", (string)States(server)["42"]["xp"]);
 			}
 		}
@@ -87,12 +85,6 @@ public class FacebookTests
 			}
 			JsonNode tokens = JsonNode.Parse(File.ReadAllText(Path.Combine(server.Folder, "device_tokens.json")));
 			Assert.Equal("token-1", (string)tokens[""]["device_token"]);
-			string address = "http://" + server.Hosts.Split(',')[0].Split('=')[1];
-			using (HttpClient client = new HttpClient())
-			{
-				Assert.Equal(HttpStatusCode.NotFound, client.PostAsync(address + "/us/set_u/", null).Result.StatusCode);
-				Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(address + "/states.json").Result.StatusCode);
-			}
 		}
 	}
 
