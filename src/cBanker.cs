@@ -91,8 +91,8 @@ public static class cBanker
 
 	#region XP and level
 	/// <summary>
-	/// Adds XP and raises the level while the XP reaches the next level's XP. Each level-up sets two
-	/// rewards, which the level-up dialog's OK drops on the table.
+	/// Adds XP and raises the level while the XP reaches the next level's XP. Each level-up queues its
+	/// dialog, which picks its two rewards as it opens (cData.SetLevelupRewards).
 	/// </summary>
 	public static void AddXP(int xp)
 	{
@@ -106,8 +106,6 @@ public static class cBanker
 		if (level > cMasterPrefs.Instance.Level)
 		{
 			cMasterPrefs.Instance.Level = level;
-			gSimulation.levelupRewards[0] = new mlevelupReward { rewardType = mlevelupReward.RewardType.coins25 };
-			gSimulation.levelupRewards[1] = new mlevelupReward { rewardType = mlevelupReward.RewardType.token };
 			cHud.LevelUp(level.ToString());
 			cLeaderboards.ValidateLevelUpAchievement();
 		}

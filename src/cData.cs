@@ -157,7 +157,18 @@ public static class cData
 	}
 
 	/// <summary>
-	/// Drops the rewards the last level-up set on the table and clears them.
+	/// Sets the two rewards of the level-up dialog that opens, each of any of the four kinds; a chip
+	/// is one of the special chips 2 to 9, as the Joker Chip drops them.
+	/// </summary>
+	public static void SetLevelupRewards()
+	{
+		for (int i = 0; i < gSimulation.levelupRewards.Length; i++)
+			gSimulation.levelupRewards[i] = new mlevelupReward { rewardType = (mlevelupReward.RewardType)UnityEngine.Random.Range(0, 4),
+				chipId = UnityEngine.Random.Range(2, 10) };
+	}
+
+	/// <summary>
+	/// Drops the open level-up dialog's rewards on the table and clears them.
 	/// </summary>
 	public static void SpawnLevelupReward()
 	{

@@ -140,6 +140,7 @@ public static class cHudDialogs
 		int offlineRegen = cData.GetOfflineRegenRate();
 		refs.offlineRegen.text = (offlineRegen / 60) + ":" + (offlineRegen % 60).ToString("00");
 		refs.regenMax.text = cData.GetRegenMax().ToString();
+		cData.SetLevelupRewards();
 		FillLevelUpReward(gSimulation.levelupRewards[0], refs.reward1Potion, refs.reward1Coin, refs.reward1Token, refs.reward1Chip);
 		FillLevelUpReward(gSimulation.levelupRewards[1], refs.reward2Potion, refs.reward2Coin, refs.reward2Token, refs.reward2Chip);
 	}

@@ -10,7 +10,9 @@ public class QuestTests
 	{
 		using (Player player = new Player())
 		{
-			// The new table's 50 coins and the coin of each of the two level-ups bank 100 coins.
+			player.Play("quit");
+			player.PutOnTable("coins_25", "coins_25");
+			// The new table's 50 coins and two 25 coins bank 100 coins.
 			List<string> play = Enumerable.Repeat("collect smallCoin", 24).Concat(new[] { "wait 2", "click eHudDialogOk", "collect coin25" }).ToList();
 			play.AddRange(Enumerable.Repeat("collect smallCoin", 26).Concat(new[] { "wait 2", "click eHudDialogOk", "collect coin25" }));
 			play.AddRange(new[] { "click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 2",

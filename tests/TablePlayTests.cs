@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class TablePlayTests
@@ -43,16 +45,33 @@ public class TablePlayTests
 		}
 	}
 
+	/// <summary>What lies on the table after the command of that number, by tag, small coins left out.</summary>
+	static Dictionary<string, int> Table(string screen, int command)
+	{
+		Match table = Regex.Matches(string.Join("\n> ", screen.Split("\n> ").Take(command + 1)), "(?m)^table: (.*)$").Last();
+		return Regex.Matches(table.Groups[1].Value, @"(\d+) (\w+)").Where(m => m.Groups[2].Value != "smallCoin")
+			.ToDictionary(m => m.Groups[2].Value, m => int.Parse(m.Groups[1].Value));
+	}
+
 	[Fact]
-	public void EnoughXpRaisesTheLevelAndTheDialogsOkDropsTheReward()
+	public void EnoughXpRaisesTheLevelAndEachLevelUpDialogsOkDropsItsOwnTwoRewards()
 	{
 		using (Player player = new Player())
 		{
-			string screen = player.Play(Repeat("collect smallCoin", 24).Concat(new[] { "wait 2", "click eHudDialogOk", "collect coin25", "collect spinToken" }).ToArray());
+			player.Play("quit");
+			player.PutOnTable("XP");
+			// Level 2 at 25 XP; while its dialog is open the XP Chip and 25 coins reach level 3 (65 XP).
+			string screen = player.Play(Repeat("collect smallCoin", 24).Concat(new[] { "wait 2", "collect xpCoin" })
+				.Concat(Repeat("collect smallCoin", 25)).Concat(new[] { "wait 2", "click eHudDialogOk", "wait 1", "click eHudDialogOk", "wait 1" }).ToArray());
 			Assert.Contains("score: 23\nUIMainHudReferences/xpFill: 96%", screen);
 			Assert.Contains("levelText: 2\nUIMainHudReferences/score: 24", screen);
 			Assert.Contains("dialog: levelUp\nUIHudDialogReferences/dlgLevelUpGroup/lblLevel: 2", Player.After(screen, 25));
-			Assert.Contains("coinText: 149\n", Player.After(screen, 27));
+			Assert.Empty(Table(screen, 52));
+			Assert.Contains("lblLevel: 3", Player.After(screen, 53));
+			Assert.Equal(2, Table(screen, 54).Values.Sum());
+			Assert.Equal(4, Table(screen, 56).Values.Sum());
+			// The rewards are of any kind: 25 coins, a spin token, a potion or a chip.
+			Assert.Contains(Table(screen, 56).Keys, tag => tag != "coin25" && tag != "spinToken");
 		}
 	}
 
