@@ -72,6 +72,10 @@ public static partial class SceneTable
 		AppstateHelper permanent = Add<AppstateHelper>("permanentUI");
 		Nest(permanent, "crashDialogue", "crashLabel");
 		Nest(permanent, "purchaseDlgGroup", "purchaseTxtError", "purchaseTxtInternet", "purchaseTxtSettings", "purchaseTxtLoginGoogle");
+		Engine.Placeholder("btnOk", permanent.internetAvailableDlgGroup.transform).AddComponent<eInternetAvailableDlg>();
+		eFreeShopDlgClose freeShopClose = Engine.Placeholder("btnOk", permanent.FreeShopAdsNotAvailableDlgGrp.transform).AddComponent<eFreeShopDlgClose>();
+		freeShopClose.freeShopDlg = permanent.FreeShopAdsNotAvailableDlgGrp;
+		freeShopClose.FreeShopBlocker = permanent.freeShopDlgBlocker;
 		Kept<pAudioReferences>("AudioReferences").gameObject.AddComponent<AudioSource>();
 		Kept<cGameServiceGoogle>("GameServices");
 		Add<cFBStateManager>("FBStateManager");

@@ -362,8 +362,9 @@ public static class cHudDialogs
 
 	/// <summary>
 	/// Shows a dialog of the permanent UI at once, over any screen and beside the queue: its own
-	/// button hides it (eInternetAvailableDlg, eFreeShopDlgClose), and leaving the shop clears its id.
-	/// It takes the current id only from no dialog, so an open dialog's buttons still find theirs.
+	/// button hides it and clears its id (eInternetAvailableDlg, eFreeShopDlgClose), as leaving the
+	/// shop does. It takes the current id only from no dialog, so an open dialog's buttons still find
+	/// theirs.
 	/// </summary>
 	private static void ShowPermanentDialog(mHudDialogs.DialogId id)
 	{
@@ -387,6 +388,8 @@ public static class cHudDialogs
 	public static void HideInternetDialog()
 	{
 		NGUITools.SetActive(permanentRefs.internetAvailableDlgGroup, false);
+		if (currentDialogId == mHudDialogs.DialogId.internetRequired)
+			currentDialogId = mHudDialogs.DialogId.none;
 	}
 	#endregion
 }

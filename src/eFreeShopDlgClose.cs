@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Hides the free shop dialog together with its blocker.
+/// Hides the free shop dialog together with its blocker, and clears the id of the video dialog.
 /// </summary>
 public class eFreeShopDlgClose : MonoBehaviour
 {
@@ -12,5 +12,7 @@ public class eFreeShopDlgClose : MonoBehaviour
     {
         NGUITools.SetActive(freeShopDlg, false);
         NGUITools.SetActive(FreeShopBlocker, false);
+        if (cHudDialogs.currentDialogId == mHudDialogs.DialogId.videoNotAvailable || cHudDialogs.currentDialogId == mHudDialogs.DialogId.rewardNotAvailable)
+            cHudDialogs.currentDialogId = mHudDialogs.DialogId.none;
     }
 }

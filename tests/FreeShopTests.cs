@@ -32,10 +32,11 @@ public class FreeShopTests
 			Assert.Contains("countsGroup/lblPotion: 4\n", Player.After(first, 4));
 
 			string second = player.Play(InFreeShop("click eWatchVideoClick rewardType=Potions placement=FreeShopPotions",
-				"click eWatchVideoClick rewardType=Coins placement=Store"));
+				"click eFreeShopDlgClose", "click eWatchVideoClick rewardType=Coins placement=Store"));
 			Assert.Contains("dialog: videoNotAvailable\n", Player.After(second, 3));
 			Assert.DoesNotContain(Watched, Player.After(second, 3));
-			Assert.Contains(Watched, Player.After(second, 4));
+			Assert.Contains("dialog: none\n", Player.After(second, 4));
+			Assert.Contains(Watched, Player.After(second, 5));
 		}
 	}
 

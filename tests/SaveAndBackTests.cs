@@ -31,4 +31,16 @@ public class SaveAndBackTests
 			Assert.Contains("dialog: none\n", Player.After(screen, 5));
 		}
 	}
+
+	[Fact]
+	public void AfterTheInternetDialogClosesBackAsksToExitAgain()
+	{
+		using (Player player = new Player("--offline"))
+		{
+			string screen = player.Play("click eMenuClick", "click eFBConnect", "click eInternetAvailableDlg", "click eMenuCloseClick", "back");
+			Assert.Contains("dialog: internetRequired\n", Player.After(screen, 2));
+			Assert.Contains("dialog: none\n", Player.After(screen, 3));
+			Assert.Contains("dialog: exitGame\n", Player.After(screen, 5));
+		}
+	}
 }
