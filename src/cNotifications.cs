@@ -40,7 +40,9 @@ public static class cNotifications
 				LocalNotifications.Schedule(kCoinsFullId, full, "Your coins are full again. Come back and play!");
 				info.coinsFullTime = ConvertToUnixTimestamp(full.ToUniversalTime());
 			}
-			double[] upgrades = cCoinLab.secondsLeftInUpgrade.Values.Where(s => s > 0).ToArray();
+			// The lab keeps the time left of a finished research, so only those still running count.
+			double[] upgrades = cCoinLab.secondsLeftInUpgrade.Where(s => s.Value > 0
+				&& cUpgradesData.GetUpgradeState(UpgradeType.Chip, s.Key) == (int)SlotState.researching).Select(s => s.Value).ToArray();
 			if (upgrades.Length > 0)
 			{
 				DateTime ready = DateTime.Now.AddSeconds(upgrades.Min());

@@ -61,21 +61,23 @@ public static class cSlot
 	}
 
 	/// <summary>
-	/// Bets gold bars at the gold bet step, wrapping past the last step.
+	/// Bets gold bars at the gold bet step, wrapping past the last step; the first press after a
+	/// bucks bet shows the first step.
 	/// </summary>
 	public static void UpdateBet()
 	{
-		betGoldFactorIndex %= gEconomy.slotSettings.bets.Length;
+		betGoldFactorIndex = betOnBucks ? 0 : betGoldFactorIndex % gEconomy.slotSettings.bets.Length;
 		betOnBucks = false;
 		RefreshLabels();
 	}
 
 	/// <summary>
-	/// Bets bucks at the bucks bet step, wrapping past the last step.
+	/// Bets bucks at the bucks bet step, wrapping past the last step; the first press after a gold
+	/// bet shows the first step.
 	/// </summary>
 	public static void UpdateBetBucks()
 	{
-		betBucksFactorIndex %= gEconomy.slotSettings.bets.Length;
+		betBucksFactorIndex = betOnBucks ? betBucksFactorIndex % gEconomy.slotSettings.bets.Length : 0;
 		betOnBucks = true;
 		RefreshLabels();
 	}

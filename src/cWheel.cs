@@ -7,7 +7,8 @@ using UnityEngine;
 /// The grand wheel screen. A spin spends one spin token and draws a slot by its probability; the
 /// wheel then turns at the pWheelSettings speeds until it stops inside that slot, whose reward is
 /// credited and shown in the won dialog. Weekends are spin days, when the mega wheel and its slots
-/// replace the grand wheel.
+/// replace the grand wheel. Opening the wheel ends the menu's spin tutorial step, and its arrow
+/// points at the spin button until the first spin.
 /// </summary>
 public static class cWheel
 {
@@ -34,6 +35,8 @@ public static class cWheel
 		refs.imgWheelSpinner.transform.localRotation = Quaternion.Euler(0f, 0f, angle);
 		HideDialog();
 		RefreshTokenDisplay();
+		cTutorialData.MarkTutorialStepComplete(TutorialSteps.tStepMainMenuSpinTheWheel);
+		NGUITools.SetActive(refs.tutorialArrow, cTutorialData.ShouldShowTutorial(TutorialSteps.tStepSpinTheWheel));
 		cUI.openingUI = false;
 		cLoadingView.Hide();
 	}
@@ -63,6 +66,8 @@ public static class cWheel
 		}
 
 		HideDialog();
+		cTutorialData.MarkTutorialStepComplete(TutorialSteps.tStepSpinTheWheel);
+		NGUITools.SetActive(refs.tutorialArrow, false);
 		cData.AddSpinTokens(-1);
 		cMasterPrefs.Instance.SpinWheelUsedCount++;
 		cLeaderboards.ValidateSpinWheelAchievement();

@@ -36,6 +36,7 @@ public class eMainSceneHelper : MonoBehaviour
 
 		//fresh start
 		gSimulation.tableSpecialCoinCount = 0;
+		gSimulation.spinTokenCount = 0;
 		
 		//play
 		cSpawner.LoadSavedSpawns();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -89,6 +90,19 @@ public class EventTests
 			Away(player, 86400);
 			player.EditSave(prefs => prefs["ints"]["MPK_CONSECTIVE_PLAY_DAYS"] = 2);
 			Assert.Contains("welcomeDialogGroup/spinCountLbl: 3\n", player.Play("show"));
+		}
+	}
+
+	[Fact]
+	public void DuringAnEventPlayOnTheTableBringsTheEventButton()
+	{
+		using (Player player = new Player())
+		{
+			player.Play("quit");
+			ServerDates(player, new JsonObject { ["NewYearEventStartDate"] = Day(-1), ["NewYearEventEndDate"] = Day(1) });
+			string screen = player.Play(Enumerable.Repeat(new[] { "tap -3 -2", "wait 5" }, 30).SelectMany(c => c).ToArray());
+			Assert.DoesNotContain("freeCupidBtn", Player.After(screen, 0));
+			Assert.Contains("freeCupidBtn/TimerLabel", screen);
 		}
 	}
 }

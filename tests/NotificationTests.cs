@@ -30,4 +30,16 @@ public class NotificationTests
 			Assert.DoesNotContain("notification 1", player.Play("tap -3 -2", "click eOptionsClick", "click eNotificationsOff", "click eOptionsClose", "pause"));
 		}
 	}
+
+	[Fact]
+	public void ARunningResearchIsAnnouncedAndOneFinishedByASpeedUpIsNot()
+	{
+		using (Player player = new Player())
+		{
+			string played = player.Play("click eLabClick", "click eResearchBtnClicked index=1", "click eLabClick", "wait 1", "pause", "resume",
+				"click eSpeedUpBtnClicked index=1", "pause");
+			Assert.Contains("notification 2 at", Player.After(played, 5));
+			Assert.DoesNotContain("notification 2", Player.After(played, 8));
+		}
+	}
 }

@@ -36,11 +36,11 @@ public class SlotTests
 			for (int i = 0; i < spins.Length; i++)
 			{
 				bool bucks = i == 12;
-				Assert.Contains(bucks ? Refs + "lblBucks: 8" : Refs + "lblGoldBars: " + (29 - i), spins[i]);
+				Assert.Contains(bucks ? Refs + "lblBucks: 9" : Refs + "lblGoldBars: " + (29 - i), spins[i]);
 				Match win = Regex.Match(spins[i], "winningLabel: (\\d+)");
 				if (!win.Success) continue;
 				int paid = int.Parse(win.Groups[1].Value);
-				Assert.Contains(paid / (bucks ? 20 : 1), pays);
+				Assert.Contains(paid / (bucks ? 10 : 1), pays);
 				coins += paid;
 				wins++;
 				Assert.Contains(Refs + "lblCoins: " + coins, spins[i]);
@@ -54,9 +54,12 @@ public class SlotTests
 	{
 		using (Player player = new Player())
 		{
-			string output = player.Play("click eSlotMachineClick", "click eBet", "click eBet", "click eBet", "click eBet", "click eSlotSpinClick",
-				"click eMoreGoldBarsDialogClose", "click eBetBucks", "click eBetBucks", "click eBetBucks", "click eBetBucks", "click eSlotSpinClick",
-				"click eMoreBucksDialogClose", "back");
+			string output = player.Play("click eSlotMachineClick", "click eBetBucks", "click eBet", "click eBet", "click eBet", "click eBet", "click eBet",
+				"click eSlotSpinClick", "click eMoreGoldBarsDialogClose", "click eBetBucks", "click eBetBucks", "click eBetBucks", "click eBetBucks",
+				"click eBetBucks", "click eSlotSpinClick", "click eMoreBucksDialogClose", "back");
+			// The first press after a switch bets the first step: 1 buck (worth 10 gold bars), then 1 gold bar.
+			Assert.Contains(Refs + "lblBetFactorCountMachine: x10\n", Player.After(output, 2));
+			Assert.Contains(Refs + "lblBetFactorCountMachine: x1\n", Player.After(output, 3));
 			Assert.Contains(Refs + "lblBetAmount: 50", output);
 			Assert.Contains(Refs + "lblBetFactorCountMachine: x500", output);
 			Assert.Contains("scene: SceneJungle", output.Split("> ").Last());

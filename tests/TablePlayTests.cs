@@ -121,4 +121,18 @@ public class TablePlayTests
 			Assert.DoesNotContain("coinText", Player.After(screen, 4));
 		}
 	}
+
+	[Fact]
+	public void AfterAScreenTripSpinTokensStillComeUpToTwoOnTheTable()
+	{
+		using (Player player = new Player())
+		{
+			player.Play("quit");
+			player.PutOnTable("SpinToken");
+			string screen = player.Play(new[] { "click ePrizeCabinetClick", "back" }
+				.Concat(Enumerable.Repeat(new[] { "tap -3 -2", "wait 20" }, 7).SelectMany(c => c)).ToArray());
+			Assert.Equal(1, Table(screen, 2)["spinToken"]);
+			Assert.Equal(2, Table(screen, 16)["spinToken"]);
+		}
+	}
 }

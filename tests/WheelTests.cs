@@ -21,6 +21,8 @@ public class WheelTests
 			Assert.DoesNotContain("dlg_lbl_item_title: ", Player.After(screen, 6));
 			Assert.Contains("lblSpinTokens: 1\n", Player.After(screen, 7));
 			Assert.Contains("screen: mainMenu\n", Player.After(screen, 8));
+			// The tutorial's steps of opening the wheel (10) and of spinning it (11) are done.
+			Assert.Equal(3 << 10, int.Parse(player.Saved("ints", "MPK_TUTORIAL_INFO")) & 3 << 10);
 		}
 	}
 
