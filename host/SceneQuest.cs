@@ -27,6 +27,10 @@ public static partial class SceneTable
 			dialogs.stars[row] = Engine.Placeholder("stars" + (row + 1), dialogs.upgradesDialog.transform);
 			for (int star = 0; star <= row; star++) Engine.Placeholder("star" + star, dialogs.stars[row].transform).AddComponent<UISprite>();
 		}
+		// Each shortfall dialog that a cell opens has its close button.
+		foreach (string dialog in new[] { "bucksDialog", "goldBarsDialog", "diamondDialog", "slotDialog", "wheelDialog", "PotionDialog", "CoinDialog",
+			"prizesDialog", "upgradesDialog" })
+			Engine.Placeholder("btnClose", Part(dialogs, dialog).transform).AddComponent<eQuestDialogClose>();
 		foreach (string dialog in new[] { "blocker", "bucksDialog", "lockedIslandDialog", "jungleLockedDialog", "jungleUnlockedDialog", "goldBarsDialog",
 			"diamondDialog", "slotDialog", "wheelDialog", "PotionDialog", "CoinDialog", "prizesDialog", "upgradesDialog", "cellRevealEffect" })
 			Part(dialogs, dialog).SetActive(false);

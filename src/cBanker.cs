@@ -195,7 +195,8 @@ public static class cBanker
 	}
 
 	/// <summary>
-	/// A Prize Chip drops a prize from the prize pools, two from level 5 of its upgrade.
+	/// A Prize Chip drops a prize from the prize pools, two from level 5 of its upgrade. Each is the
+	/// rarest (highest id) of as many draws as its upgrade's quality.
 	/// </summary>
 	public static void CollectPrizeCoin(float distanceFromEdge)
 	{
@@ -203,7 +204,10 @@ public static class cBanker
 		int count = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) >= 5 ? 2 : 1;
 		for (int i = 0; i < count; i++)
 		{
-			prizes.Add(cPool.GetPrizeFromAllThreePools().id);
+			int prize = cPool.GetPrizeFromAllThreePools().id;
+			for (int draw = 1; draw < Chip(8).quality; draw++)
+				prize = System.Math.Max(prize, cPool.GetPrizeFromAllThreePools().id);
+			prizes.Add(prize);
 		}
 		cSpawner.MultiPrizeSpawn(prizes);
 		cBlastOuts.Show(cBlastOuts.refs.boPrizeCoinContainer, cBlastOuts.refs.boPrizeCoinCounter, count, distanceFromEdge);
@@ -219,7 +223,9 @@ public static class cBanker
 	}
 
 	/// <summary>
-	/// A Joker Chip drops a mix of special chips (ids 2 to 9), as many as its upgrade gives.
+	/// A Joker Chip drops a mix of special chips (ids 2 to 9), as many as its upgrade gives; with its
+	/// upgrade's chance (value2) a chip is one of the more powerful ones (ids 6 to 9: Comet, Portal,
+	/// Prize and Buck Chips).
 	/// </summary>
 	public static void CollectJokerCoin(float distanceFromEdge)
 	{
@@ -227,7 +233,7 @@ public static class cBanker
 		int count = (int)ChipValue(10);
 		for (int i = 0; i < count; i++)
 		{
-			chips.Add(Random.Range(2, 10));
+			chips.Add(Random.Range(Random.value < Chip(10).value2 ? 6 : 2, 10));
 		}
 		cSpawner.MultiSpecialSpawn(chips);
 		cBlastOuts.Show(cBlastOuts.refs.boJokerCoinContainer, cBlastOuts.refs.boJokerCoinCounter, count, distanceFromEdge);
@@ -267,7 +273,15 @@ public static class cBanker
 	/// </summary>
 	private static float ChipValue(int chipId)
 	{
-		return gEconomy.upgradesChip[chipId + "_" + cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, chipId)].value1;
+		return Chip(chipId).value1;
+	}
+
+	/// <summary>
+	/// The chip's entry at the player's level of its upgrade.
+	/// </summary>
+	private static mUpgradeChip Chip(int chipId)
+	{
+		return gEconomy.upgradesChip[chipId + "_" + cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, chipId)];
 	}
 	#endregion
 }

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -44,6 +48,36 @@ public class CoinLabTests
 			Assert.Contains(Lab + "dollars: 2", output);
 			Assert.DoesNotContain(Lab + "dollars: -", output);
 			Assert.DoesNotContain("Level 4", output);
+		}
+	}
+
+	[Fact]
+	public void UpgradedJokerAndPrizeChipsDropMorePowerfulChipsAndRarerPrizes()
+	{
+		using (Player player = new Player())
+		{
+			player.Play("quit");
+			player.EditSave(prefs =>
+			{
+				JsonNode chips = JsonNode.Parse((string)prefs["strings"]["MPK_UPGRADES_CHIPS"]);
+				chips["8"]["upgradelevel"] = 10;
+				chips["10"]["upgradelevel"] = 10;
+				prefs["strings"]["MPK_UPGRADES_CHIPS"] = chips.ToJsonString();
+				prefs["strings"]["MPK_JUNGLE_TABLE_ITEMS"] = "[]";
+			});
+			player.PutOnTable(Enumerable.Repeat("Jester", 20).Concat(Enumerable.Repeat("Prize", 3)).ToArray());
+			string screen = player.Play(Enumerable.Repeat("collect jokerCoin", 20).Concat(Enumerable.Repeat("collect prizeCoin", 3)).Append("wait 45")
+				.Concat(Enumerable.Repeat("collect prize", 6)).ToArray());
+
+			// Level 10: six chips a Joker, most of them Comet, Portal, Prize or Buck Chips.
+			Dictionary<string, int> table = Regex.Matches(Player.After(screen, 24), @"(\d+) (\w+)Coin")
+				.ToDictionary(m => m.Groups[2].Value, m => int.Parse(m.Groups[1].Value));
+			Assert.Equal(120, table.Values.Sum());
+			Assert.InRange(new[] { "comet", "portal", "prize", "premium" }.Sum(c => table.GetValueOrDefault(c)), 75, 120);
+			// Quality 10: each of the six prizes is the rarest (highest id) of ten draws; the new player held ids 1, 3 and 6.
+			int ids = JsonNode.Parse(player.Saved("strings", "MPK_JUNGLE_TABLE_PRIZES")).AsObject()
+				.Sum(p => int.Parse(p.Key) * ((int)p.Value["yellowCount"] + (int)p.Value["blueCount"] + (int)p.Value["redCount"])) - 10;
+			Assert.InRange(ids, 45, 60);
 		}
 	}
 }

@@ -35,10 +35,12 @@ public class QuestTests
 		using (Player player = new Player())
 		{
 			// A new player has banked no coins: card 1 says how many are missing, closes, and reveals nothing.
-			string first = player.Play("click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 1");
+			string first = player.Play("click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 1",
+				"click eQuestDialogClose");
 			Assert.Contains("quest_dialogs_references/CoinDialog/countCoins: 100", first);
 			Assert.Contains("> wait 1\nscreen: quest\n", first);
 			Assert.DoesNotContain("Quest2/QuestNumber", first);
+			Assert.Contains("quest_dialogs_references/CoinDialog/countCoins: (gone)\n", Player.After(first, 5));
 
 			// Card 3 asks for the red prize 1 that the first session gave: it is taken, the card pays
 			// its potion and unlocks card 4.
