@@ -34,6 +34,10 @@ public static partial class SceneTable
 			eDialogPrizeClick.PrizeType.SpinWheel, eDialogPrizeClick.PrizeType.SpinSlot, eDialogPrizeClick.PrizeType.Potion };
 		for (int i = 0; i < shortfalls.Length; i++) Button<eDialogPrizeClick>(dialogs, "btnGet", shortfalls[i]).type = leadsTo[i];
 		dialogs.upgradeNowClickScript.type = eDialogPrizeClick.PrizeType.chip;
+		// Each shortfall dialog that a cell opens has its close button.
+		foreach (string dialog in new[] { "bucksDialog", "goldBarsDialog", "diamondDialog", "slotDialog", "wheelDialog", "PotionDialog", "CoinDialog",
+			"prizesDialog", "upgradesDialog" })
+			Engine.Placeholder("btnClose", Part(dialogs, dialog).transform).AddComponent<eQuestDialogClose>();
 		foreach (string dialog in new[] { "blocker", "bucksDialog", "lockedIslandDialog", "jungleLockedDialog", "jungleUnlockedDialog", "goldBarsDialog",
 			"diamondDialog", "slotDialog", "wheelDialog", "PotionDialog", "CoinDialog", "prizesDialog", "upgradesDialog", "cellRevealEffect" })
 			Part(dialogs, dialog).SetActive(false);

@@ -140,6 +140,7 @@ public static class cHudDialogs
 		int offlineRegen = cData.GetOfflineRegenRate();
 		refs.offlineRegen.text = (offlineRegen / 60) + ":" + (offlineRegen % 60).ToString("00");
 		refs.regenMax.text = cData.GetRegenMax().ToString();
+		cData.SetLevelupRewards();
 		FillLevelUpReward(gSimulation.levelupRewards[0], refs.reward1Potion, refs.reward1Coin, refs.reward1Token, refs.reward1Chip);
 		FillLevelUpReward(gSimulation.levelupRewards[1], refs.reward2Potion, refs.reward2Coin, refs.reward2Token, refs.reward2Chip);
 	}
@@ -361,8 +362,9 @@ public static class cHudDialogs
 
 	/// <summary>
 	/// Shows a dialog of the permanent UI at once, over any screen and beside the queue: its own
-	/// button hides it (eInternetAvailableDlg, eFreeShopDlgClose), and leaving the shop clears its id.
-	/// It takes the current id only from no dialog, so an open dialog's buttons still find theirs.
+	/// button hides it and clears its id (eInternetAvailableDlg, eFreeShopDlgClose), as leaving the
+	/// shop does. It takes the current id only from no dialog, so an open dialog's buttons still find
+	/// theirs.
 	/// </summary>
 	private static void ShowPermanentDialog(mHudDialogs.DialogId id)
 	{
@@ -386,6 +388,8 @@ public static class cHudDialogs
 	public static void HideInternetDialog()
 	{
 		NGUITools.SetActive(permanentRefs.internetAvailableDlgGroup, false);
+		if (currentDialogId == mHudDialogs.DialogId.internetRequired)
+			currentDialogId = mHudDialogs.DialogId.none;
 	}
 	#endregion
 }

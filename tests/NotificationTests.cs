@@ -30,4 +30,16 @@ public class NotificationTests
 			Assert.DoesNotContain("notification 1", player.Play("tap -3 -2", "click eMenuClick", "click eOptionsClick", "click eNotificationsOff", "click eOptionsClose", "pause"));
 		}
 	}
+
+	[Fact]
+	public void ARunningResearchIsAnnouncedAndOneFinishedByASpeedUpIsNot()
+	{
+		using (Player player = new Player())
+		{
+			string played = player.Play("click eMenuClick", "click eLabClick", "click eResearchBtnClicked index=1", "click eMenuClick", "click eLabClick",
+				"wait 1", "pause", "resume", "click eSpeedUpBtnClicked index=1", "pause");
+			Assert.Contains("notification 2 at", Player.After(played, 7));
+			Assert.DoesNotContain("notification 2", Player.After(played, 10));
+		}
+	}
 }

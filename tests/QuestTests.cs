@@ -10,7 +10,9 @@ public class QuestTests
 	{
 		using (Player player = new Player())
 		{
-			// The new table's 50 coins and the coin of each of the two level-ups bank 100 coins.
+			player.Play("quit");
+			player.PutOnTable("coins_25", "coins_25");
+			// The new table's 50 coins and two 25 coins bank 100 coins.
 			List<string> play = Enumerable.Repeat("collect smallCoin", 24).Concat(new[] { "wait 2", "click eHudDialogOk", "collect coin25" }).ToList();
 			play.AddRange(Enumerable.Repeat("collect smallCoin", 26).Concat(new[] { "wait 2", "click eHudDialogOk", "collect coin25" }));
 			play.AddRange(new[] { "click eMenuClick", "click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 2",
@@ -33,10 +35,12 @@ public class QuestTests
 		using (Player player = new Player())
 		{
 			// A new player has banked no coins: card 1 says how many are missing, closes, and reveals nothing.
-			string first = player.Play("click eMenuClick", "click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 1");
+			string first = player.Play("click eMenuClick", "click eProfileQuestClick", "click eQuestIslandClick", "click eQuestCellClick", "wait 1",
+				"click eQuestDialogClose");
 			Assert.Contains("quest_dialogs_references/CoinDialog/countCoins: 100", first);
 			Assert.Contains("> wait 1\nscreen: quest\n", first);
 			Assert.DoesNotContain("Quest2/QuestNumber", first);
+			Assert.Contains("quest_dialogs_references/CoinDialog/countCoins: (gone)\n", Player.After(first, 6));
 
 			// Card 3 asks for the red prize 1 that the first session gave: it is taken, the card pays
 			// its potion and unlocks card 4.
