@@ -37,7 +37,7 @@ public static partial class SceneTable
 		// Each shortfall dialog that a cell opens has its close button.
 		foreach (string dialog in new[] { "bucksDialog", "goldBarsDialog", "diamondDialog", "slotDialog", "wheelDialog", "PotionDialog", "CoinDialog",
 			"prizesDialog", "upgradesDialog" })
-			Engine.Placeholder("btnClose", Part(dialogs, dialog).transform).AddComponent<eQuestDialogClose>();
+			Button<eQuestDialogClose>(dialogs, "btnClose", dialog);
 		foreach (string dialog in new[] { "blocker", "bucksDialog", "lockedIslandDialog", "jungleLockedDialog", "jungleUnlockedDialog", "goldBarsDialog",
 			"diamondDialog", "slotDialog", "wheelDialog", "PotionDialog", "CoinDialog", "prizesDialog", "upgradesDialog", "cellRevealEffect" })
 			Part(dialogs, dialog).SetActive(false);

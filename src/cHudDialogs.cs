@@ -147,10 +147,10 @@ public static class cHudDialogs
 
 	private static void FillLevelUpReward(mlevelupReward reward, GameObject potion, GameObject coin, GameObject token, UISprite chip)
 	{
-		NGUITools.SetActive(potion, reward != null && reward.rewardType == mlevelupReward.RewardType.potion);
-		NGUITools.SetActive(coin, reward != null && reward.rewardType == mlevelupReward.RewardType.coins25);
-		NGUITools.SetActive(token, reward != null && reward.rewardType == mlevelupReward.RewardType.token);
-		NGUITools.SetActive(chip.gameObject, reward != null && reward.rewardType == mlevelupReward.RewardType.chips);
+		NGUITools.SetActive(potion, reward.rewardType == mlevelupReward.RewardType.potion);
+		NGUITools.SetActive(coin, reward.rewardType == mlevelupReward.RewardType.coins25);
+		NGUITools.SetActive(token, reward.rewardType == mlevelupReward.RewardType.token);
+		NGUITools.SetActive(chip.gameObject, reward.rewardType == mlevelupReward.RewardType.chips);
 	}
 
 	/// <summary>
