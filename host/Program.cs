@@ -71,12 +71,18 @@ public static class Program
 		for (int i = 0; i < frames && !Engine.QuitRequested; i++) Engine.Frame();
 	}
 
-	/// <summary>Runs frames until a scene the command asked for has loaded and started.</summary>
+	/// <summary>
+	/// Runs frames until no scene load is pending and the scene last loaded has started and run its
+	/// first frame, however many loads the command set off.
+	/// </summary>
 	static void Settle()
 	{
 		Run(1);
-		if (Engine.LoadingLevel) Run(1);
-		Run(1);
+		for (int loads = -1; loads != Engine.LevelsLoaded; )
+		{
+			loads = Engine.LevelsLoaded;
+			Run(1);
+		}
 	}
 
 	/// <summary>

@@ -41,6 +41,8 @@ namespace UnityEngine
 
 		public static string LoadedLevel { get; private set; } = "";
 		public static bool LoadingLevel { get { return pendingLevel != null; } }
+		/// <summary>How many scenes have loaded so far.</summary>
+		public static int LevelsLoaded { get; private set; }
 
 		/// <summary>Loads the first scene and returns when its objects are awake.</summary>
 		public static void Start(string firstScene) { LoadLevelNow(firstScene); }
@@ -121,6 +123,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines) if (c.owner.destroyed) c.done = true;
 			coroutines.RemoveAll(c => c.done);
 			LoadedLevel = name;
+			LevelsLoaded++;
 			pendingAwake = new List<MonoBehaviour>();
 			try { SceneBuilder(name); }
 			finally
