@@ -81,8 +81,6 @@ public class RewardController : MonoBehaviour
 			}
 			break;
 
-		// Flying box gifts never set a potion amount, so a first Fairy potion reward throws, and a
-		// later one reuses the last video amount.
 		case RewardType.Potions:
 			cData.AddPotions(_rewardDict[rewardType]);
 			// Redraws the dialog and HUD only when the potion dialog is open; otherwise the HUD

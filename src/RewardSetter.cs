@@ -16,6 +16,7 @@ public class RewardSetter
 	int giftGoldBarReward = 5;
 	int giftSpinReward = 1;
 	int giftBuckReward = 2;
+	int giftPotionReward = 1;
 	
 	public void SetVideoRewards(IDictionary<RewardType, int> data)
 	{
@@ -26,14 +27,12 @@ public class RewardSetter
 		data[RewardType.GoldBars] = videoGoldBarReward;
 	}
 
-	/// <summary>
-	/// Sets no Potions entry, so any earlier potion amount stays in the dictionary.
-	/// </summary>
 	public void SetFreeRewards(IDictionary<RewardType, int> data)
 	{
 		data[RewardType.Coins] = giftCoinReward;
 		data[RewardType.Bucks] = giftBuckReward;
 		data[RewardType.SpinTokens] = giftSpinReward;
 		data[RewardType.GoldBars] = giftGoldBarReward;
+		data[RewardType.Potions] = giftPotionReward;
 	}
 }

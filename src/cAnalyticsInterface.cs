@@ -55,9 +55,8 @@ public static class cAnalyticsInterface
 		eventParams.Add("Sender", cUI.redirectOnCloseUI.ToString());
 		cAnalytics.LogEventWithParameters(Bank_IAP_Success, eventParams);
 
-		// The price is sent in whole cents by truncating the cast, so 2.5 becomes 250. Any
-		// fraction of a cent is dropped.
-		cAnalytics.LogGABusinessEvent(Bank_IAP_Success, producId, (int)(price * 100), "USD");
+		// The price is sent in whole cents, rounded, so 2.99 becomes 299.
+		cAnalytics.LogGABusinessEvent(Bank_IAP_Success, producId, (int)System.Math.Round(price * 100), "USD");
 		cAnalytics.LogGADesignEvent("Bank:IAP:Success:Sender", cUI.redirectOnCloseUI.ToString());
 	}
 	public static void BankIAPCancel(string producId)
@@ -91,9 +90,7 @@ public static class cAnalyticsInterface
 		eventParams.Add("Sender", "HUD_Special_Free");
 		cAnalytics.LogEventWithParameters("Bank:Free", eventParams);
 
-		// The first sink gets the fixed sender "HUD_Special_Free", but this call passes
-		// cUI.redirectOnCloseUI.
-		cAnalytics.LogGADesignEvent("Bank:Free", cUI.redirectOnCloseUI.ToString());
+		cAnalytics.LogGADesignEvent("Bank:Free", "HUD_Special_Free");
 	}
 	public static void BankFreeEarned(string option, string CurrencyType, int count)
 	{
@@ -110,9 +107,7 @@ public static class cAnalyticsInterface
 	{
 		Dictionary<string, object> eventParams = new Dictionary<string, object>();
 		eventParams.Add("Level", cMasterPrefs.Instance.Level.ToString());
-		// The dictionary built above is not passed on, so this event carries no parameters in the
-		// first sink.
-		cAnalytics.LogEvent("PlayArea:Start");
+		cAnalytics.LogEventWithParameters("PlayArea:Start", eventParams);
 		cAnalytics.LogGADesignEvent("PlayArea:Start", "Level", cMasterPrefs.Instance.Level);
 	}
 	public static void PlayAreaEnd()
@@ -225,7 +220,7 @@ public static class cAnalyticsInterface
 		eventParams.Add("Cell_Id", cellId.ToString());
 		eventParams.Add("Level", cMasterPrefs.Instance.Level.ToString());
 		cAnalytics.LogEventWithParameters("Quest:Cell:Purchase:Try", eventParams);
-		cAnalytics.LogGADesignEvent("QQuest:Cell:Purchase:Try", cellId.ToString(), cMasterPrefs.Instance.Level);
+		cAnalytics.LogGADesignEvent("Quest:Cell:Purchase:Try", cellId.ToString(), cMasterPrefs.Instance.Level);
 	}
 	public static void PUUpgrade(string chipId, int chipLevel)
 	{

@@ -324,18 +324,18 @@ public static class cEventsManager
 
 	public static void SetHudSaleSprite(UISprite sp)
 	{
-		sp.atlas = GetReferenceAtlasForCurrentEvent();
+		sp.atlas = eventRefs.referanceAtleses[(int)GetEventRewardType(GetCurrentEventSaleType())];
 		sp.spriteName = GetActiveSaleSpriteName();
 		sp.MakePixelPerfect();
 	}
 
 	/// <summary>
-	/// Valentine, CincoDeMayo, CampingDay and ThanksGiving fall through to one shared reward; None
-	/// returns None.
+	/// The reward of the given event, the current one by default. Valentine, CincoDeMayo, CampingDay
+	/// and ThanksGiving fall through to one shared reward; None returns None.
 	/// </summary>
-	public static EventRewardType GetEventRewardType()
+	public static EventRewardType GetEventRewardType(EventType? eventType = null)
 	{
-		switch (GetCurrentEventType())
+		switch (eventType ?? GetCurrentEventType())
 		{
 			case EventType.Christmas:
 				return EventRewardType.GrantAWish;
@@ -527,12 +527,12 @@ public static class cEventsManager
 	}
 
 	/// <summary>
-	/// Chosen by the current event type, not the sale type, so a sale running with no matching
-	/// event counts down to the New Year event end date.
+	/// Chosen by the current sale type, so a sale counts down to its own end date whatever event
+	/// runs.
 	/// </summary>
 	public static DateTime GetCurrentEventSaleEndDate()
 	{
-		EventType eventType = GetCurrentEventType();
+		EventType eventType = GetCurrentEventSaleType();
 		DateTime date;
 
 		switch (eventType)

@@ -118,7 +118,10 @@ public class cFBStateManager : MonoBehaviour
 
     private static void UsersMisMatch()
     {
+        // The logout clears the stored id; it is put back so the device stays bound to its account.
+        string boundId = cMasterPrefs.Instance.UserFbId;
         LogoutUserOnError();
+        cMasterPrefs.Instance.UserFbId = boundId;
         cHudDialogs.ShowFBErrorDialog("This game is already registered with another facebook account.","Error!");
     }
 
@@ -172,7 +175,8 @@ public class cFBStateManager : MonoBehaviour
         gSimulation.fbImage = null;
         gSimulation.fbUserName = null;
         cMainMenu.shouldShowRetrieveBtn = false;
-        // Clearing the stored id lets the next login adopt whichever account signs in.
+        // Clearing the stored id lets the next login adopt whichever account signs in, unless a
+        // mismatch puts the bound id back.
         cMasterPrefs.Instance.UserFbId = string.Empty;
         FacebookAndroid.logout();
         if (gSimulation.isMenuOpened)

@@ -16,9 +16,11 @@ public class cGameServiceAmazon : MonoBehaviour
 
     public void Initialize()
     {
-        // Handlers are added on each Initialize, and ShowLeaderboard and ShowAchievements call
-        // Initialize while the service is not ready, so repeated attempts can stack subscriptions.
+        // ShowLeaderboard and ShowAchievements call Initialize again while the service is not
+        // ready, so each handler is removed before it is added.
+        AGSClient.ServiceReadyEvent -= this.serviceReadyHandler;
         AGSClient.ServiceReadyEvent += this.serviceReadyHandler;
+        AGSClient.ServiceNotReadyEvent -= this.serviceNotReadyHandler;
         AGSClient.ServiceNotReadyEvent += this.serviceNotReadyHandler;
 
         ClientInit();

@@ -203,10 +203,9 @@ public static class cLeaderboards
             return;
         }
 
-        // Only the first id that passes starts a request. SubmitAchievement sets the lock, and the
-        // rest of this loop still calls it, so each later id also passes through the signed-in
-        // check.
-        for (int i = 0; i < 40; i++)
+        // Only the first id that passes starts a request: the loop stops once SubmitAchievement
+        // holds the lock. A path that sends nothing clears it, so the scan goes on.
+        for (int i = 0; i < 40 && !submitAchievementInProgress; i++)
         {
             if (IsUnLocked(i))
             {
@@ -284,9 +283,13 @@ public static class cLeaderboards
         }
     }
 
+    /// <summary>
+    /// Waits like the scan for the network and a free lock; a skipped achievement stays unlocked and
+    /// a later scan sends it.
+    /// </summary>
     public static void CheckForSingleAchievement(int achievementId)
     {
-        if (IsUnLocked(achievementId))
+        if (IsUnLocked(achievementId) && MS.Utility.Utils.IsNetWorkAvailable() && !submitAchievementInProgress)
         {
             SubmitAchievement(achievementId);
         }

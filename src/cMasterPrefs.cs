@@ -994,6 +994,8 @@ public class cMasterPrefs : MonoBehaviour
 			{
 				string reason = "tableId=" + tableId + ",prizeId=" + prizeId + ",color=" + color + ",count=" + count;
 				SendErrorLog(gConstants.ErrorCodes.ErrorPrizeNegativeComsume, reason, true);
+				// The change is dropped: the prizes are read again from the last save.
+				SetPrizesDictForTable(tableId, null);
 			}
 		}
 		else
@@ -1248,6 +1250,10 @@ public class cMasterPrefs : MonoBehaviour
 				}
 				SaveQuestCardData();
 			}
+			else
+			{
+				_questCardsData = Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(jsonCardCannon);
+			}
 		}
 		return _questCardsData[tierID - 1];
 	}
@@ -1256,7 +1262,9 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		if(IsValidCardUpdation(value))
 		{
-			_questCardsData[tierID] = value;
+			// The getter loads the saved data first; tiers are 1-based like the getter's.
+			GetQuestCardFromTierID(tierID);
+			_questCardsData[tierID - 1] = value;
 			SaveQuestCardData();
 		}
 	}
@@ -1559,7 +1567,7 @@ public class cMasterPrefs : MonoBehaviour
 		{
 			if(value >= 0)
 			{
-				cAnalyticsInterface.SoftCurrency(SoftCurrencyType.Bucks, value - _dollars);
+				cAnalyticsInterface.SoftCurrency(SoftCurrencyType.Bucks, value - Dollars);
 				_dollars = value;
 				PlayPrefs.SetInt(MPK_DOLLARS_COUNT, _dollars);
 			}
@@ -1627,7 +1635,7 @@ public class cMasterPrefs : MonoBehaviour
 		{
 			if(value >= 0)
 			{
-				cAnalyticsInterface.SoftCurrency(SoftCurrencyType.SpinTokens, value - _spinTokens);
+				cAnalyticsInterface.SoftCurrency(SoftCurrencyType.SpinTokens, value - SpinTokens);
 				_spinTokens = value;
 				PlayPrefs.SetInt(MPK_SPIN_TOKEN_COUNT, _spinTokens);
 			}
@@ -1656,7 +1664,7 @@ public class cMasterPrefs : MonoBehaviour
 		{
 			if(value >= 0)
 			{
-				cAnalyticsInterface.SoftCurrency(SoftCurrencyType.GoldBars, value - _goldBars);
+				cAnalyticsInterface.SoftCurrency(SoftCurrencyType.GoldBars, value - GoldBars);
 				_goldBars = value;
 				PlayPrefs.SetInt(MPK_GOLD_BARS, _goldBars);
 			}
@@ -1688,7 +1696,7 @@ public class cMasterPrefs : MonoBehaviour
 		{
 			if(value >= 0)
 			{
-				cAnalyticsInterface.SoftCurrency(SoftCurrencyType.InstantKarma, value - _instantKarmaCount);
+				cAnalyticsInterface.SoftCurrency(SoftCurrencyType.InstantKarma, value - InstantKarmaCount);
 				_instantKarmaCount = value;
 				PlayPrefs.SetInt(MPK_INSTANT_KARMA_COUNT, _instantKarmaCount);
 			}

@@ -13,8 +13,7 @@ public static class cPool
    
    public static void Initialize()
    {
-      // Only the jungle pools are filled here; the ocean needed and filler pools stay empty unless
-      // filled elsewhere.
+      // The needed pool is the jungle's only; the ocean draws from its filler and all-quest pools.
       InitializeNotNeededPools();
       InitializeAllQuestPools();
       InitializeNeededPools();
@@ -35,6 +34,7 @@ public static class cPool
    public static void InitializeNotNeededPools()
    {
       InitializeNotNeededPoolJungle();
+      InitializeNotNeededPoolOcean();
    }
    
    private static List<mPoolPrize> notNeededPoolOcean = new List<mPoolPrize>();
@@ -43,6 +43,7 @@ public static class cPool
    public static void InitializeAllQuestPools()
    {
       InitializeAllQuestPoolJungle ();
+      InitializeAllQuestPoolOcean ();
    }
    
    public static void InitializeNeededPool (int tableId)

@@ -81,7 +81,7 @@ public static class cPrizeCabinet
       switch (tableId)
       {
          case 0:
-            pcRefs.Vodooslots[slotId].GetComponent<pUIPrizeCabinetSlotReferences>().prizeNameLbl.text = gConstants.PrizeNames[slotId];
+            pcRefs.slots[slotId].GetComponent<pUIPrizeCabinetSlotReferences>().prizeNameLbl.text = gConstants.PrizeNames[slotId];
                break;                           
          
          case 1:
@@ -110,8 +110,8 @@ public static class cPrizeCabinet
       string prizeKey = (slotId +1).ToString();
       mPrizeValues details = null;
       
-      // Values always come from the jungle table, whatever tableId is.
-      details = gEconomy.prizeValuesJungle[prizeKey];
+      // Values come from the slot's own table, as selling pays them.
+      details = tableId == 0 ? gEconomy.prizeValuesOcean[prizeKey] : gEconomy.prizeValuesJungle[prizeKey];
       
       refs.coinsLabel.text = details.Coins.ToString();
       refs.bucksLabel.text = details.Bucks.ToString();

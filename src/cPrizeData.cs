@@ -23,9 +23,12 @@ public static class cPrizeData
 
     public static int GetCountForPrizeWithColor(int tableId, int prizeId, int color)
     {
-        // The result is used without a null check, so an unknown table or prize throws
-        // NullReferenceException here.
+        // A prize the table does not hold counts 0.
         mPrizeSet prize = GetPrizeForTable(tableId, prizeId);
+        if (prize == null)
+        {
+            return 0;
+        }
 
         // Colour codes are 0 for yellow, 1 for blue and 2 for red, the same order used by the
         // converter.

@@ -32,6 +32,13 @@ public class cQuestCardBuilder : MonoBehaviour
 	private float[]HEIGHTOFDIALOG		= new float [] {470f, 600f, 730f, 860f};
 	private float[]POSITIONYOFLOCKGROUP	= new float []{350f, 260f, 170f, 80f};
 	private float[]POSITIONYOFREWARDGROUP	= new float []{140f, 20f, -110f, -265f};
+	private float gridX;
+
+	void Awake()
+	{
+		// The grid's own place, from which single-row cards are shifted.
+		gridX = QuestCardGrid.transform.localPosition.x;
+	}
 	
 	public void			SetQuestCard			(int currentQuest)
 	{	
@@ -76,15 +83,15 @@ public class cQuestCardBuilder : MonoBehaviour
 
 	private void	SetXQuestCells	(int questCells)
 	{
-		// Shifts by whole or half cell widths: 1 cell moves right 153, 2 cells move right 76.5.
-		// The shift adds to the current position, so repeated calls keep moving the grid.
+		// Shifts by whole or half cell widths from the grid's own place: 1 cell moves right 153, 2
+		// cells move right 76.5, so repeated calls keep the grid centred.
 		if(questCells == 1)
 		{
-			QuestCardGrid.transform.localPosition = new Vector3(QuestCardGrid.transform.localPosition.x+kXCelLength,QuestCardGrid.transform.localPosition.y,QuestCardGrid.transform.localPosition.z);
+			QuestCardGrid.transform.localPosition = new Vector3(gridX+kXCelLength,QuestCardGrid.transform.localPosition.y,QuestCardGrid.transform.localPosition.z);
 		}
 		else if(questCells == 2)
 		{
-			QuestCardGrid.transform.localPosition = new Vector3(QuestCardGrid.transform.localPosition.x+(kXCelLength/2),QuestCardGrid.transform.localPosition.y,QuestCardGrid.transform.localPosition.z);
+			QuestCardGrid.transform.localPosition = new Vector3(gridX+(kXCelLength/2),QuestCardGrid.transform.localPosition.y,QuestCardGrid.transform.localPosition.z);
 		}
 	}
 
@@ -97,11 +104,11 @@ public class cQuestCardBuilder : MonoBehaviour
 	
 	private void 	SetCells				(int cells)
 	{
-		// Only hides cells from the count up to 12 and never re-enables lower ones, so a smaller
-		// card followed by a larger one leaves cells hidden.
-		for(int i = cells; i < 12;i++)
+		// Shows the card's cells and hides the rest up to 12, so a larger card after a smaller one
+		// gets its cells back.
+		for(int i = 0; i < 12;i++)
 		{
-			questCellRefs.cellsList[i].SetActive(false);
+			questCellRefs.cellsList[i].SetActive(i < cells);
 		}
 	}
 	

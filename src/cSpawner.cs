@@ -1008,8 +1008,7 @@ public static class cSpawner
 
     public static void TickZombies()
     {
-        // Checks at most once every zombieCheckInterval. Only the ocean list is counted, whatever
-        // table is active.
+        // Checks at most once every zombieCheckInterval, counting the active table's list.
         if (Time.time - zombieCheckStamp < gSimulation.zombieCheckInterval)
         {
             return;
@@ -1019,7 +1018,7 @@ public static class cSpawner
 
         List<mTableInstance> smalls = new List<mTableInstance>();
         int tableCount = 0;
-        foreach (var m in gSimulation.tableItems_Ocean)
+        foreach (var m in cTable.IsOceanTable() ? gSimulation.tableItems_Ocean : gSimulation.tableItems_Jungle)
         {
             if (m.instance != null)
             {

@@ -86,9 +86,10 @@ public class cTableFence : MonoBehaviour {
 		refs.fence.GetComponent<FenceMoveUpDown>().StartMoveUp();
 
 
-		// The fence power itself will manipulate the speed of the dozer to speed up the game.
+		// The fence power itself will manipulate the speed of the dozer to speed up the game, once
+		// while the boost lasts.
 
-		if(cQuestData.IsQuestCardRevealed(61)) {
+		if(cQuestData.IsQuestCardRevealed(61) && !cTable.isShieldRumble) {
 
 			Debug.Log("Hello World");
 
@@ -151,7 +152,8 @@ public class cTableFence : MonoBehaviour {
 			stopStamp = Time.time;
 		}
 
-		if(cQuestData.IsQuestCardRevealed(61)) {
+		if(cTable.isShieldRumble) {
+			cTable.isShieldRumble = false;
 			// Revert Back values for the dozer
 			gSimulation.dozerSpeed /= dozerSpeedFactor;
 			gSimulation.dozerSpeedFast /= dozerSpeedFactor;

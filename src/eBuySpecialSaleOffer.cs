@@ -25,9 +25,8 @@ public class eBuySpecialSaleOffer : MonoBehaviour
         // Time left until the event sale ends. This is recomputed every frame.
         TimeSpan time = cEventsManager.GetCurrentEventSaleEndDate() - DateTime.Now;
 
-        // Checks only the minute and second parts, so once the end time has passed the components
-        // turn negative and the button hides.
-        if (time.Minutes >= 0 && time.Seconds >= 0)
+        // Once the end time has passed the button hides.
+        if (time.TotalSeconds >= 0)
         {
             string calcResult;
 

@@ -20,6 +20,8 @@ public class eCabinetRotate : MonoBehaviour
         Vector3 angles = transform.localRotation.eulerAngles ;
         angles.y = defaultY;
         transform.localRotation = Quaternion.Euler(angles);
+        amountRotated = 1;
+        rotateForward = true;
     }
     
     #region Private Methods

@@ -26,11 +26,11 @@ public class eEconomyUpdate : MonoBehaviour
         WWW versionCheckRequest = new WWW(versionUrl);
         yield return versionCheckRequest;
 
-        if (versionCheckRequest.error == null)
+        // The version text must be a plain integer; other text, such as an error page, is taken as
+        // a failed check.
+        int onlineBundleVersion;
+        if (versionCheckRequest.error == null && int.TryParse(versionCheckRequest.text, out onlineBundleVersion))
         {
-            // The version text must be a plain integer; other text throws and no economy loads
-            // here.
-            int onlineBundleVersion = Convert.ToInt32(versionCheckRequest.text);
             StartCoroutine(DownloadAndCacheEconomy(onlineBundleVersion));
         }
         else

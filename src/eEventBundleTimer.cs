@@ -17,9 +17,8 @@ public class eEventBundleTimer : MonoBehaviour
     void SetTimerLabel()
     {
         TimeSpan timeRemaining = cEventsManager.GetCurrentEventSaleEndDate() - DateTime.Now;
-        // Once the end date passes the remaining parts go negative, so bundle data is reset
-        // instead of showing a negative countdown.
-        if (timeRemaining.Minutes >= 0 && timeRemaining.Seconds >= 0)
+        // Once the end date passes, bundle data is reset instead of showing a negative countdown.
+        if (timeRemaining.TotalSeconds >= 0)
         {
             string text;
             if (timeRemaining.Days < 1)

@@ -22,12 +22,12 @@ public class eQuestIslandClick : MonoBehaviour
     }
 
     /// <summary>
-    /// The flag clears only on release, so a drag that ends on the island still suppresses the
-    /// OnClick NGUI sends after that release.
+    /// The flag clears only when a new touch starts, so a drag that ends on the island still
+    /// suppresses the OnClick NGUI sends after that release.
     /// </summary>
     private void OnPress(bool isPressed)
     {
-        if (!isPressed)
+        if (isPressed)
         {
             shouldIgnoreTouch = false;
         }

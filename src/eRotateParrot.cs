@@ -6,7 +6,7 @@ public class eRotateParrot : MonoBehaviour {
 	void Start () {
         
         // Need to set object's Y axis angle to positive 90 degrees.  The x and z angles do not change.
-        transform.rotation = Quaternion.AngleAxis(90, Vector3.up);
+        transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, 90, transform.rotation.eulerAngles.z);
 	}
 	
 	// Update is called once per frame

@@ -25,9 +25,8 @@ public class eSpawnEventReward : MonoBehaviour
 		// Calculate the time left
 		System.TimeSpan ts = cEventsManager.GetCurrentEventEndDate() - System.DateTime.Now;
 
-		// The button is shown only while minutes and seconds are not negative; otherwise it is
-		// hidden.
-		if (ts.Minutes >= 0 && ts.Seconds >= 0) {
+		// The button is shown only while time is left; otherwise it is hidden.
+		if (ts.TotalSeconds >= 0) {
 			// Update the time-left
             //Code for time label in format XXd:XXh:XXm:XXs
             string timerText;

@@ -636,8 +636,7 @@ public class mPlayerExt
         adjustChipsLevel = true;
 
 
-        // This object is created and never assigned, so notificationInfo keeps its previous value.
-        cNotifications.NotificationInfo info = new cNotifications.NotificationInfo();
+        notificationInfo = new cNotifications.NotificationInfo();
         coinScore = 0;
         instantKarmaCount = 3; // 3 by default for new users
         musicState = "false";

@@ -121,7 +121,8 @@ public class pQuestReferences : MonoBehaviour
             // looping.
             tween.style = UITweener.Style.Once;
 
-            // Removing before adding keeps at most one copy of this handler on the tween.
+            // Removing before adding keeps at most one handler, this leg's next, on the tween.
+            tween.onFinished -= SendEagleToTopRight;
             tween.onFinished -= SendEagleToTopLeft;
             tween.onFinished += SendEagleToTopLeft;
 
@@ -146,6 +147,7 @@ public class pQuestReferences : MonoBehaviour
             tween.duration = duration;
             tween.style = UITweener.Style.Once;
 
+            tween.onFinished -= SendEagleToTopLeft;
             tween.onFinished -= SendEagleToTopRight;
             tween.onFinished += SendEagleToTopRight;
 

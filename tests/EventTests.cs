@@ -63,6 +63,18 @@ public class EventTests
 	}
 
 	[Fact]
+	public void ASaleWithoutItsEventCountsDownToItsOwnLastDay()
+	{
+		using (Player player = new Player())
+		{
+			player.Play("quit");
+			ServerDates(player, new JsonObject { ["ChristmasEventStartDate"] = Day(-3), ["ChristmasEventEndDate"] = Day(-1),
+				["ChristmasEventSaleStartDate"] = Day(0), ["ChristmasEventSaleEndDate"] = Day(1) });
+			Assert.Contains("specialOfferBtn/TimerLabel:  1d:", player.Play("wait 1"));
+		}
+	}
+
+	[Fact]
 	public void AReturningPlayerGetsTheWelcomeBackDialogAndItsSpinTokens()
 	{
 		using (Player player = new Player())

@@ -107,6 +107,8 @@ public class FacebookTests
 				device.Play("click eMenuClick", "click eFBConnect");
 				device.Settings["GAME_PLAYER_ID"] = "42";
 				Assert.Contains("fbError: This game is already registered with another facebook account.", device.Play("click eMenuClick", "click eFBConnect"));
+				// The refusal keeps the device bound to its account, so a second try is refused too.
+				Assert.Contains("fbError: This game is already registered with another facebook account.", device.Play("click eMenuClick", "click eFBConnect"));
 			}
 		}
 	}
@@ -152,6 +154,9 @@ public class FacebookTests
 			{
 				Assert.Contains("MenuRefs/maxRegen: 150", device.Play("click eMenuClick", "click eFBConnect"));
 				Assert.Equal("1", device.Saved("ints", "MPK_SALE_SERVER_CHECK"));
+				// An error page for the version keeps the economy already downloaded.
+				File.WriteAllText(Path.Combine(production, BundleFile("GetVersionUrl")), "<html>Service Unavailable</html>");
+				Assert.Contains("MenuRefs/maxRegen: 150", device.Play("click eMenuClick"));
 				server.Stop();
 				Assert.Contains("MenuRefs/maxRegen: 150", device.Play("click eMenuClick"));
 			}

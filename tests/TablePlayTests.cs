@@ -122,6 +122,21 @@ public class TablePlayTests
 	}
 
 	[Fact]
+	public void AFullTableTurnsAllButFortySmallCoinsToZombiesAndTheOceanTableDrawsItsPrizes()
+	{
+		using (Player player = new Player())
+		{
+			player.Play("quit");
+			player.PutOnTable(Repeat("Basic", 110));
+			Assert.Matches(@"table: \d+ burntCoin, 40 smallCoin", player.Play("tap -3 -2", "wait 5", "tap -3 -2", "wait 2"));
+
+			// A saved ocean table draws the prize bar's next prize from the ocean pools.
+			player.EditSave(prefs => prefs["ints"]["MPK_TABLE_ID"] = 0);
+			Assert.Contains("prizeDropperFill: ", player.Play("show"));
+		}
+	}
+
+	[Fact]
 	public void AfterAScreenTripSpinTokensStillComeUpToTwoOnTheTable()
 	{
 		using (Player player = new Player())
