@@ -152,7 +152,7 @@ public static class cPrizeData
             {
                 var itemToCheckWith = gEconomy.questCardsList[questId].cellsList[cellIndex];
 
-                if (itemToCheckWith.type == 3 && prizeId == itemToCheckWith.prizeId && PrizeColor == itemToCheckWith.prizeColor)
+                if (itemToCheckWith.type == gConstants.kPrizeCell && prizeId == itemToCheckWith.prizeId && PrizeColor == itemToCheckWith.prizeColor)
                 {
                     return true;
                 }

@@ -83,13 +83,13 @@ public static class cQuestCard
 
 			// Types: 1 gold bars, 2 bucks, 3 prizes, 4 chip, 5 karma and 6 special upgrade levels,
 			// 7 coin score, 8 diamonds; the counts of 9 to 11 show the number alone.
-			NGUITools.SetActive(cellRefs.goldBarImage.gameObject, cell.type == 1);
-			NGUITools.SetActive(cellRefs.buckImage.gameObject, cell.type == 2);
-			NGUITools.SetActive(cellRefs.prizeImage.gameObject, cell.type == 3);
-			NGUITools.SetActive(cellRefs.chipImage.gameObject, cell.type == 4 || cell.type == 5);
-			NGUITools.SetActive(cellRefs.SpecialImage.gameObject, cell.type == 6);
-			NGUITools.SetActive(cellRefs.coinImage.gameObject, cell.type == 7);
-			NGUITools.SetActive(cellRefs.Diamondimage.gameObject, cell.type == 8);
+			NGUITools.SetActive(cellRefs.goldBarImage.gameObject, cell.type == gConstants.kBonusCoinCell);
+			NGUITools.SetActive(cellRefs.buckImage.gameObject, cell.type == gConstants.kBucksCell);
+			NGUITools.SetActive(cellRefs.prizeImage.gameObject, cell.type == gConstants.kPrizeCell);
+			NGUITools.SetActive(cellRefs.chipImage.gameObject, cell.type == gConstants.kCoinUpgrade || cell.type == gConstants.kKarmaUpgrade);
+			NGUITools.SetActive(cellRefs.SpecialImage.gameObject, cell.type == gConstants.kSpecialUpgrade);
+			NGUITools.SetActive(cellRefs.coinImage.gameObject, cell.type == gConstants.kCoinCell);
+			NGUITools.SetActive(cellRefs.Diamondimage.gameObject, cell.type == gConstants.kDimondCell);
 			cellRefs.prizeImage.spriteName = GetPrizeSpriteName(cardsTableId, cell.prizeId, cell.prizeColor);
 
 			cellRefs.costLabel.text = cell.quantity.ToString();
@@ -114,9 +114,9 @@ public static class cQuestCard
 		{
 			switch (cell.type)
 			{
-				case 1: cData.AddGoldbars(-cell.quantity); break;
-				case 2: cData.AddDollars(-cell.quantity); break;
-				case 3: cPrizeData.ConsumePrizeWithAmount(tableId, cell.prizeId, cell.prizeColor, cell.quantity); break;
+				case gConstants.kBonusCoinCell: cData.AddGoldbars(-cell.quantity); break;
+				case gConstants.kBucksCell: cData.AddDollars(-cell.quantity); break;
+				case gConstants.kPrizeCell: cPrizeData.ConsumePrizeWithAmount(tableId, cell.prizeId, cell.prizeColor, cell.quantity); break;
 			}
 		}
 		isCellPurchased = false;

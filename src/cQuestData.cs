@@ -263,7 +263,7 @@ public static class cQuestData
             //if not unlockerd, Check whether this can be unlocked or not from player prefs.
             switch (questCell.type)
             {
-                case 1:
+                case gConstants.kBonusCoinCell:
                 {
                     //bonus coin
                     if (cData.HasEnoughBonusCoins(questCell.quantity))
@@ -274,7 +274,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 2:
+                case gConstants.kBucksCell:
                 {
                     //PartyBucks
                     if (cData.HasEnoughPartyBucks(questCell.quantity))
@@ -285,7 +285,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 3:
+                case gConstants.kPrizeCell:
                 {
                     // Prize cells check the table the player is on now, not a table tied to the
                     // quest.
@@ -297,7 +297,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 4:
+                case gConstants.kCoinUpgrade:
                 {
                     //Chip
                     if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, questCell.prizeId) >= questCell.quantity)
@@ -308,7 +308,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 5:
+                case gConstants.kKarmaUpgrade:
                 {
                     //Karma
                     if (cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, questCell.prizeId) >= questCell.quantity)
@@ -319,7 +319,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 6:
+                case gConstants.kSpecialUpgrade:
                 {
                     //Special
                     if (cUpgradesData.GetUpgradeLevel(UpgradeType.Special, questCell.prizeId) >= questCell.quantity)
@@ -330,7 +330,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 7:
+                case gConstants.kCoinCell:
                 {
                     //Total Coins Earned.
                     if (cMasterPrefs.Instance.CoinScore >= questCell.quantity)
@@ -341,7 +341,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 8:
+                case gConstants.kDimondCell:
                 {
                     //Diamond
                     if (cMasterPrefs.Instance.Diamonds >= questCell.quantity)
@@ -352,7 +352,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 9:
+                case gConstants.kWinSlot:
                 {
                     //Slot Wins
                     //this case can be be removed after next version update. If anyone saves the game in between the version
@@ -365,7 +365,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 10:
+                case gConstants.kSpinWheel:
                 {
                     //spin wheel
                     if (cMasterPrefs.Instance.SpinWheelUsedCount >= questCell.quantity)
@@ -376,7 +376,7 @@ public static class cQuestData
                     break;
                 }
 
-                case 11:
+                case gConstants.kBottle:
                 {
                     //Inastant powerup (karma use)
                     if (cMasterPrefs.Instance.InstantKarmaUsedCount >= questCell.quantity)

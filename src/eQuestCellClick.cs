@@ -56,7 +56,7 @@ public class eQuestCellClick : MonoBehaviour
         // coin score, 8 diamonds, 9 slot wins, 10 wheel spins, 11 potion uses.
         switch (cell.type)
         {
-            case 1:
+            case gConstants.kBonusCoinCell:
                 {
                     if (!cData.HasEnoughBonusCoins(cell.quantity))
                     {
@@ -74,7 +74,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 2:
+            case gConstants.kBucksCell:
                 {
                     if (!cData.HasEnoughPartyBucks(cell.quantity))
                     {
@@ -90,7 +90,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 3:
+            case gConstants.kPrizeCell:
                 {
                     if (!cPrizeData.HasEnoughPrize(cardsTableId, cell.prizeId, cell.prizeColor, cell.quantity))
                     {
@@ -103,7 +103,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 4:
+            case gConstants.kCoinUpgrade:
                 {
                     if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cell.prizeId) < cell.quantity)
                     {
@@ -116,7 +116,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 5:
+            case gConstants.kKarmaUpgrade:
                 {
                     if (cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cell.prizeId) < cell.quantity)
                     {
@@ -129,7 +129,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 6:
+            case gConstants.kSpecialUpgrade:
                 {
                     if (cUpgradesData.GetUpgradeLevel(UpgradeType.Special, cell.prizeId) < cell.quantity)
                     {
@@ -142,7 +142,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 7:
+            case gConstants.kCoinCell:
                 {
                     if (cMasterPrefs.Instance.CoinScore < cell.quantity)
                     {
@@ -159,7 +159,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 8:
+            case gConstants.kDimondCell:
                 {
                     if (cMasterPrefs.Instance.Diamonds < cell.quantity)
                     {
@@ -176,7 +176,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 9:
+            case gConstants.kWinSlot:
                 {
                     if (cMasterPrefs.Instance.SlotWinUsedCount < cell.quantity)
                     {
@@ -191,7 +191,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 10:
+            case gConstants.kSpinWheel:
                 {
                     if (cMasterPrefs.Instance.SpinWheelUsedCount < cell.quantity)
                     {
@@ -206,7 +206,7 @@ public class eQuestCellClick : MonoBehaviour
                     }
                 }
                 break;
-            case 11:
+            case gConstants.kBottle:
                 {
                     if (cMasterPrefs.Instance.InstantKarmaUsedCount < cell.quantity)
                     {
@@ -245,7 +245,7 @@ public class eQuestCellClick : MonoBehaviour
     void ShowNotEnoughDialog()
     {
         NGUITools.SetActive(dlgRefs.blocker, true);
-        if (cell.type == 3)
+        if (cell.type == gConstants.kPrizeCell)
         {
             ShowNotEnghPrizesDlg();
         }
@@ -326,19 +326,19 @@ public class eQuestCellClick : MonoBehaviour
         dlgRefs.stars[cell.quantity - 1].SetActive(true);
 
         UpgradeType uType=UpgradeType.Chip;
-        if (cell.type == 4)
+        if (cell.type == gConstants.kCoinUpgrade)
         {
             uType=UpgradeType.Chip;
             dlgRefs.chip_img.spriteName = coinChips[cell.prizeId - 1];
             dlgRefs.count.text = (cell.quantity - cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cell.prizeId)).ToString();
         }
-        else if (cell.type == 5)
+        else if (cell.type == gConstants.kKarmaUpgrade)
         {
             uType=UpgradeType.Karma;
             dlgRefs.chip_img.spriteName = GetKarmaUpgradeSpriteName(cell.prizeId);
             dlgRefs.count.text = (cell.quantity - cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cell.prizeId)).ToString();
         }
-        else if (cell.type == 6)
+        else if (cell.type == gConstants.kSpecialUpgrade)
         {
             uType=UpgradeType.Special;
             dlgRefs.chip_img.spriteName = specialChips[cell.prizeId - 1];
