@@ -487,32 +487,32 @@ public static class cHud
 	public static void SetKarma()
 	{
 		int karmaTypeForCurrentTable = cTableCurrentKarmas.GetKarmaTypeForCurrentTable();
-		if (karmaTypeForCurrentTable == 1)
+		if (karmaTypeForCurrentTable == cKarma.COIN_SHIELD)
 		{
 			refs.type_img.spriteName = "shield";
 			refs.typeName.text = "COIN SHIELD";
 		}
-		else if (karmaTypeForCurrentTable == 4)
+		else if (karmaTypeForCurrentTable == cKarma.COIN_CANNON)
 		{
 			refs.type_img.spriteName = "canon";
 			refs.typeName.text = "COIN CANNON";
 		}
-		else if (karmaTypeForCurrentTable == 2)
+		else if (karmaTypeForCurrentTable == cKarma.COIN_QUAKE)
 		{
 			refs.type_img.spriteName = "quake";
 			refs.typeName.text = "COIN QUAKE";
 		}
-		else if (karmaTypeForCurrentTable == 5)
+		else if (karmaTypeForCurrentTable == cKarma.TORNADO)
 		{
 			refs.type_img.spriteName = "tornado";
 			refs.typeName.text = "TORNADO";
 		}
-		else if (karmaTypeForCurrentTable == 3)
+		else if (karmaTypeForCurrentTable == cKarma.MEGA_DOZER)
 		{
 			refs.type_img.spriteName = "mega_dozer";
 			refs.typeName.text = "MEGA DOZER";
 		}
-		else if (karmaTypeForCurrentTable == 9)
+		else if (karmaTypeForCurrentTable == cKarma.DOZER_WALL)
 		{
 			refs.type_img.spriteName = "Dozer_wall";
 			if (cQuestData.IsQuestCardRevealed(61))
@@ -520,11 +520,11 @@ public static class cHud
 				refs.type_img.spriteName = "SuperDozerWall";
 			}
 		}
-		else if (karmaTypeForCurrentTable == 6)
+		else if (karmaTypeForCurrentTable == cKarma.MONKEY_DRUM)
 		{
 			refs.type_img.spriteName = "Coin_quake";
 		}
-		else if (karmaTypeForCurrentTable == 8)
+		else if (karmaTypeForCurrentTable == cKarma.MONKEY_MEGA_DOZER)
 		{
 			refs.type_img.spriteName = "mega_dozer";
 			if (cQuestData.IsQuestCardRevealed(51))
@@ -532,7 +532,7 @@ public static class cHud
 				refs.type_img.spriteName = "SuperMegaDozer";
 			}
 		}
-		else if (karmaTypeForCurrentTable == 7)
+		else if (karmaTypeForCurrentTable == cKarma.PHARAOH_MAGIC)
 		{
 			refs.type_img.spriteName = "pharaoh_magic";
 			if (cQuestData.IsQuestCardRevealed(41))
@@ -540,7 +540,7 @@ public static class cHud
 				refs.type_img.spriteName = "SuperPharaohMagic";
 			}
 		}
-		else if (karmaTypeForCurrentTable == 10)
+		else if (karmaTypeForCurrentTable == cKarma.SANDSTORM)
 		{
 			refs.type_img.spriteName = "sand_storm";
 		}
@@ -557,49 +557,49 @@ public static class cHud
 		List<int> list = new List<int>();
 		if (cTable.IsOceanTable())
 		{
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != 1)
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.COIN_SHIELD)
 			{
-				list.Add(1);
+				list.Add(cKarma.COIN_SHIELD);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != 4)
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.COIN_CANNON)
 			{
-				list.Add(4);
+				list.Add(cKarma.COIN_CANNON);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != 2)
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.COIN_QUAKE)
 			{
-				list.Add(2);
+				list.Add(cKarma.COIN_QUAKE);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != 3)
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.MEGA_DOZER)
 			{
-				list.Add(3);
+				list.Add(cKarma.MEGA_DOZER);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != 5 && cQuestData.IsQuestCardRevealed(4))
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.TORNADO && cQuestData.IsQuestCardRevealed(4))
 			{
-				list.Add(5);
+				list.Add(cKarma.TORNADO);
 			}
 			// The candidate list is never empty: on ocean tables at least three of types 1 to 4
 			// differ from the current type. Any pick that is not 1, 2, 3 or 4 maps to type 5.
 			int index = list[UnityEngine.Random.Range(0, list.Count)];
 			int num = cTableCurrentKarmas.GetKarmaTypeForTable(0);
-			if (index == 1)
+			if (index == cKarma.COIN_SHIELD)
 			{
-				num = 1;
+				num = cKarma.COIN_SHIELD;
 			}
-			else if (index == 4)
+			else if (index == cKarma.COIN_CANNON)
 			{
-				num = 4;
+				num = cKarma.COIN_CANNON;
 			}
-			else if (index == 2)
+			else if (index == cKarma.COIN_QUAKE)
 			{
-				num = 2;
+				num = cKarma.COIN_QUAKE;
 			}
-			else if (index == 3)
+			else if (index == cKarma.MEGA_DOZER)
 			{
-				num = 3;
+				num = cKarma.MEGA_DOZER;
 			}
 			else
 			{
-				num = 5;
+				num = cKarma.TORNADO;
 			}
 			cTableCurrentKarmas.SetKarmaTypeForTable(0, num);
 		}
@@ -607,28 +607,28 @@ public static class cHud
 		{
 			// Type 6 is always a candidate, even when it is already the current type, so
 			// Random.Range always has at least one entry.
-			list.Add(6);
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != 9 && cQuestData.IsQuestCardRevealed(31))
+			list.Add(cKarma.MONKEY_DRUM);
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(31))
 			{
-				list.Add(9);
+				list.Add(cKarma.DOZER_WALL);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != 8 && cQuestData.IsQuestCardRevealed(21))
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(21))
 			{
-				list.Add(8);
+				list.Add(cKarma.MONKEY_MEGA_DOZER);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != 7 && cQuestData.IsQuestCardRevealed(11))
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(11))
 			{
-				list.Add(7);
+				list.Add(cKarma.PHARAOH_MAGIC);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != 10 && cQuestData.IsQuestCardRevealed(71))
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.SANDSTORM && cQuestData.IsQuestCardRevealed(71))
 			{
-				list.Add(10);
+				list.Add(cKarma.SANDSTORM);
 			}
 			int index2 = list[UnityEngine.Random.Range(0, list.Count)];
 			int num2 = 10;
 			// Maps the pick to a type: 9, 8, 6 or 7 stay as they are, and anything else becomes
 			// 10.
-			num2 = ((index2 == 9) ? 9 : ((index2 == 8) ? 8 : ((index2 != 6) ? (((index2 != 7) ? 10 : 7)) : 6)));
+			num2 = ((index2 == cKarma.DOZER_WALL) ? cKarma.DOZER_WALL : ((index2 == cKarma.MONKEY_MEGA_DOZER) ? cKarma.MONKEY_MEGA_DOZER : ((index2 != cKarma.MONKEY_DRUM) ? (((index2 != cKarma.PHARAOH_MAGIC) ? cKarma.SANDSTORM : cKarma.PHARAOH_MAGIC)) : cKarma.MONKEY_DRUM)));
 			cTableCurrentKarmas.SetKarmaTypeForTable(1, num2);
 		}
 		karmaShine1 = false;
@@ -673,46 +673,46 @@ public static class cHud
 		if (num >= (float)gEconomy.generalSettings.minKarma)
 		{
 			EnableKarmaBtn();
-			if (karmaTypeForCurrentTable == 1)
+			if (karmaTypeForCurrentTable == cKarma.COIN_SHIELD)
 			{
 				cTableCannon.DisableAllFlares();
 				refs.type_img.spriteName = "shield";
 			}
-			else if (karmaTypeForCurrentTable == 4)
+			else if (karmaTypeForCurrentTable == cKarma.COIN_CANNON)
 			{
 				refs.type_img.spriteName = "canon";
 			}
-			else if (karmaTypeForCurrentTable == 3)
+			else if (karmaTypeForCurrentTable == cKarma.MEGA_DOZER)
 			{
 				cTableCannon.DisableAllFlares();
 				refs.type_img.spriteName = "mega_dozer";
 			}
-			else if (karmaTypeForCurrentTable == 5)
+			else if (karmaTypeForCurrentTable == cKarma.TORNADO)
 			{
 				cTableCannon.DisableAllFlares();
 				refs.type_img.spriteName = "tornado";
 			}
-			else if (karmaTypeForCurrentTable == 9)
+			else if (karmaTypeForCurrentTable == cKarma.DOZER_WALL)
 			{
 				cTableCannon.DisableAllFlares();
 				refs.type_img.spriteName = "jungle_fence_active";
 			}
-			else if (karmaTypeForCurrentTable == 6)
+			else if (karmaTypeForCurrentTable == cKarma.MONKEY_DRUM)
 			{
 				cTableCannon.DisableAllFlares();
 				refs.type_img.spriteName = "monkey_drums_active";
 			}
-			else if (karmaTypeForCurrentTable == 8)
+			else if (karmaTypeForCurrentTable == cKarma.MONKEY_MEGA_DOZER)
 			{
 				cTableCannon.DisableAllFlares();
 				refs.type_img.spriteName = "mega_dozer_active";
 			}
-			else if (karmaTypeForCurrentTable == 7)
+			else if (karmaTypeForCurrentTable == cKarma.PHARAOH_MAGIC)
 			{
 				cTableCannon.DisableAllFlares();
 				refs.type_img.spriteName = "pigme_active";
 			}
-			else if (karmaTypeForCurrentTable == 10)
+			else if (karmaTypeForCurrentTable == cKarma.SANDSTORM)
 			{
 				cTableCannon.DisableAllFlares();
 				refs.type_img.spriteName = "spirit_call_active";
@@ -723,43 +723,43 @@ public static class cHud
 				refs.type_img.spriteName = "quake";
 			}
 		}
-		else if (karmaTypeForCurrentTable == 1)
+		else if (karmaTypeForCurrentTable == cKarma.COIN_SHIELD)
 		{
 			refs.type_img.spriteName = "shield_deactive";
 		}
-		else if (karmaTypeForCurrentTable == 4)
+		else if (karmaTypeForCurrentTable == cKarma.COIN_CANNON)
 		{
 			refs.type_img.spriteName = "canon_deactive";
 		}
-		else if (karmaTypeForCurrentTable == 3)
+		else if (karmaTypeForCurrentTable == cKarma.MEGA_DOZER)
 		{
 			refs.type_img.spriteName = "mega_dozer_deactive";
 		}
-		else if (karmaTypeForCurrentTable == 5)
+		else if (karmaTypeForCurrentTable == cKarma.TORNADO)
 		{
 			refs.type_img.spriteName = "tornado_deactive";
 		}
-		else if (karmaTypeForCurrentTable == 2)
+		else if (karmaTypeForCurrentTable == cKarma.COIN_QUAKE)
 		{
 			refs.type_img.spriteName = "quake_deactive";
 		}
-		else if (karmaTypeForCurrentTable == 9)
+		else if (karmaTypeForCurrentTable == cKarma.DOZER_WALL)
 		{
 			refs.type_img.spriteName = "jungle_fence_inactive";
 		}
-		else if (karmaTypeForCurrentTable == 6)
+		else if (karmaTypeForCurrentTable == cKarma.MONKEY_DRUM)
 		{
 			refs.type_img.spriteName = "monkey_drums_inactive";
 		}
-		else if (karmaTypeForCurrentTable == 8)
+		else if (karmaTypeForCurrentTable == cKarma.MONKEY_MEGA_DOZER)
 		{
 			refs.type_img.spriteName = "mega_dozer_inactive";
 		}
-		else if (karmaTypeForCurrentTable == 7)
+		else if (karmaTypeForCurrentTable == cKarma.PHARAOH_MAGIC)
 		{
 			refs.type_img.spriteName = "pigme_inactive";
 		}
-		else if (karmaTypeForCurrentTable == 10)
+		else if (karmaTypeForCurrentTable == cKarma.SANDSTORM)
 		{
 			refs.type_img.spriteName = "spirit_call_inactive";
 		}
@@ -791,12 +791,12 @@ public static class cHud
 		if (flag)
 		{
 			NGUITools.AddChild(refs.karmaBtn, inactiveReferences.pfx_karmaShine);
-			if (cTableCurrentKarmas.GetKarmaTypeForCurrentTable() == 4)
+			if (cTableCurrentKarmas.GetKarmaTypeForCurrentTable() == cKarma.COIN_CANNON)
 			{
 				cTableCannon.UpdateFlares(num3);
 			}
 		}
-		if (cTable.IsJungleTable() && num >= (float)gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(1) == 7)
+		if (cTable.IsJungleTable() && num >= (float)gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(1) == cKarma.PHARAOH_MAGIC)
 		{
 			PigmeUmbrella.ActivatePigmeUmbrella();
 		}

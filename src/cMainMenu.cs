@@ -417,19 +417,19 @@ public static class cMainMenu
     /// </summary>
     private static string GetKarmaUpgradeSpriteName(int KarmaID)
     {
-        if (KarmaID == 7 && cQuestData.IsQuestCardRevealed(41))
+        if (KarmaID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(41))
         {
-            KarmaID = 11;
+            KarmaID = gConstants.kPowerUpSuperCanon;
         }
         else
-        if (KarmaID == 8 && cQuestData.IsQuestCardRevealed(51))
+        if (KarmaID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(51))
         {
-            KarmaID = 12;
+            KarmaID = gConstants.kPowerUpSuperMegaDozer;
         }
         else
-        if (KarmaID == 9 && cQuestData.IsQuestCardRevealed(61))
+        if (KarmaID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(61))
         {
-            KarmaID = 13;
+            KarmaID = gConstants.kPowerUpSuperWalls;
         }
 
         return recipecompleteKarmaCoins[KarmaID - 1];
@@ -437,19 +437,19 @@ public static class cMainMenu
 
     private static string GetKarmaUpgradeName(int cellID)
     {
-        if (cellID == 7 && cQuestData.IsQuestCardRevealed(41))
+        if (cellID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(41))
         {
-            cellID = 11;
+            cellID = gConstants.kPowerUpSuperCanon;
         }
         else
-        if (cellID == 8 && cQuestData.IsQuestCardRevealed(51))
+        if (cellID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(51))
         {
-            cellID = 12;
+            cellID = gConstants.kPowerUpSuperMegaDozer;
         }
         else
-        if (cellID == 9 && cQuestData.IsQuestCardRevealed(61))
+        if (cellID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(61))
         {
-            cellID = 13;
+            cellID = gConstants.kPowerUpSuperWalls;
         }
 
         return recipecompleteKarmaText[cellID - 1];

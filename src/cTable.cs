@@ -336,7 +336,7 @@ public static class cTable
 
         // Karma upgrade key is "<power id>_<level>", e.g. level 3 gives "7_3". 7 is the ambush
         // entry.
-        string action   =   7 + "_" + level;
+        string action   =   cKarma.PHARAOH_MAGIC + "_" + level;
 
         PigmeUmbrella.umbrellaRemaining = (int)gEconomy.upgradesKarma[action].value1;
         PigmeUmbrella.ActivatePigmeUmbrella();
@@ -365,7 +365,7 @@ public static class cTable
         coinQuakeEgypt          =   true;
 
 
-        string action       =   6 + "_" + level;
+        string action       =   cKarma.MONKEY_DRUM + "_" + level;
         quakeDuration       =   gEconomy.upgradesKarma[action].value1;
        
         ActivateCoinQuake();

@@ -85,7 +85,7 @@ public static class cTableCannon {
 
         UpdateFlares(2);
 
-        string action   =   4 + "_" + level;
+        string action   =   cKarma.COIN_CANNON + "_" + level;
 
         ballsLeft = (int)gEconomy.upgradesKarma[action].value1;
 

@@ -124,7 +124,7 @@ public class cTableFence : MonoBehaviour {
 		refs = GameObject.Find("InactiveReferences").GetComponent<pInactiveReferences>();
 		
 		
-		string action  =   9 + "_" + level;
+		string action  =   cKarma.DOZER_WALL + "_" + level;
 
 		duration =  gEconomy.upgradesKarma[action].value1;
 		

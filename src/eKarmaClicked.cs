@@ -16,71 +16,71 @@ public class eKarmaClicked : MonoBehaviour
         // Types 6 to 10 are never reported active, so they can be launched again at once.
         if (!isPowerUpActive(KarmaToLaunchPowerup))
         {
-            if (KarmaToLaunchPowerup == 4)
+            if (KarmaToLaunchPowerup == cKarma.COIN_CANNON)
             {
                 specialName = "CoinCannon";
-                powerupType = 4;
+                powerupType = cKarma.COIN_CANNON;
                 
                 cTableCannon.Launch();
             }
-            else if (KarmaToLaunchPowerup == 1)
+            else if (KarmaToLaunchPowerup == cKarma.COIN_SHIELD)
             {
                 specialName = "CoinShield";
-                powerupType = 1;
+                powerupType = cKarma.COIN_SHIELD;
 
                 cTableShields.LaunchShields();
             }
-            else if (KarmaToLaunchPowerup == 3)
+            else if (KarmaToLaunchPowerup == cKarma.MEGA_DOZER)
             {
                 specialName = "MegaDozer";
-                powerupType = 3;
+                powerupType = cKarma.MEGA_DOZER;
 
                 cTable.DoMegaDozer();
             }
-            else if (KarmaToLaunchPowerup == 2)
+            else if (KarmaToLaunchPowerup == cKarma.COIN_QUAKE)
             {
                 specialName = "CoinQuake";
-                powerupType = 2;
+                powerupType = cKarma.COIN_QUAKE;
 
                 cTable.DoCoinQuake();
             }
-            else if (KarmaToLaunchPowerup == 5)
+            else if (KarmaToLaunchPowerup == cKarma.TORNADO)
             {
                 specialName = "Tornado";
-                powerupType = 5;
+                powerupType = cKarma.TORNADO;
 
                 cTable.DoTornado();
             }
-            else if (KarmaToLaunchPowerup == 7) // Jungle special.
+            else if (KarmaToLaunchPowerup == cKarma.PHARAOH_MAGIC) // Jungle special.
             {
                 specialName = "PigmyAmbush";
-                powerupType = 7;
+                powerupType = cKarma.PHARAOH_MAGIC;
 
                 cTable.DoPigme();
             }
-            else if (KarmaToLaunchPowerup == 9) // Jungle special.
+            else if (KarmaToLaunchPowerup == cKarma.DOZER_WALL) // Jungle special.
             {
                 specialName = "JungleFence";
-                powerupType = 9;
+                powerupType = cKarma.DOZER_WALL;
                 cTable.DoFence();
             }
-            else if (KarmaToLaunchPowerup == 8) // Jungle special.
+            else if (KarmaToLaunchPowerup == cKarma.MONKEY_MEGA_DOZER) // Jungle special.
             {
                 specialName = "MonkeyMegaDozer";
-                powerupType = 8;
+                powerupType = cKarma.MONKEY_MEGA_DOZER;
                 cTable.ActivateAngryMonkeyMegaDozer();
             }
-            else if (KarmaToLaunchPowerup == 6)
+            else if (KarmaToLaunchPowerup == cKarma.MONKEY_DRUM)
             {
                 specialName = "MonkeyDrum";
-                powerupType = 6;
+                powerupType = cKarma.MONKEY_DRUM;
 
                 cTable.DoCoinQuakeEgypt();
             }
-            else if (KarmaToLaunchPowerup == 10) // Jungle special.
+            else if (KarmaToLaunchPowerup == cKarma.SANDSTORM) // Jungle special.
             {
                 specialName = "SpiritCall";
-                powerupType = 10;
+                powerupType = cKarma.SANDSTORM;
                 cTable.DoSpirt();
             }
 
@@ -115,23 +115,23 @@ public class eKarmaClicked : MonoBehaviour
     /// </summary>
     public static bool isPowerUpActive(int KarmaType)
     {
-        if (KarmaType == 1)
+        if (KarmaType == cKarma.COIN_SHIELD)
         {
             return cTable.isShieldActive();
         }
-        else if (KarmaType == 3)
+        else if (KarmaType == cKarma.MEGA_DOZER)
         {
             return cTable.isMegaDozerActive();
         }
-        else if (KarmaType == 5)
+        else if (KarmaType == cKarma.TORNADO)
         {
             return cTable.isTornadoActive();
         }
-        else if (KarmaType == 4)
+        else if (KarmaType == cKarma.COIN_CANNON)
         {
             return cTable.isCannonActive();
         }
-        else if (KarmaType == 2)
+        else if (KarmaType == cKarma.COIN_QUAKE)
         {
             return cTable.isQuakeOn();
         }

@@ -370,17 +370,17 @@ public class eQuestCellClick : MonoBehaviour
     /// </summary>
     string GetKarmaUpgradeSpriteName(int cellID)
     {
-        if (cellID == 7 && cQuestData.IsQuestCardRevealed(41))
+        if (cellID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(41))
         {
-            cellID = 11;
+            cellID = gConstants.kPowerUpSuperCanon;
         }
-        else if (cellID == 8 && cQuestData.IsQuestCardRevealed(51))
+        else if (cellID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(51))
         {
-            cellID = 12;
+            cellID = gConstants.kPowerUpSuperMegaDozer;
         }
-        else if (cellID == 9 && cQuestData.IsQuestCardRevealed(61))
+        else if (cellID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(61))
         {
-            cellID = 13;
+            cellID = gConstants.kPowerUpSuperWalls;
         }
         return karmaChips[cellID - 1];
     }
