@@ -85,19 +85,19 @@ public static class cCoinLab
 	private static void setKarmaTextandLabels()
 	{
 		
-		if(cQuestData.IsQuestCardRevealed(41)){
+		if(cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier)){
 			refs.karmaSprite_7.spriteName = "karma_super_magic_pharaoh";
 			refs.karmaLabel_7.text = "Super Magic";
 			refs.karmaLabel_7.MakePixelPerfect();
 		}
 		
-		if(cQuestData.IsQuestCardRevealed(51)){
+		if(cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier)){
 			refs.karmaSprite_8.spriteName = "karma_super_mega_dozer";
 			refs.karmaLabel_8.text = "Super Dozer";
 			refs.karmaLabel_8.MakePixelPerfect();
 		}
 		
-		if(cQuestData.IsQuestCardRevealed(61)){
+		if(cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier)){
 			refs.karmaSprite_9.spriteName = "karma_super_dozer_wall";
 			refs.karmaLabel_9.text = "Super Walls";
 			refs.karmaLabel_9.MakePixelPerfect();
@@ -574,16 +574,16 @@ public static class cCoinLab
 				UpdateLockedCellUI(slot, true);
 				break;
 			case 6:
-				UpdateLockedCellUI(slot, cQuestData.IsQuestCardRevealed(11));
+				UpdateLockedCellUI(slot, cQuestData.IsQuestCardRevealed(gConstants.kCanonTier));
 				break;
 			case 7:
-				UpdateLockedCellUI(slot, cQuestData.IsQuestCardRevealed(21));
+				UpdateLockedCellUI(slot, cQuestData.IsQuestCardRevealed(gConstants.kDozerTier));
 				break;
 			case 8:
-				UpdateLockedCellUI(slot, cQuestData.IsQuestCardRevealed(31));
+				UpdateLockedCellUI(slot, cQuestData.IsQuestCardRevealed(gConstants.kWallsTier));
 				break;
 			case 9:
-				UpdateLockedCellUI(slot, cQuestData.IsQuestCardRevealed(71));
+				UpdateLockedCellUI(slot, cQuestData.IsQuestCardRevealed(gConstants.kStormTier));
 				break;
 			}
 			++index;
@@ -1071,7 +1071,7 @@ public static class cCoinLab
 			infoDlgBg.transform.localScale = new Vector3(420, 186, 1);
 			break;					
 		case 19:
-			if(cQuestData.IsQuestCardRevealed(61)){
+			if(cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier)){
 				dialog.text = "Super Dozer Wall will summon a wall on the sides of table and shall make the dozer move quickly. Upgrading it increases the time for the wall to stay plus the dozer will move quicker.";
 			}else{
 				dialog.text = "The Dozer Wall summons walls on the table that prevent coins from falling off the sides. Upgrading this power increases the time that the walls stays on the table sides.";
@@ -1083,7 +1083,7 @@ public static class cCoinLab
 			infoDlgBg.transform.localScale = new Vector3(465, 202, 1);
 			break;
 		case 21:
-			if(cQuestData.IsQuestCardRevealed(51)){
+			if(cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier)){
 				dialog.text = "The Super Mega dozer makes the dozer to reach farther at the table plus it creates a wall to prevent coins falling on sides. Upgrading it makes dozer to reach farther and to make the walls stay longer.";
 			}else{
 				dialog.text = "The Mega Dozer pushes the dozer out to a greater distance. Upgrading this power increases the distance that the dozer is pushed out.";
@@ -1092,7 +1092,7 @@ public static class cCoinLab
 			infoDlgBg.transform.localScale = new Vector3(491, 198, 1);
 			break;
 		case 22:
-			if(cQuestData.IsQuestCardRevealed(41)){
+			if(cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier)){
 				dialog.text = "Super Pharaoh Magic shoots fireballs and throws coins on your table. Upgrading it would increase the number of fire balls and coins.";
 			}else{
 				dialog.text = "The Pharaoh magic shoots fire balls that help bank coins. Upgrading this power increases the number of fire balls that shoot out.";

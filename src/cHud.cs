@@ -515,7 +515,7 @@ public static class cHud
 		else if (karmaTypeForCurrentTable == cKarma.DOZER_WALL)
 		{
 			refs.type_img.spriteName = "Dozer_wall";
-			if (cQuestData.IsQuestCardRevealed(61))
+			if (cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
 			{
 				refs.type_img.spriteName = "SuperDozerWall";
 			}
@@ -527,7 +527,7 @@ public static class cHud
 		else if (karmaTypeForCurrentTable == cKarma.MONKEY_MEGA_DOZER)
 		{
 			refs.type_img.spriteName = "mega_dozer";
-			if (cQuestData.IsQuestCardRevealed(51))
+			if (cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
 			{
 				refs.type_img.spriteName = "SuperMegaDozer";
 			}
@@ -535,7 +535,7 @@ public static class cHud
 		else if (karmaTypeForCurrentTable == cKarma.PHARAOH_MAGIC)
 		{
 			refs.type_img.spriteName = "pharaoh_magic";
-			if (cQuestData.IsQuestCardRevealed(41))
+			if (cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
 			{
 				refs.type_img.spriteName = "SuperPharaohMagic";
 			}
@@ -608,19 +608,19 @@ public static class cHud
 			// Type 6 is always a candidate, even when it is already the current type, so
 			// Random.Range always has at least one entry.
 			list.Add(cKarma.MONKEY_DRUM);
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(31))
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kWallsTier))
 			{
 				list.Add(cKarma.DOZER_WALL);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(21))
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kDozerTier))
 			{
 				list.Add(cKarma.MONKEY_MEGA_DOZER);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(11))
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kCanonTier))
 			{
 				list.Add(cKarma.PHARAOH_MAGIC);
 			}
-			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.SANDSTORM && cQuestData.IsQuestCardRevealed(71))
+			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.SANDSTORM && cQuestData.IsQuestCardRevealed(gConstants.kStormTier))
 			{
 				list.Add(cKarma.SANDSTORM);
 			}

@@ -128,22 +128,22 @@ public static class cInstantKarma
 		if(KarmaType == cKarma.PHARAOH_MAGIC)
 		{	
 			// Check if Pharaoh Magic quest card is revealed.
-			return cQuestData.IsQuestCardRevealed(11);
+			return cQuestData.IsQuestCardRevealed(gConstants.kCanonTier);
 		}
 		else if(KarmaType == cKarma.MONKEY_MEGA_DOZER)
 		{	
 			// Check if Monkey Mega Dozer quest card is revealed.
-			return cQuestData.IsQuestCardRevealed(21);
+			return cQuestData.IsQuestCardRevealed(gConstants.kDozerTier);
 		}
 		else if(KarmaType == cKarma.DOZER_WALL)
 		{
 			// Check if Dozer Wall quest card is revealed.
-			return cQuestData.IsQuestCardRevealed(31);
+			return cQuestData.IsQuestCardRevealed(gConstants.kWallsTier);
 		}
 		else if (KarmaType == cKarma.SANDSTORM)
 		{
 			// Check is Sandstorm quest card is revealed.
-			return cQuestData.IsQuestCardRevealed(71);
+			return cQuestData.IsQuestCardRevealed(gConstants.kStormTier);
 		}
 		
 		// Return this by default. Singular logic of locking only applies to monkey powers. 

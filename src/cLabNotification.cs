@@ -317,17 +317,17 @@ public static class cLabNotification
 	{
 		// Quest cards 41, 51 and 61 switch the icon and label to the super version; other types
 		// leave the sprite and label unchanged.
-		if(karmaType == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(41))
+		if(karmaType == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
 		{
 			karmaSprite.spriteName = "img_icon_karma_11";
 			karmaLabel.text = "SUPER\nMAGIC";
 		}
-		else if(karmaType == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(51))
+		else if(karmaType == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
 		{
 			karmaSprite.spriteName = "img_icon_karma_12";
 			karmaLabel.text = "SUPER\nDOZER";
 		}
-		else if(karmaType == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(61))
+		else if(karmaType == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
 		{
 			karmaSprite.spriteName = "img_icon_karma_13";
 			karmaLabel.text = "SUPER\nWALLS";

@@ -273,37 +273,37 @@ public static class cMainMenu
             return name;
         }
 
-        if (currentQuestCardId < 11)
+        if (currentQuestCardId < gConstants.kCanonTier)
         {
             name = "Pharaoh's Magic";
         }
         else
-        if (currentQuestCardId < 21)
+        if (currentQuestCardId < gConstants.kDozerTier)
         {
             name = "Mega Dozer";
         }
         else
-        if (currentQuestCardId < 31)
+        if (currentQuestCardId < gConstants.kWallsTier)
         {
             name = "Dozer Wall";
         }
         else
-        if (currentQuestCardId < 41)
+        if (currentQuestCardId < gConstants.kSuperCannonTier)
         {
             name = "Super Pharaoh's Magic";
         }
         else
-        if (currentQuestCardId < 51)
+        if (currentQuestCardId < gConstants.kSuperMegaDozerTier)
         {
             name = "Super Mega Dozer";
         }
         else
-        if (currentQuestCardId < 61)
+        if (currentQuestCardId < gConstants.kSuperWallsTier)
         {
             name = "Super Dozer Walls";
         }
         else
-        if (currentQuestCardId < 71)
+        if (currentQuestCardId < gConstants.kStormTier)
         {
             name = "Sand Storm";
         }
@@ -417,17 +417,17 @@ public static class cMainMenu
     /// </summary>
     private static string GetKarmaUpgradeSpriteName(int KarmaID)
     {
-        if (KarmaID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(41))
+        if (KarmaID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
         {
             KarmaID = gConstants.kPowerUpSuperCanon;
         }
         else
-        if (KarmaID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(51))
+        if (KarmaID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
         {
             KarmaID = gConstants.kPowerUpSuperMegaDozer;
         }
         else
-        if (KarmaID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(61))
+        if (KarmaID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
         {
             KarmaID = gConstants.kPowerUpSuperWalls;
         }
@@ -437,17 +437,17 @@ public static class cMainMenu
 
     private static string GetKarmaUpgradeName(int cellID)
     {
-        if (cellID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(41))
+        if (cellID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
         {
             cellID = gConstants.kPowerUpSuperCanon;
         }
         else
-        if (cellID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(51))
+        if (cellID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
         {
             cellID = gConstants.kPowerUpSuperMegaDozer;
         }
         else
-        if (cellID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(61))
+        if (cellID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
         {
             cellID = gConstants.kPowerUpSuperWalls;
         }

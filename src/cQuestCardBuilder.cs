@@ -193,45 +193,45 @@ public class cQuestCardBuilder : MonoBehaviour
 		{
 			powerpLbl.text = "Pharaoh's Magic can unleash the fire balls.";
 			// Reaching card 11 means quest 10 is done, so its unlock is shown as earned.
-			if(cMasterPrefs.Instance.CurrentQuestCard >= 11)
+			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kCanonTier)
 				powerpLbl.text = "CONGRATULATIONS! \n \t\t\t\t\t\t\t\t\t\t\t\t\t\t\tPharaoh's Magic can unleash the fire balls.";
 		}
 		else if(temp == 2)
 		{
 			powerpLbl.text = "Push the dozer, win big and sober.";
-			if(cMasterPrefs.Instance.CurrentQuestCard >= 21)
+			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kDozerTier)
 				powerpLbl.text = "CONGRATULATIONS! \n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tYour Mega Dozer will extend to the mid of table to push maximum coins.";
 		}
 		else if(temp == 3)
 		{
 			powerpLbl.text = "Let's get the wall out to get the treasure get in.";
-			if(cMasterPrefs.Instance.CurrentQuestCard >= 31)
+			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kWallsTier)
 				powerpLbl.text = "CONGRATULATIONS! \n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tDozer Wall can now summon walls on the sides of your table";
 
 		}
 		else if(temp == 4)
 		{
 			powerpLbl.text = "A super pharaoh can win all he can get his hands on.";
-			if(cMasterPrefs.Instance.CurrentQuestCard >= 41)
+			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kSuperCannonTier)
 				powerpLbl.text = "CONGRATULATIONS! \n \t\t\t\t\t\t\t\t\t\t\t\t\t\t\tPharaoh's Magic can unleash the fire balls and coins.";
 
 		}
 		else if(temp == 5)
 		{
 			powerpLbl.text = "Be a Super Pharaoh. Let's get the most out of it.";
-			if(cMasterPrefs.Instance.CurrentQuestCard >= 51)
+			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kSuperMegaDozerTier)
 				powerpLbl.text = "CONGRATULATIONS! \n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tSuper Mega Dozer will extend to the mid of table, creates a portal along the sides.";
 		}
 		else if(temp == 6)
 		{
 			powerpLbl.text = "Super pharaoh's have super dozer walls.";
-			if(cMasterPrefs.Instance.CurrentQuestCard >= 61)
+			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kSuperWallsTier)
 				powerpLbl.text = "CONGRATULATIONS!\n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tSuper Dozer wall, summon walls on sides of the table and speed up your dozer.";
 		}
 		else if(temp == 7)
 		{
 			powerpLbl.text = "May the winds flow in favor of the pharaoh!";
-			if(cMasterPrefs.Instance.CurrentQuestCard >= 71)
+			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kStormTier)
 				powerpLbl.text = "CONGRATULATIONS! \n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tAn egyptian Sandstorm will blow-bank your coins.";
 		}
 	}

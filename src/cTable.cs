@@ -262,7 +262,7 @@ public static class cTable
 		megaDozerOn						=	true;
 		megaDozerGlowOn					=	true;
 
-        if (cQuestData.IsQuestCardRevealed(51)) {
+        if (cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier)) {
             // With quest card 51 revealed, a mega push also opens the portal. The 500 s expiry is
             // cut to 2 s after the push in TickDozer.
             ActivatePortal(500f);
@@ -390,7 +390,7 @@ public static class cTable
 
 		megaDozerOn						=	true;
 
-        if (cQuestData.IsQuestCardRevealed(51))
+        if (cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
         {
             ActivatePortal(500f);
         }

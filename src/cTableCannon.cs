@@ -75,7 +75,7 @@ public static class cTableCannon {
 		ballsLeft 					= 		cData.GetBallsForCoinCannon();
 
         // Quest card 41 gives one coin per ball.
-        if (cQuestData.IsQuestCardRevealed(41))
+        if (cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
             coinsLeft               =       ballsLeft;
 
 	}

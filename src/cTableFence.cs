@@ -89,7 +89,7 @@ public class cTableFence : MonoBehaviour {
 		// The fence power itself will manipulate the speed of the dozer to speed up the game, once
 		// while the boost lasts.
 
-		if(cQuestData.IsQuestCardRevealed(61) && !cTable.isShieldRumble) {
+		if(cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier) && !cTable.isShieldRumble) {
 
 			Debug.Log("Hello World");
 

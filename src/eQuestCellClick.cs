@@ -370,15 +370,15 @@ public class eQuestCellClick : MonoBehaviour
     /// </summary>
     string GetKarmaUpgradeSpriteName(int cellID)
     {
-        if (cellID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(41))
+        if (cellID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
         {
             cellID = gConstants.kPowerUpSuperCanon;
         }
-        else if (cellID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(51))
+        else if (cellID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
         {
             cellID = gConstants.kPowerUpSuperMegaDozer;
         }
-        else if (cellID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(61))
+        else if (cellID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
         {
             cellID = gConstants.kPowerUpSuperWalls;
         }
