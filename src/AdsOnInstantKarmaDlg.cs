@@ -16,7 +16,7 @@ public class AdsOnInstantKarmaDlg : MonoBehaviour
 		// while that window is open.
 		double now = cUtils.ConvertFromTimeToUnix(System.DateTime.Now);
 		// Potion video already watched within the last 48 hours
-		if (now - cMasterPrefs.Instance.VideoForPotionTimeStamp < 172800d)
+		if (now - cMasterPrefs.Instance.VideoForPotionTimeStamp < gConstants.kSecsInTwoDays)
 		{
 			background.gameObject.transform.localScale = new Vector2(background.gameObject.transform.localScale.x, 530f);
 			NGUITools.SetActive(ad_Btn, false);

@@ -24,8 +24,8 @@ public static class cAppManager
 		dataLoaded = true;
 		gSimulation.regenTimerLastUpdateStamp = Time.time;
 		// These are the limiter values set at every launch.
-		gSimulation.limiterCount = 5;
-		gSimulation.limiterMode = 1;
+		gSimulation.limiterCount = cBanker.kMaxLimiter;
+		gSimulation.limiterMode = gConstants.kLimiterModeIdle;
 		cLoadingView.Init();
 		cAudio.Initialize();
 		cShop.Initialize();

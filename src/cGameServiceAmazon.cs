@@ -129,7 +129,7 @@ public class cGameServiceAmazon : MonoBehaviour
     {
         // Searches the first 40 entries of the id table; an unknown id returns -1, which is passed
         // to cLeaderboards as is.
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; i < gConstants.kMaxAchievements; i++)
         {
             if (achievementId.Equals(gConstants.achievementIdIOS[i]))
             {

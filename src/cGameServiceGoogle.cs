@@ -161,7 +161,7 @@ public class cGameServiceGoogle :MonoBehaviour
     private int getAchievementConstant(string achievementId)
     {
         // Scans only the first 40 ids; returns -1 if none match.
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; i < gConstants.kMaxAchievements; i++)
         {
             if (achievementId.Equals(gConstants.achievementIds[i]))
             {

@@ -94,7 +94,7 @@ public class cGameServiceIOS :MonoBehaviour
     private int getAchievementConstant(string achievementId)
     {
         // Looks through the first 40 iOS ids and returns -1 when none match.
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; i < gConstants.kMaxAchievements; i++)
         {
             if (achievementId.Equals(gConstants.achievementIdIOS[i]))
             {

@@ -8,7 +8,7 @@ public static class cHud
 
 	private static bool alreadyShowingNextPrize = false;
 
-	public static GameObject[] limiters = new GameObject[5];
+	public static GameObject[] limiters = new GameObject[cBanker.kMaxLimiter];
 
 	public static bool hasStartUpSoundPlayed = false;
 
@@ -205,7 +205,7 @@ public static class cHud
 		// Hides the starter-pack button when the current time is before its first stamp, more than
 		// 604800 seconds (7 days) after it, or when the offer flag is off. SetStarterPackTimer
 		// applies the same window again on each tick.
-		if (num < starterPackFirstTimeStamp || num > starterPackFirstTimeStamp + 604800 || !cMasterPrefs.Instance.ShowStarterPack)
+		if (num < starterPackFirstTimeStamp || num > starterPackFirstTimeStamp + gConstants.starterPackTimer || !cMasterPrefs.Instance.ShowStarterPack)
 		{
 			NGUITools.SetActive(refs.starterPackBtn, false);
 		}
@@ -338,7 +338,7 @@ public static class cHud
 		int num = cUtils.ConvertFromTimeToUnix(DateTime.Now);
 		// Seconds left in the 7-day starter window. Once the window has passed this is negative,
 		// and the TimeSpan parts are negative too.
-		int num2 = starterPackFirstTimeStamp + 604800 - num;
+		int num2 = starterPackFirstTimeStamp + gConstants.starterPackTimer - num;
 		TimeSpan timeSpan = TimeSpan.FromSeconds(num2);
 		string text;
 		// Under a day the format is hours, minutes and seconds, e.g. 3725 s gives " 1h:02m:05s".
@@ -362,7 +362,7 @@ public static class cHud
 		dlgRefs.starterPackTimer.text = text;
 		// The button is hidden only while the main menu is active and the current time is outside
 		// the window. Otherwise the method returns after updating both timer labels.
-		if (cUI.activeId != cUI.UI.mainMenu || (num >= starterPackFirstTimeStamp && num <= starterPackFirstTimeStamp + 604800))
+		if (cUI.activeId != cUI.UI.mainMenu || (num >= starterPackFirstTimeStamp && num <= starterPackFirstTimeStamp + gConstants.starterPackTimer))
 		{
 			return;
 		}
@@ -448,7 +448,7 @@ public static class cHud
 
 	public static void UpdateLimiterIcons(int limiterCount)
 	{
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < cBanker.kMaxLimiter; i++)
 		{
 			// Shows the first limiterCount icons and hides the rest. A count of 0 or less hides
 			// all five, and a count of 5 or more shows all five.

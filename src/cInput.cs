@@ -61,7 +61,7 @@ public class cInput : MonoBehaviour
 					cHud.BuzzCoinShop();
 					// The need-coins dialog opens only when at least 5 drops remain, so the only
 					// blocker is the coin balance.
-					if (gSimulation.limiterCount >=5)
+					if (gSimulation.limiterCount >= cBanker.kMaxLimiter)
 						cHudDialogs.ShowNeedCoinsDialog();
 					return;
 				}

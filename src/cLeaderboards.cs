@@ -205,7 +205,7 @@ public static class cLeaderboards
 
         // Only the first id that passes starts a request: the loop stops once SubmitAchievement
         // holds the lock. A path that sends nothing clears it, so the scan goes on.
-        for (int i = 0; i < 40 && !submitAchievementInProgress; i++)
+        for (int i = 0; i < gConstants.kMaxAchievements && !submitAchievementInProgress; i++)
         {
             if (IsUnLocked(i))
             {

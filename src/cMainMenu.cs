@@ -99,7 +99,7 @@ public static class cMainMenu
 
         // The levels table must hold an entry for level Level + 1 for every level below 999.
         float currentLevelExp = gEconomy.levels[cMasterPrefs.Instance.Level].exp;
-        if (cMasterPrefs.Instance.Level < 999)
+        if (cMasterPrefs.Instance.Level < gConstants.kSizeMaxLevel)
         {
             float nextLevelXp = gEconomy.levels[cMasterPrefs.Instance.Level + 1].exp;
             float toNextLevel = nextLevelXp - currentLevelExp;
@@ -134,7 +134,7 @@ public static class cMainMenu
         int currentCardId = cQuestData.GetCurrentQuestCardInProgressId(cMasterPrefs.Instance.TableId);
         // Card ids outside 1 to 70 are shown as the finished state, with fixed 70/70 and 12/12
         // text.
-        if (currentCardId > 0 && currentCardId <= 70)
+        if (currentCardId > 0 && currentCardId <= cQuestData.MAX_QUEST)
         {
             MenuRefs.currentQuestName.text = GetCurrentTierName() + "   [ " + currentCardId + "/70 ]";
             mQuestCard questCard = gEconomy.questCardsList[currentCardId];

@@ -1232,7 +1232,7 @@ public class cMasterPrefs : MonoBehaviour
 
 	public int GetQuestCardFromTierID(int tierID)
 	{
-		if (tierID < 1 || tierID > 70) {
+		if (tierID < 1 || tierID > cQuestData.MAX_QUEST) {
 
 			Debug.LogError ("INVALID QUEST ID :: "+tierID);
 			return 0;
@@ -1243,7 +1243,7 @@ public class cMasterPrefs : MonoBehaviour
 			string jsonCardCannon = PlayPrefs.GetString(MPK_QUEST_DATA_BINARY, string.Empty);
 			if(string.IsNullOrEmpty(jsonCardCannon))
 			{
-				_questCardsData = new int[70];
+				_questCardsData = new int[cQuestData.MAX_QUEST];
 				for (int i = 0; i < _questCardsData.Length; i++) 
 				{
 					_questCardsData[i] = InitCardState(i);
@@ -1448,7 +1448,7 @@ public class cMasterPrefs : MonoBehaviour
 
 	int InitializeCardStates(int tierId)
 	{
-		if(tierId < 0 || tierId > 70)
+		if(tierId < 0 || tierId > cQuestData.MAX_QUEST)
 		{
 			Debug.LogError("Error! value is invalid." + tierId);
 			return 0;
@@ -2009,7 +2009,7 @@ public class cMasterPrefs : MonoBehaviour
 				_videoForPotionTimeStampValue = PlayPrefs.GetInt(MPK_VIDEO_FOR_POTION_TIMESTAMP, INT_NOT_SAVED);
 				if(_videoForPotionTimeStampValue == INT_NOT_SAVED)
 				{
-					_videoForPotionTimeStampValue = cUtils.ConvertFromTimeToUnix(DateTime.Now) - 172800;
+					_videoForPotionTimeStampValue = cUtils.ConvertFromTimeToUnix(DateTime.Now) - gConstants.kSecsInTwoDays;
 					PlayPrefs.SetInt(MPK_VIDEO_FOR_POTION_TIMESTAMP, _videoForPotionTimeStampValue);
 				}
 			}

@@ -297,7 +297,7 @@ public static class cMasterPrefsConverter
     /// </summary>
     public static int GetConvertedQuestCardState(int tierId)
     {
-        if (tierId < 0 || tierId > 70)
+        if (tierId < 0 || tierId > cQuestData.MAX_QUEST)
         {
             Debug.LogError("Error! value is invalid." + tierId);
             return 0;
@@ -330,7 +330,7 @@ public static class cMasterPrefsConverter
     {
         Dictionary<int, int> dateToReturn = new Dictionary<int, int>();
 
-        int totalAchievements = 40;
+        int totalAchievements = gConstants.kMaxAchievements;
         for (int i = 0; i < totalAchievements; i++)
         {
             dateToReturn.Add(i, 0);

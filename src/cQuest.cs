@@ -198,7 +198,7 @@ public static class cQuest
     /// </summary>
     public static void SetQuestCardLocked( int questID )
     {
-        if (questID >= 0 && questID < 70)
+        if (questID >= 0 && questID < cQuestData.MAX_QUEST)
         {
             SetQuestCardLockedSprite (questID);
             refs.questIslands[questID-1].RefreshQuestState();
@@ -211,7 +211,7 @@ public static class cQuest
 
     public static void RefresCellUnLockedLabel(int questID)
     {
-        if (questID >= 0 && questID < 70)
+        if (questID >= 0 && questID < cQuestData.MAX_QUEST)
         {
             refs.questIslands[questID - 1].RefreshQuestState();
         }
@@ -241,7 +241,7 @@ public static class cQuest
         
 		// Any id above 70 hides the crown and returns here, so the questId == 71 branch further
 		// down is reached only through this early return never running.
-		if(questId > 70)
+		if(questId > cQuestData.MAX_QUEST)
 		{
 			refs.CrownObject.SetActive(false);
 			return;
@@ -261,7 +261,7 @@ public static class cQuest
 		bool b_IsFirstPosition = false;
 		// With ids above 70 handled above, this branch only catches ids below 1, which leave the
 		// crown hidden and return.
-		if (questId < 1 || questId > 70)
+		if (questId < 1 || questId > cQuestData.MAX_QUEST)
 		{
 			if (questId == 71)
 			{

@@ -47,7 +47,7 @@ public class cQuestScroller : MonoBehaviour {
 		int startingIndex = cMasterPrefs.Instance.CurrentQuestCard;
 		
 		// Beyond card 70 the view stays on the last world.
-		if(startingIndex > 70)
+		if(startingIndex > cQuestData.MAX_QUEST)
 		{
 			startingIndex = 6;
 		}

@@ -106,7 +106,7 @@ public class eQuestIslandClick : MonoBehaviour
         }
 
         // Past quest 70 the crown is hidden and the last island's pulse is removed.
-        if (QuestID > 70)
+        if (QuestID > cQuestData.MAX_QUEST)
         {
             cQuest.refs.CrownObject.SetActive(false);
             destroyLastQuestScale();

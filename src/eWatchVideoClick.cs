@@ -31,7 +31,7 @@ public class eWatchVideoClick : MonoBehaviour
         double diff = now - cMasterPrefs.Instance.VideoForPotionTimeStamp;
         // At most one potion video per 48 hours, which is 172800 seconds since the stored
         // timestamp.
-        if (diff < 2 * 24 * 60 * 60)
+        if (diff < gConstants.kSecsInTwoDays)
         {
             cFreeShop.NoVideoAvailable();
         }

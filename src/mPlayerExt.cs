@@ -259,7 +259,7 @@ public class mPlayerExt
         XPProgress = LoadFloat(kXPProgress, kFloatNotFound);
 
         //if playerpref xp cannot be found - likely a new release or a returning player transfering to jungle table
-        if (gPlayer.data.level < 999)
+        if (gPlayer.data.level < gConstants.kSizeMaxLevel)
         {
 			// Only players below level 999 rebuild their XP, and levels[level + 1] must exist for
 			// them.
