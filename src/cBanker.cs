@@ -157,7 +157,7 @@ public static class cBanker
 	/// </summary>
 	public static void CollectBonusCoin(float distanceFromEdge)
 	{
-		int bars = Random.value < ChipValue(1) ? 2 : 1;
+		int bars = Random.value < ChipValue(gConstants.kChipTypeBonus) ? 2 : 1;
 		cData.AddGoldbars(bars);
 		cBlastOuts.Show(cBlastOuts.refs.boBonusCoinContainer, cBlastOuts.refs.boBonusCoinCounter, bars, distanceFromEdge);
 		AddSpecialXP();
@@ -168,7 +168,7 @@ public static class cBanker
 	/// </summary>
 	public static void CollectPremiumCoin(float distanceFromEdge)
 	{
-		int bucks = Random.value < ChipValue(9) ? 2 : 1;
+		int bucks = Random.value < ChipValue(gConstants.kChipTypePremium) ? 2 : 1;
 		cData.AddDollars(bucks);
 		cBlastOuts.Show(cBlastOuts.refs.boPremiumCoinContainer, cBlastOuts.refs.boPremiumCoinCounter, bucks, distanceFromEdge);
 		AddSpecialXP();
@@ -176,14 +176,14 @@ public static class cBanker
 
 	public static void CollectXPCoin(float distanceFromEdge)
 	{
-		int xp = (int)ChipValue(2);
+		int xp = (int)ChipValue(gConstants.kChipTypeXP);
 		cBlastOuts.Show(cBlastOuts.refs.boXPCoinContainer, cBlastOuts.refs.boXPCoinCounter, xp, distanceFromEdge);
 		AddXP(xp + gEconomy.generalSettings.specialToXP);
 	}
 
 	public static void CollectKarmaCoin(float distanceFromEdge)
 	{
-		int karma = (int)ChipValue(4);
+		int karma = (int)ChipValue(gConstants.kChipTypeKarma);
 		cData.AddKarma(karma);
 		cHud.UpdateKarmaFill();
 		if (cTableCurrentKarmas.GetKarmaFillForCurrentTable() >= gEconomy.generalSettings.maxKarma)
@@ -201,11 +201,11 @@ public static class cBanker
 	public static void CollectPrizeCoin(float distanceFromEdge)
 	{
 		List<int> prizes = new List<int>();
-		int count = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) >= 5 ? 2 : 1;
+		int count = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypePrize) >= 5 ? 2 : 1;
 		for (int i = 0; i < count; i++)
 		{
 			int prize = cPool.GetPrizeFromAllThreePools().id;
-			for (int draw = 1; draw < Chip(8).quality; draw++)
+			for (int draw = 1; draw < Chip(gConstants.kChipTypePrize).quality; draw++)
 				prize = System.Math.Max(prize, cPool.GetPrizeFromAllThreePools().id);
 			prizes.Add(prize);
 		}
@@ -216,7 +216,7 @@ public static class cBanker
 
 	public static void CollectBlitzCoin(float distanceFromEdge)
 	{
-		int coins = (int)ChipValue(5);
+		int coins = (int)ChipValue(gConstants.kChipTypeBlitz);
 		cSpawner.MultiBlitzSpawn(coins);
 		cBlastOuts.Show(cBlastOuts.refs.boBlitzCoinContainer, cBlastOuts.refs.boBlitzCoinCounter, coins, distanceFromEdge);
 		AddSpecialXP();
@@ -230,10 +230,10 @@ public static class cBanker
 	public static void CollectJokerCoin(float distanceFromEdge)
 	{
 		List<int> chips = new List<int>();
-		int count = (int)ChipValue(10);
+		int count = (int)ChipValue(gConstants.kChipTypeJoker);
 		for (int i = 0; i < count; i++)
 		{
-			chips.Add(Random.Range(Random.value < Chip(10).value2 ? 6 : 2, 10));
+			chips.Add(Random.Range(Random.value < Chip(gConstants.kChipTypeJoker).value2 ? 6 : 2, 10));
 		}
 		cSpawner.MultiSpecialSpawn(chips);
 		cBlastOuts.Show(cBlastOuts.refs.boJokerCoinContainer, cBlastOuts.refs.boJokerCoinCounter, count, distanceFromEdge);
@@ -242,14 +242,14 @@ public static class cBanker
 
 	public static void CollectPortalCoin(float distanceFromEdge)
 	{
-		cTable.ActivatePortal(ChipValue(7));
+		cTable.ActivatePortal(ChipValue(gConstants.kChipTypeSidePortal));
 		cBlastOuts.Show(cBlastOuts.refs.boPortalCoinContainer, cBlastOuts.refs.boPortalCoinCounter, 1, distanceFromEdge);
 		AddSpecialXP();
 	}
 
 	public static void CollectCometCoin(float distanceFromEdge)
 	{
-		int comets = (int)ChipValue(6);
+		int comets = (int)ChipValue(gConstants.kChipTypeComet);
 		cTable.SpawnComet(comets);
 		cBlastOuts.Show(cBlastOuts.refs.boCometCoinContainer, cBlastOuts.refs.boCometCoinCounter, comets, distanceFromEdge);
 		AddSpecialXP();

@@ -169,7 +169,7 @@ public static class cCoinLab
 			int researchProgress = cUpgradesData.GetUpgradeState(type, index);
 			
 			//icon and count of prizes
-			if(prize1Count >= recipe.prize1Count || level == 10 || researchProgress ==1)
+			if(prize1Count >= recipe.prize1Count || level == gConstants.UPGRADE_MAX_LEVEL || researchProgress == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				NGUITools.SetActive(loadRefs.checks[0],true);
 				NGUITools.SetActive(loadRefs.lblCount1.gameObject, false);
@@ -180,7 +180,7 @@ public static class cCoinLab
 				NGUITools.SetActive(loadRefs.lblCount1.gameObject, true);
 			}
 			
-			if(prize2Count >= recipe.prize2Count || level == 10 || researchProgress ==1)
+			if(prize2Count >= recipe.prize2Count || level == gConstants.UPGRADE_MAX_LEVEL || researchProgress == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				NGUITools.SetActive(loadRefs.checks[1],true);				
 				NGUITools.SetActive(loadRefs.lblCount2.gameObject, false);
@@ -191,7 +191,7 @@ public static class cCoinLab
 				NGUITools.SetActive(loadRefs.lblCount2.gameObject, true);
 			}
 			
-			if(prize3Count >= recipe.prize3Count || level ==10 || researchProgress ==1)
+			if(prize3Count >= recipe.prize3Count || level == gConstants.UPGRADE_MAX_LEVEL || researchProgress == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				NGUITools.SetActive(loadRefs.checks[2],true);				
 				NGUITools.SetActive(loadRefs.lblCount3.gameObject, false);
@@ -202,11 +202,11 @@ public static class cCoinLab
 				NGUITools.SetActive(loadRefs.lblCount3.gameObject, true);
 			}
 			
-			if(level ==10)
+			if(level == gConstants.UPGRADE_MAX_LEVEL)
 			{
 				NGUITools.SetActive(loadRefs.maxedOut,true);	
 			}			
-			else if(researchProgress==0)
+			else if(researchProgress == gConstants.SLOT_STATE_NONE)
 			{
 
 				NGUITools.SetActive(loadRefs.btnResearch,true);
@@ -216,7 +216,7 @@ public static class cCoinLab
                 // every level below 10.
                 loadRefs.lblInstantCost.text = gEconomy.researchSpeedups[level + 1].instantCost.ToString();
             }
-			else if(researchProgress ==1)
+			else if(researchProgress == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				NGUITools.SetActive(loadRefs.fillBar,true);
 				NGUITools.SetActive(loadRefs.fillBarCover,true);
@@ -338,7 +338,7 @@ public static class cCoinLab
 		{
 			mUpgradeState upgrade = cUpgradesData.GetUpgrade(currentTab, slotIndex);
 			int currentLevel = upgrade.upgradelevel;
-            if (upgrade.slotState == 1)
+            if (upgrade.slotState == gConstants.SLOT_STATE_RESEARCHING)
             {
 				
 				// Time left comes from wall-clock time against the stored start, so research keeps
@@ -356,7 +356,7 @@ public static class cCoinLab
 					// of the table period.
 					if (cTutorialData.IsTutorialStepInComplete(TutorialSteps.tStepUpgradeComplete))
 					{
-						timeLeft = 5 - elapsedTime.TotalSeconds;
+						timeLeft = gConstants.TUTORIAL_UPGRADE_TIME - elapsedTime.TotalSeconds;
 
 						cLabNotification.UpdateTutorialUpgradeTimer((int)timeLeft + 1);
 					}
@@ -884,7 +884,7 @@ public static class cCoinLab
 	{
 		int currentLevel = cUpgradesData.GetUpgradeLevel(upgradeType, upgradeId);
 		// Level 10 is the maximum.
-		if(currentLevel >= 10)
+		if(currentLevel >= gConstants.UPGRADE_MAX_LEVEL)
 			return;
 
 		int priceToPay = 0;

@@ -80,7 +80,7 @@ public static class cData
 	/// </summary>
 	public static int GetRegenMax()
 	{
-		return gEconomy.levels[cMasterPrefs.Instance.Level].coinRegenLimit + (int)SpecialValue(2);
+		return gEconomy.levels[cMasterPrefs.Instance.Level].coinRegenLimit + (int)SpecialValue(gConstants.kUpgradeSpecialCoinRegenTotal);
 	}
 
 	/// <summary>
@@ -88,7 +88,7 @@ public static class cData
 	/// </summary>
 	public static int GetOfflineRegenRate()
 	{
-		return Math.Max(1, gEconomy.levels[cMasterPrefs.Instance.Level].coinRegenOffline - (int)SpecialValue(1));
+		return Math.Max(1, gEconomy.levels[cMasterPrefs.Instance.Level].coinRegenOffline - (int)SpecialValue(gConstants.kUpgradeSpecialCoinRegenTime));
 	}
 
 	public static int GetOnlineRegenRate()

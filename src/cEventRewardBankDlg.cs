@@ -56,22 +56,22 @@ public class cEventRewardBankDlg : MonoBehaviour
 		if (rewardType == SelectedRewardType.Coins) {
 			if (reward == 1) {
 				coinReward25.SetActive (true);
-				cData.AddCoins (25);
+				cData.AddCoins (gConstants.eventRewardCoins25);
 				// Only the coin branch refreshes the HUD; gold bar grants change no HUD text here.
 				cHud.SetCoinText (cMasterPrefs.Instance.Coins.ToString ());
 			} else if (reward >= 2) {
 				coinReward50.SetActive (true);
-				cData.AddCoins (50);
+				cData.AddCoins (gConstants.eventRewardCoins50);
 				cHud.SetCoinText (cMasterPrefs.Instance.Coins.ToString ());
 			}
 			
 		} else {
 			if (reward == 1) {
 				goldBarReward10.SetActive (true);
-				cData.AddGoldbars (10);
+				cData.AddGoldbars (gConstants.eventRewardGoldBars10);
 			} else if (reward >= 2) {
 				goldBarReward20.SetActive (true);
-				cData.AddGoldbars (20);
+				cData.AddGoldbars (gConstants.eventRewardGoldBars20);
 			}
 		}
 		

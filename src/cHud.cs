@@ -1092,7 +1092,7 @@ public static class cHud
 		cPrizeData.AddPrize(1, 6, 0);
 		cPrizeData.AddPrize(1, 3, 1);
 		cPrizeData.AddPrize(1, 1, 2);
-		cNextBarPrize.SetNextPrize(1, 2);
+		cNextBarPrize.SetNextPrize(gConstants.TUTORIAL_PRIZE_ID, gConstants.TUTORIAL_PRIZE_COLOR);
 	}
 
 	public static void EnableTweenPosition()

@@ -24,7 +24,7 @@ public static class cLabNotification
 	/// Seconds that the started-upgrade banner stays up while the upgrade-complete tutorial step is
 	/// unfinished.
 	/// </summary>
-	private static int tutorialUpgradeDuration = 5;
+	private static int tutorialUpgradeDuration = gConstants.TUTORIAL_UPGRADE_TIME;
 
 	public struct NotificationQ
 	{

@@ -614,31 +614,31 @@ public static class cLeaderboards
     private static bool IsPlatinumComplete()
     {
         int maxlevel = 1;
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeBonus) > maxlevel)
             return true;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 2) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeXP) > maxlevel)
             return true;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 4) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeKarma) > maxlevel)
             return true;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 5) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeBlitz) > maxlevel)
             return true;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 6) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeComet) > maxlevel)
             return true;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 7) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeSidePortal) > maxlevel)
             return true;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypePrize) > maxlevel)
             return true;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 9) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypePremium) > maxlevel)
             return true;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 10) > maxlevel)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeJoker) > maxlevel)
             return true;
 
         return false;
@@ -652,31 +652,31 @@ public static class cLeaderboards
     {
         int count = 0;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 1) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeBonus) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 2) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeXP) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 4) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeKarma) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 5) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeBlitz) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 6) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeComet) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 7) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeSidePortal) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 8) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypePrize) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 9) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypePremium) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
-        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, 10) == 10)
+        if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, gConstants.kChipTypeJoker) == gConstants.UPGRADE_MAX_LEVEL)
             count++;
 
         return count;

@@ -1301,8 +1301,8 @@ public class cMasterPrefs : MonoBehaviour
 		{
 			if(_currentQuestCard == INT_NOT_INITIALIZED)
 			{
-				_currentQuestCard = PlayPrefs.GetInt(MPK_CURRENT_QUEST_CARD, FLOAT_NOT_SAVED);
-				if(_currentQuestCard == FLOAT_NOT_SAVED)
+				_currentQuestCard = PlayPrefs.GetInt(MPK_CURRENT_QUEST_CARD, INT_NOT_SAVED);
+				if(_currentQuestCard == INT_NOT_SAVED)
 				{
 					_currentQuestCard = cQuestCardConvertor.ConvertOldQuests();
 					PlayPrefs.SetInt(MPK_CURRENT_QUEST_CARD, _currentQuestCard);
@@ -1328,9 +1328,9 @@ public class cMasterPrefs : MonoBehaviour
 		{
 			if(_currentQuestCardState == INT_NOT_INITIALIZED)
 			{
-				_currentQuestCardState = PlayPrefs.GetInt(MPK_CURRENT_QUEST_CARD_STATE, FLOAT_NOT_SAVED);
+				_currentQuestCardState = PlayPrefs.GetInt(MPK_CURRENT_QUEST_CARD_STATE, INT_NOT_SAVED);
 				
-				if(_currentQuestCardState == FLOAT_NOT_SAVED)
+				if(_currentQuestCardState == INT_NOT_SAVED)
 				{
 					_currentQuestCardState = InitCardState(CurrentQuestCard);
 					PlayPrefs.SetInt(MPK_CURRENT_QUEST_CARD_STATE, _currentQuestCardState);
@@ -1430,8 +1430,8 @@ public class cMasterPrefs : MonoBehaviour
 
 	int GetSavedCardState(int tierId, string cardSaveKey)
 	{
-		int cardCannonState = PlayPrefs.GetInt(cardSaveKey, FLOAT_NOT_SAVED);
-		if(cardCannonState == FLOAT_NOT_SAVED)
+		int cardCannonState = PlayPrefs.GetInt(cardSaveKey, INT_NOT_SAVED);
+		if(cardCannonState == INT_NOT_SAVED)
 		{
 			cardCannonState = cMasterPrefsConverter.GetConvertedQuestCardState(tierId);
 			PlayPrefs.SetInt(cardSaveKey, cardCannonState);
@@ -2352,7 +2352,7 @@ public class cMasterPrefs : MonoBehaviour
 	public int LoginDailogCanceled
 	{
 		get {
-			if(_loginDailogCanceled == -1)
+			if(_loginDailogCanceled == INT_NOT_INITIALIZED)
 			{
 				_loginDailogCanceled = PlayPrefs.GetInt(MPK_LOGIN_DIALOG_CANCELED, INT_NOT_SAVED);
 				if(_loginDailogCanceled == INT_NOT_SAVED)
@@ -2373,7 +2373,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get
 		{
-			if(_coinScore == -1)
+			if(_coinScore == INT_NOT_INITIALIZED)
 			{
 				_coinScore = PlayPrefs.GetInt(MPK_COIN_SCORE, INT_NOT_SAVED);
 				if(_coinScore == INT_NOT_SAVED)
@@ -2395,7 +2395,7 @@ public class cMasterPrefs : MonoBehaviour
 	{
 		get
 		{
-			if(_tableId == -1)
+			if(_tableId == INT_NOT_INITIALIZED)
 			{
 				_tableId = PlayPrefs.GetInt(MPK_TABLE_ID, INT_NOT_SAVED);
 				if(_tableId == INT_NOT_SAVED)
@@ -2416,7 +2416,7 @@ public class cMasterPrefs : MonoBehaviour
 	public int PrizeDropperCoins
 	{
 		get {
-			if(_prizeDropperCoins == -1)
+			if(_prizeDropperCoins == INT_NOT_INITIALIZED)
 			{
 				_prizeDropperCoins = PlayPrefs.GetInt(MPK_PRIZE_DROPPER_COINS, INT_NOT_SAVED);
 				if(_prizeDropperCoins == INT_NOT_SAVED)
@@ -2436,7 +2436,7 @@ public class cMasterPrefs : MonoBehaviour
 	public int TotalPrizesOceanTable
 	{
 		get {
-			if(_totalPrizesOceanTable == -1)
+			if(_totalPrizesOceanTable == INT_NOT_INITIALIZED)
 			{
 				_totalPrizesOceanTable = PlayPrefs.GetInt(MPK_TOTAL_PRIZES_OCEAN_TABLE, INT_NOT_SAVED);
 				if(_totalPrizesOceanTable == INT_NOT_SAVED)

@@ -334,7 +334,7 @@ public static class cPool
       int startCase = (int)UnityEngine.Random.Range(1, 100);
          
       //12% chance needed
-      if (startCase <= 12)
+      if (startCase <= gConstants.NeededPrizeProbabality)
       {
          //Needed Prize Pool Available pick it
          if (IsNeededPrizeAvailable())
@@ -415,7 +415,7 @@ public static class cPool
       int startCase = (int)UnityEngine.Random.Range(0, 100);
       
       //about 40% chance all quest
-      if (startCase <= 40)
+      if (startCase <= gConstants.AllQuestPrizeBuyProbabality)
       {
          return GetPrizeFromAllQuestPools();
       }

@@ -287,11 +287,11 @@ public static class cSpawner
         }
 
         //placed level is 4, so it only has spawn rate upgrade id = 4
-        int upgradeLevel = cUpgradesData.GetUpgradeLevel(UpgradeType.Special, 4);
+        int upgradeLevel = cUpgradesData.GetUpgradeLevel(UpgradeType.Special, gConstants.kUpgradeSpecialCoinLuck);
         // The base chance comes from the player's level entry. The special upgrade bonus is added
         // to it, so the total can go past 1, and then every roll passes.
         float spawnProb = gEconomy.levels[cMasterPrefs.Instance.Level].specialSpawnProbability;
-        string key = 4 + "_" + upgradeLevel;
+        string key = gConstants.kUpgradeSpecialCoinLuck + "_" + upgradeLevel;
         spawnProb += gEconomy.upgradesSpecial[key].value1;
 
         float spawnRand = UnityEngine.Random.value;
@@ -300,37 +300,37 @@ public static class cSpawner
             // Each threshold adds the next chip's spawn rate to the running total, making a
             // cumulative table. For example, rates 0.3, 0.2 and 0.1 give cutoffs 0.3, 0.5 and 0.6.
             // Bonus and premium read the player's chip level; the others always read level 1.
-            string keySp1 = GetLevelBasedKey(1); //Bonus
+            string keySp1 = GetLevelBasedKey(gConstants.kChipTypeBonus); //Bonus
             float bonusProb = gEconomy.upgradesChip[keySp1].spawnRate;
 
-            keySp1 = 2 + "_1"; //XP
+            keySp1 = gConstants.kChipTypeXP + "_1"; //XP
             float xpProb = gEconomy.upgradesChip[keySp1].spawnRate + bonusProb;
 
-            keySp1 = 3 + "_1"; //Magnet
+            keySp1 = gConstants.kChipTypeMagnet + "_1"; //Magnet
             float magProb = gEconomy.upgradesChip[keySp1].spawnRate + xpProb;
 
-            keySp1 = 4 + "_1"; //Karma
+            keySp1 = gConstants.kChipTypeKarma + "_1"; //Karma
             float karmaProb = gEconomy.upgradesChip[keySp1].spawnRate + magProb;
 
             //Blitz.. Blitz.
-            keySp1 = 5 + "_1";
+            keySp1 = gConstants.kChipTypeBlitz + "_1";
             float blitzProb = gEconomy.upgradesChip[keySp1].spawnRate + karmaProb;
 
             //Special Comet
-            keySp1 = 6 + "_1"; //Comet
+            keySp1 = gConstants.kChipTypeComet + "_1"; //Comet
             float cometProb = gEconomy.upgradesChip[keySp1].spawnRate + blitzProb;
 
             //Special Side..
-            keySp1 = 7 + "_1"; //Chip Upgrades data SideSpecial
+            keySp1 = gConstants.kChipTypeSidePortal + "_1"; //Chip Upgrades data SideSpecial
             float sideSpecialProb = gEconomy.upgradesChip[keySp1].spawnRate + cometProb;
 
-            keySp1 = 8 + "_1"; //Chip Upgrades data Prize chip is id=8 , level is 1
+            keySp1 = gConstants.kChipTypePrize + "_1"; //Chip Upgrades data Prize chip is id=8 , level is 1
             float prizeProb = gEconomy.upgradesChip[keySp1].spawnRate + sideSpecialProb;
 
-            keySp1 = GetLevelBasedKey(9); //Premium chip id = 9
+            keySp1 = GetLevelBasedKey(gConstants.kChipTypePremium); //Premium chip id = 9
             float premiumProb = gEconomy.upgradesChip[keySp1].spawnRate + prizeProb;
 
-            keySp1 = 10 + "_1"; //Jester chip = 10, level is always 1
+            keySp1 = gConstants.kChipTypeJoker + "_1"; //Jester chip = 10, level is always 1
             float jesterProb = gEconomy.upgradesChip[keySp1].spawnRate + premiumProb;
 
             //New level based special coin spawns.... 

@@ -127,7 +127,7 @@ public class eObjectCollected : MonoBehaviour {
 			// level 3 or lower.
 			if (cTutorialData.IsTutorialStepInComplete(TutorialSteps.tStepTutPrizeCollected))
 			{
-				if (origState.id == 1 && origState.color == (int)gSimulation.PrizeColors.green)
+				if (origState.id == gConstants.TUTORIAL_PRIZE_ID && origState.color == (int)gSimulation.PrizeColors.green)
 				{
 					if (cMasterPrefs.Instance.Level <= 3)
 					{
