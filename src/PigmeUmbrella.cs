@@ -28,7 +28,7 @@ public static class PigmeUmbrella
 			Vector3 source = (left ? refs.umbrellaLeftSource : refs.umbrellaRightSource).transform.position;
 			Vector3 target = (left ? refs.umbrellaLeftMax : refs.umbrellaRightMax).transform.position;
 			target.x = Random.Range(refs.umbrellaMid.transform.position.x, target.x);
-			GameObject umbrella = (GameObject)GameObject.Instantiate(refs.umbrella, source, Quaternion.identity);
+			GameObject umbrella = GameObject.Instantiate(refs.umbrella, source, Quaternion.identity);
 			umbrella.GetComponent<Rigidbody>().velocity = (target - source).normalized * 25f;
 			cAudio.PlaySound(cAudio.Sound.pigmyShot);
 		}

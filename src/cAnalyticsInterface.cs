@@ -225,26 +225,26 @@ public static class cAnalyticsInterface
 	public static void PUUpgrade(string chipId, int chipLevel)
 	{
 		Dictionary<string, object> eventParams = new Dictionary<string, object>();
-		eventParams.Add(chipId.ToString(), cMasterPrefs.Instance.Level.ToString());
+		eventParams.Add(chipId, cMasterPrefs.Instance.Level.ToString());
 		cAnalytics.LogEventWithParameters("PU:Upgrade", eventParams);
-		cAnalytics.LogGADesignEvent("PU:Upgrade", chipId.ToString(), cMasterPrefs.Instance.Level);
+		cAnalytics.LogGADesignEvent("PU:Upgrade", chipId, cMasterPrefs.Instance.Level);
 	}
 	public static void BucksConsTry(string chipId, int price)
 	{
 		Dictionary<string, object> eventParams = new Dictionary<string, object>();
-		eventParams.Add("PU_Item", chipId.ToString());
+		eventParams.Add("PU_Item", chipId);
 		eventParams.Add("Cost", price.ToString());
 		cAnalytics.LogEventWithParameters("BucksCons:Try", eventParams);
 
-		cAnalytics.LogGADesignEvent("BucksCons:Try", chipId.ToString(), price);
+		cAnalytics.LogGADesignEvent("BucksCons:Try", chipId, price);
 	}
 	public static void BucksConsSuccess(string chipId, int price)
 	{
 		Dictionary<string, object> eventParams = new Dictionary<string, object>();
-		eventParams.Add("PU_Item", chipId.ToString());
+		eventParams.Add("PU_Item", chipId);
 		eventParams.Add("Cost", price.ToString());
 		cAnalytics.LogEventWithParameters("BucksCons:Success", eventParams);
-		cAnalytics.LogGADesignEvent("BucksCons:Success", chipId.ToString(), price);
+		cAnalytics.LogGADesignEvent("BucksCons:Success", chipId, price);
 	}
 	public static void BucksConsSpeedTry(string chipId, int price)
 	{
@@ -252,7 +252,7 @@ public static class cAnalyticsInterface
 		eventParams.Add("PU_Item", chipId);
 		eventParams.Add("Cost", price.ToString());
 		cAnalytics.LogEventWithParameters("BucksCons:Speed:Try", eventParams);
-		cAnalytics.LogGADesignEvent("BucksCons:Speed:Try", chipId.ToString(), price);
+		cAnalytics.LogGADesignEvent("BucksCons:Speed:Try", chipId, price);
 	}
 	public static void BucksConsSpeedSuccess(string chipId, int price)
 	{
@@ -260,7 +260,7 @@ public static class cAnalyticsInterface
 		eventParams.Add("PU_Item", chipId);
 		eventParams.Add("Cost", price.ToString());
 		cAnalytics.LogEventWithParameters("BucksCons:Speed:Success", eventParams);
-		cAnalytics.LogGADesignEvent("BucksCons:Speed:Success", chipId.ToString(), price);
+		cAnalytics.LogGADesignEvent("BucksCons:Speed:Success", chipId, price);
 	}
 	public static void PrizeSold(int prizeId)
 	{
@@ -273,16 +273,16 @@ public static class cAnalyticsInterface
 	public static void SoftCurrency(SoftCurrencyType currenctyType, int deltaAmount)
 	{
 		// A zero delta counts as consumed. Only strictly positive amounts are reported as earned.
-		object key = deltaAmount > 0 ? Soft_Currency_Earned : Soft_Currency_Consumed;
+		string key = deltaAmount > 0 ? Soft_Currency_Earned : Soft_Currency_Consumed;
 		// The direction lives in the event name, so the amount sent is always non-negative. For
 		// example, -40 becomes a Consumed event with 40.
 		deltaAmount = Mathf.Abs(deltaAmount);
 		Dictionary<string, object> eventParams = new Dictionary<string, object>();
 		eventParams.Add(currenctyType.ToString(), deltaAmount);
-		cAnalytics.LogEventWithParameters(key.ToString(), eventParams);
+		cAnalytics.LogEventWithParameters(key, eventParams);
 		// The second sink's event name combines direction and currency, for example
 		// "Currency:Earned:" followed by the currency name.
-		cAnalytics.LogGADesignEvent(key.ToString() + ":" + currenctyType.ToString(), deltaAmount);
+		cAnalytics.LogGADesignEvent(key + ":" + currenctyType.ToString(), deltaAmount);
 	}
 
 	public static void PlayAreaNextPrizeOpen()

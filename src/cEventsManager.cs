@@ -396,7 +396,7 @@ public static class cEventsManager
 		{
 			// First request creates the instance, so the count starts at one.
 			particlesRetainCount = 1;
-			eventParticles = GameObject.Instantiate(eventRefs.eventParticles) as GameObject;
+			eventParticles = GameObject.Instantiate(eventRefs.eventParticles);
 		}
 		else
 		{

@@ -79,12 +79,12 @@ public static class cFireworks
                     Vector3 pos = new Vector3(Random.Range(-1.8f, 1.8f), Random.Range(-3.5f, 1.4f), -1.5f);
                     // The integer Random.Range upper bound is exclusive, so indexes 0 to 2 are all
                     // reachable.
-                    GameObject GO = (GameObject)GameObject.Instantiate(explosions[Random.Range(0, explosions.Length)], pos, Quaternion.Euler(0, 0, 0));
+                    GameObject.Instantiate(explosions[Random.Range(0, explosions.Length)], pos, Quaternion.Euler(0, 0, 0));
                 }
                 else if (isSlotFireWork)
                 {
                     Vector3 pos = new Vector3(Random.Range(-0.5f, 0.7f), Random.Range(-0.9f, 0.5f), -1.5f);
-                    GameObject GO = (GameObject)GameObject.Instantiate(explosions[Random.Range(0, explosions.Length)], pos, Quaternion.Euler(0, 0, 0));
+                    GameObject.Instantiate(explosions[Random.Range(0, explosions.Length)], pos, Quaternion.Euler(0, 0, 0));
                 }
                 else
                 {

@@ -650,15 +650,15 @@ public static class cHud
 		// the other three stay at 0.
 		float num = Mathf.Min(100f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
 		float num2 = num / 100f * 0.9f;
-		if (num < (float)gEconomy.generalSettings.minKarma)
+		if (num < gEconomy.generalSettings.minKarma)
 		{
 			karmaFill0.fillAmount = num2;
 		}
-		else if (num < (float)gEconomy.generalSettings.midKarma)
+		else if (num < gEconomy.generalSettings.midKarma)
 		{
 			karmaFill1.fillAmount = num2;
 		}
-		else if (num < (float)gEconomy.generalSettings.maxKarma)
+		else if (num < gEconomy.generalSettings.maxKarma)
 		{
 			karmaFill2.fillAmount = num2;
 		}
@@ -670,7 +670,7 @@ public static class cHud
 		// At or above minKarma the button is enabled and the icon switches to its active sprite.
 		// Type 2 falls into the final else and gets "quake". Below minKarma each type gets its
 		// inactive sprite.
-		if (num >= (float)gEconomy.generalSettings.minKarma)
+		if (num >= gEconomy.generalSettings.minKarma)
 		{
 			EnableKarmaBtn();
 			if (karmaTypeForCurrentTable == cKarma.COIN_SHIELD)
@@ -768,7 +768,7 @@ public static class cHud
 		// Each shine flag fires once per tier, and only the highest newly reached tier fires per
 		// call. Reaching max plays the level-up sound and shows the neon. ResetKarma clears flags
 		// 1 to 3 but not karmaShine0.
-		if (num >= (float)gEconomy.generalSettings.maxKarma && !karmaShine3)
+		if (num >= gEconomy.generalSettings.maxKarma && !karmaShine3)
 		{
 			flag = true;
 			karmaShine3 = true;
@@ -776,13 +776,13 @@ public static class cHud
 			cAudio.PlaySound(cAudio.Sound.karmaUp);
 			refs.karmaNeon.SetActive(true);
 		}
-		else if (num >= (float)gEconomy.generalSettings.midKarma && !karmaShine2)
+		else if (num >= gEconomy.generalSettings.midKarma && !karmaShine2)
 		{
 			flag = true;
 			karmaShine2 = true;
 			num3 = 2;
 		}
-		else if (num >= (float)gEconomy.generalSettings.minKarma && !karmaShine1)
+		else if (num >= gEconomy.generalSettings.minKarma && !karmaShine1)
 		{
 			flag = true;
 			karmaShine1 = true;
@@ -796,7 +796,7 @@ public static class cHud
 				cTableCannon.UpdateFlares(num3);
 			}
 		}
-		if (cTable.IsJungleTable() && num >= (float)gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(1) == cKarma.PHARAOH_MAGIC)
+		if (cTable.IsJungleTable() && num >= gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(1) == cKarma.PHARAOH_MAGIC)
 		{
 			PigmeUmbrella.ActivatePigmeUmbrella();
 		}
@@ -834,7 +834,7 @@ public static class cHud
 		// amount 50 with rate 200 gives 100 coins and a fill of 0.5. Integer division truncates
 		// the coin count.
 		cMasterPrefs.Instance.PrizeDropperCoins = amount * prizeDropRate / 100;
-		float num = 1f / (float)prizeDropRate * (float)cMasterPrefs.Instance.PrizeDropperCoins;
+		float num = 1f / prizeDropRate * cMasterPrefs.Instance.PrizeDropperCoins;
 		refs.prizeDropperFill.fillAmount = num;
 	}
 
@@ -848,7 +848,7 @@ public static class cHud
 			cMasterPrefs.Instance.PrizeDropperCoins = 80 * prizeDropRate / 100;
 			cPlayerPrefs.IsDefaultUser = false;
 		}
-		float num = 1f / (float)prizeDropRate * (float)cMasterPrefs.Instance.PrizeDropperCoins;
+		float num = 1f / prizeDropRate * cMasterPrefs.Instance.PrizeDropperCoins;
 		refs.prizeDropperFill.fillAmount = num;
 		NGUITools.SetActive(refs.prizeBarGlow, num >= 0.8f);
 		// The visibility flag is set to true just before it is read, so the show branch always
@@ -915,7 +915,7 @@ public static class cHud
 		int prizeDropRate = gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate;
 		// Converts the current fill back into coins at the new level's drop rate, so the bar keeps
 		// its fraction across a level-up, e.g. 0.5 at rate 300 gives 150. The cast truncates.
-		cMasterPrefs.Instance.PrizeDropperCoins = (int)(refs.prizeDropperFill.fillAmount * (float)prizeDropRate);
+		cMasterPrefs.Instance.PrizeDropperCoins = (int)(refs.prizeDropperFill.fillAmount * prizeDropRate);
 	}
 
 	private static void setSaleState()

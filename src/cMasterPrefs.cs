@@ -2978,8 +2978,7 @@ public class cMasterPrefs : MonoBehaviour
 
 	int[] DeserialiseToIntArray(string jsonTypes)
 	{
-		object[] objTypes = Newtonsoft.Json.JsonConvert.DeserializeObject<object[]>(jsonTypes);
-		object[] array = objTypes as object[];
+		object[] array = Newtonsoft.Json.JsonConvert.DeserializeObject<object[]>(jsonTypes);
 		int[] intArray = new int[array.Length];
 		for (int i = 0; i < array.Length; i++)
 		{
@@ -2990,8 +2989,7 @@ public class cMasterPrefs : MonoBehaviour
 
 	float[] DeserialiseToFloatArray(string jsonTypes)
 	{
-		object[] objTypes = Newtonsoft.Json.JsonConvert.DeserializeObject<object[]>(jsonTypes);
-		object[] array = objTypes as object[];
+		object[] array = Newtonsoft.Json.JsonConvert.DeserializeObject<object[]>(jsonTypes);
 		float[] floatArray = new float[array.Length];
 		for (int i = 0; i < array.Length; i++)
 		{

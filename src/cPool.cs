@@ -329,9 +329,9 @@ public static class cPool
    
    public static mPoolPrize GetPrizeFromAllThreePools()
    {
-      // The float range 1 to 100 is cut to an int, giving 1 to 99. So 12 of 99 draws hit the
+      // The integer range 1 to 100 leaves out 100, giving 1 to 99. So 12 of 99 draws hit the
       // needed branch and 8 hit the quest branch.
-      int startCase = (int)UnityEngine.Random.Range(1, 100);
+      int startCase = UnityEngine.Random.Range(1, 100);
          
       //12% chance needed
       if (startCase <= gConstants.NeededPrizeProbabality)
@@ -411,8 +411,9 @@ public static class cPool
    
    public static mPoolPrize GetRandomBoughtPrize()
    {
-      // The range 0 to 100 becomes an int from 0 to 99, so 41 of 100 draws go to the quest pool.
-      int startCase = (int)UnityEngine.Random.Range(0, 100);
+      // The integer range 0 to 100 leaves out 100, giving 0 to 99, so 41 of 100 draws go to the
+      // quest pool.
+      int startCase = UnityEngine.Random.Range(0, 100);
       
       //about 40% chance all quest
       if (startCase <= gConstants.AllQuestPrizeBuyProbabality)

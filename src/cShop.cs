@@ -309,7 +309,7 @@ public static class cShop
             NGUITools.SetActive(refs.potionsTabs[i].saleBanner, refs.potionsTabs[i].isSaleEnabled);
             refs.potionsTabs[i].priceLbl.text = "$" + finalPrice.ToString("F2");
 
-            int remainder = (int)1 * (int)Mathf.Ceil(finalPrice);
+            int remainder = 1 * (int)Mathf.Ceil(finalPrice);
             float dividend = refs.potionsTabs[i].Qunatity - remainder;
             float percentageValue = (dividend / remainder) * 100;
             refs.potionsTabs[i].percentageExtraLabel.text = ((int)percentageValue).ToString() + "% Extra";

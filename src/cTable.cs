@@ -280,7 +280,7 @@ public static class cTable
 	public static void DoTornado() {
 		
 		// Assumes the prefab has a child named "pfx_tornado" carrying eTornado.
-		GameObject child 				= 			((GameObject)GameObject.Instantiate(refs.tornado)).transform.Find("pfx_tornado").gameObject;
+		GameObject child 				= 			GameObject.Instantiate(refs.tornado).transform.Find("pfx_tornado").gameObject;
 		eTornado temptTornado 			= 			child.GetComponent<eTornado>();
 		mTornado	torService			=			cData.GetTornadoInfo();
 		temptTornado.initializeTornado(torService);
@@ -291,7 +291,7 @@ public static class cTable
 
         spiritCall = true;
 
-		GameObject child 				= 			((GameObject)GameObject.Instantiate(refs.tornado)).transform.Find("pfx_tornado").gameObject;
+		GameObject child 				= 			GameObject.Instantiate(refs.tornado).transform.Find("pfx_tornado").gameObject;
 		eTornado temptTornado 			= 			child.GetComponent<eTornado>();
 		mTornado	torService			=			cData.GetSpirtInfo();
 		temptTornado.initializeTornado(torService);
@@ -301,7 +301,7 @@ public static class cTable
 
         spiritCall = true;
 
-        GameObject child = ((GameObject)GameObject.Instantiate(refs.tornado)).transform.Find("pfx_tornado").gameObject;
+        GameObject child = GameObject.Instantiate(refs.tornado).transform.Find("pfx_tornado").gameObject;
         eTornado temptTornado = child.GetComponent<eTornado>();
         gTornadoSettings.initialize();
         // tornadoList is indexed at level + 1, so it needs at least level + 2 entries.
@@ -439,7 +439,7 @@ public static class cTable
 				pos.z						= -0.1f + zy*4.4f;
 				
 				
-				GameObject child 			= 	(GameObject)GameObject.Instantiate(refs.cometFall, pos, Quaternion.Euler(0, 0, 0));
+				GameObject child 			= 	GameObject.Instantiate(refs.cometFall, pos, Quaternion.Euler(0, 0, 0));
 				
 				// Sound
 				cAudio.PlaySound(cAudio.Sound.cometCoin);
@@ -494,7 +494,7 @@ public static class cTable
 		// A repeat call while the portal is open only extends the expiry and creates no second
 		// effect.
 		if(portalEnabled == false) {
-			portalPfx						=	(GameObject) GameObject.Instantiate(refs.pfx_portal,Vector3.zero,Quaternion.Euler(0,0,0));			
+			portalPfx						=	GameObject.Instantiate(refs.pfx_portal,Vector3.zero,Quaternion.Euler(0,0,0));			
 			portalEnabled					=	true;
 			gSimulation.collectPortalCoins	=	true;
 			refs.portalCollectZone.SetActive(true);

@@ -123,7 +123,7 @@ public static class cTableCannon {
 			// its own half.
 			maxPos.x				=		Random.Range(refs.cannonMid.transform.position.x,maxPos.x);
 			
-			child 					= 		(GameObject)GameObject.Instantiate(refs.cannonMissile, source, Quaternion.Euler(0, 0, 0));
+			child 					= 		GameObject.Instantiate(refs.cannonMissile, source, Quaternion.Euler(0, 0, 0));
 			// Balls fly at speed 25 toward the aim point; coins use coinFireVelocityFactor.
 			velocity 				= 		(maxPos - source).normalized * 25f;
 			
@@ -139,7 +139,7 @@ public static class cTableCannon {
 			maxPos					=		refs.cannonRightMax.transform.position;
 			maxPos.x				=		Random.Range(maxPos.x,refs.cannonMid.transform.position.x);
 			
-			child 					= 		(GameObject)GameObject.Instantiate(refs.cannonMissile, source, Quaternion.Euler(0, 0, 0));
+			child 					= 		GameObject.Instantiate(refs.cannonMissile, source, Quaternion.Euler(0, 0, 0));
 			velocity 				= 		(maxPos - source).normalized * 25f;
 			
 			// Recoil
@@ -181,7 +181,7 @@ public static class cTableCannon {
 			maxPos					=		refs.cannonLeftMax.transform.position;
 			maxPos.x				=		Random.Range(refs.cannonMid.transform.position.x,maxPos.x);
 
-			child = (GameObject)GameObject.Instantiate(refs.coinSmall, source, Quaternion.Euler(0, 0, 0));
+			child = GameObject.Instantiate(refs.coinSmall, source, Quaternion.Euler(0, 0, 0));
 			
 			velocity = (maxPos - source).normalized * coinFireVelocityFactor;
 
@@ -199,7 +199,7 @@ public static class cTableCannon {
 			maxPos					=		refs.cannonRightMax.transform.position;
 			maxPos.x				=		Random.Range(maxPos.x,refs.cannonMid.transform.position.x);
 			
-			child 					= 		(GameObject)GameObject.Instantiate(refs.coinSmall, source, Quaternion.Euler(0, 0, 0));
+			child 					= 		GameObject.Instantiate(refs.coinSmall, source, Quaternion.Euler(0, 0, 0));
 			velocity 				= 		(maxPos - source).normalized * coinFireVelocityFactor;
 
 			// Recoil

@@ -44,7 +44,7 @@ public class eObjectCollected : MonoBehaviour {
             // The floating copy is placed at a fixed height of -1.69 while keeping the coin's x
             // and z.
             localPos = new Vector3(other.transform.localPosition.x, -1.69f,other.transform.localPosition.z);
-            GameObject potion = (GameObject) GameObject.Instantiate(inactiveRefs.potion, localPos, other.transform.rotation);
+            GameObject potion = GameObject.Instantiate(inactiveRefs.potion, localPos, other.transform.rotation);
             potion.gameObject.GetComponent<PrizeFloatAway>().enabled=true;
             
             cBanker.CollectPotion (distanceFromEdge);
@@ -195,43 +195,43 @@ public class eObjectCollected : MonoBehaviour {
 		
         if ( prizeId == 1) 
         {
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeOne[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeOne[color], position, rotation);
         }
         else if ( prizeId == 2) 
         {
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeTwo[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeTwo[color], position, rotation);
         }
         else if ( prizeId == 3) 
         {	
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeThree[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeThree[color], position, rotation);
         }
         else if ( prizeId == 4) 
         {			
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeFour[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeFour[color], position, rotation);
         }
         else if ( prizeId == 5) 
         {
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeFive[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeFive[color], position, rotation);
         }
         else if ( prizeId == 6) 
         {
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeSix[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeSix[color], position, rotation);
         }
         else if ( prizeId == 7) 
         {			
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeSeven[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeSeven[color], position, rotation);
         }
         else if ( prizeId == 8) 
         {			
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeEight[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeEight[color], position, rotation);
         }
         else if ( prizeId == 9) 
         {
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeNine[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeNine[color], position, rotation);
         }
         else if ( prizeId == 10)
         {
-            prizeGo = (GameObject) GameObject.Instantiate(inactiveRefs.prizeTen[color], position, rotation);
+            prizeGo = GameObject.Instantiate(inactiveRefs.prizeTen[color], position, rotation);
         }
         
 		// An id outside 1 to 10 leaves prizeGo null and this line throws.
