@@ -24,7 +24,6 @@ public static class cCoinLab
 		if (currentTab != UpgradeType.Special) 
 		{
 			Debug.Log( currentTab  +" :: "+id);
-			float dragAmount = (currentTab == UpgradeType.Karma)?-600: -280;
 			if(currentTab == UpgradeType.Karma)
 			{
 				// Karma id 5 is the first row; ids from 6 on are shifted, e.g. id 7 becomes row 1
@@ -242,8 +241,7 @@ public static class cCoinLab
 		string researchName = string.Empty;
 		string instantName = string.Empty;
 		string speedUpName = string.Empty;
-		int id = cMasterPrefs.Instance.TableId;
-		switch (id)
+		switch (cMasterPrefs.Instance.TableId)
 		{
 		case 0:
 			//Use default textures
@@ -255,8 +253,7 @@ public static class cCoinLab
 			break;
 		}
 
-		UISprite slotSprite = null;
-		slotSprite = slotRefs.btnResearch.GetComponentInChildren<UISprite>();
+		UISprite slotSprite = slotRefs.btnResearch.GetComponentInChildren<UISprite>();
 		if (slotSprite != null)
 		{
 			slotSprite.spriteName = researchName;
@@ -283,8 +280,7 @@ public static class cCoinLab
 	{
 		string fillBarName = string.Empty;
 		string fillBarCoverName = string.Empty;
-		int id = cMasterPrefs.Instance.TableId;
-		switch (id)
+		switch (cMasterPrefs.Instance.TableId)
 		{
 		case 0:
 			//Use default textures
@@ -295,14 +291,12 @@ public static class cCoinLab
 			break;
 		}
 		
-		UISpriteAnimation fillBar = null;
-		fillBar = slotRefs.fillBar.GetComponent<UISpriteAnimation>();
+		UISpriteAnimation fillBar = slotRefs.fillBar.GetComponent<UISpriteAnimation>();
 		if (fillBar != null)
 		{
 			fillBar.namePrefix = fillBarName;
 		}
-		UISprite fillBarCoverSprite = null;
-		fillBarCoverSprite = slotRefs.fillBarCover.GetComponent<UISprite>();
+		UISprite fillBarCoverSprite = slotRefs.fillBarCover.GetComponent<UISprite>();
 		if (fillBarCoverSprite != null)
 		{
 			fillBarCoverSprite.spriteName = fillBarCoverName;
@@ -523,8 +517,6 @@ public static class cCoinLab
 
 	private static void SetCoinTab()
 	{
-		int i = 0;
-
 		NGUITools.SetActive(refs.tab_coins, true);
 		NGUITools.SetActive(refs.tab_karma, false);
 		NGUITools.SetActive(refs.tab_special, false);
@@ -532,7 +524,6 @@ public static class cCoinLab
 		foreach (GameObject slot in refs.coin_slot_set)
 		{
 			NGUITools.SetActive(slot, true);
-			++i;
 		}
 
 		UpdateBackground();
@@ -758,10 +749,9 @@ public static class cCoinLab
 
 		int currenLevel = cUpgradesData.GetUpgradeLevel(currentTab, upgradedId);
 		mRecipe recipe = cData.GetRecipeForUpgrade(currentTab, upgradedId, currenLevel);
-		bool player2 = false;
 		int playerId = 1;
 		
-		if(PlayerHasItems(recipe, player2) == false)
+		if(PlayerHasItems(recipe, false) == false)
 		{
 			ShowNeedRecipeDialog();
 		}

@@ -75,8 +75,6 @@ public class cEventSaleBuilder : MonoBehaviour
     // converting the time remaining from the end date
     private void SetTimerLabel()
     {
-        int currentTime = cUtils.ConvertFromTimeToUnix(DateTime.Now);
-
         // Uses the end of day given by GetCurrentEventSaleEndDate. Example: 1 day 3 h 5 min left
         // shows " 1d:03h:05m"; under a day shows hours, minutes and seconds instead.
         TimeSpan letterTimespan = cEventsManager.GetCurrentEventSaleEndDate() - DateTime.Now;

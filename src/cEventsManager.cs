@@ -235,9 +235,7 @@ public static class cEventsManager
 		}
 
 		DateTime currentTime = DateTime.Now;
-		TimeSpan timeDiff = GetActiveSaleEndDate().Subtract(currentTime);
-
-		return timeDiff;
+		return GetActiveSaleEndDate().Subtract(currentTime);
 	}
 
 	/// <summary>

@@ -32,10 +32,7 @@ public class cFBStateManager : MonoBehaviour
 
     public static bool IsUserLoggedIn()
     {
-        bool flag = false;
-        flag = FacebookAndroid.isSessionValid();
-
-        return flag;
+        return FacebookAndroid.isSessionValid();
     }
 
     // call this method to fetch users data like name and profile picture

@@ -141,11 +141,7 @@ public class cGameServiceAmazon : MonoBehaviour
 
     public bool IsSignedIn()
     {
-        bool isSignedIn = false;
-        
-        isSignedIn = AGSClient.IsServiceReady();
-
-        return isSignedIn;
+        return AGSClient.IsServiceReady();
     }
 
     public void CheckInit()

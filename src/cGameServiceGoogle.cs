@@ -173,10 +173,7 @@ public class cGameServiceGoogle :MonoBehaviour
 
     public bool IsSignedIn()
     {
-        bool isSignedIn = false;
-        isSignedIn = Social.localUser.authenticated;
-
-        return isSignedIn;
+        return Social.localUser.authenticated;
     }
 
     public void LogOut()

@@ -81,8 +81,6 @@ public class cGrantAWish : MonoBehaviour
     // converting the time remaining from the end date
     private void SetTimerLabel()
     {
-        int currentTime = cUtils.ConvertFromTimeToUnix(DateTime.Now);
-
         // Counts down to 23:59:59 of the current event's last day, formatted like the sale timer.
         TimeSpan letterTimespan = cEventsManager.GetCurrentEventEndDate() - DateTime.Now;
 

@@ -834,8 +834,7 @@ public static class cHud
 		// amount 50 with rate 200 gives 100 coins and a fill of 0.5. Integer division truncates
 		// the coin count.
 		cMasterPrefs.Instance.PrizeDropperCoins = amount * prizeDropRate / 100;
-		float num = 1f / prizeDropRate * cMasterPrefs.Instance.PrizeDropperCoins;
-		refs.prizeDropperFill.fillAmount = num;
+		refs.prizeDropperFill.fillAmount = 1f / prizeDropRate * cMasterPrefs.Instance.PrizeDropperCoins;
 	}
 
 	public static void UpdatePrizeDropperBar()
@@ -895,9 +894,7 @@ public static class cHud
 
 	private static void SetLayerRecursively(GameObject go, int layerNumber)
 	{
-		Transform[] componentsInChildren = go.GetComponentsInChildren<Transform>(includeInactive: true);
-		Transform[] array = componentsInChildren;
-		foreach (Transform transform in array)
+		foreach (Transform transform in go.GetComponentsInChildren<Transform>(includeInactive: true))
 		{
 			transform.gameObject.layer = layerNumber;
 		}
@@ -1097,13 +1094,11 @@ public static class cHud
 
 	public static void EnableTweenPosition()
 	{
-		TweenPosition component = refs.flyingBoxImage.GetComponent<TweenPosition>();
-		component.enabled = true;
+		refs.flyingBoxImage.GetComponent<TweenPosition>().enabled = true;
 	}
 
 	public static void DisableTweenPosition()
 	{
-		TweenPosition component = refs.flyingBoxImage.GetComponent<TweenPosition>();
-		component.enabled = false;
+		refs.flyingBoxImage.GetComponent<TweenPosition>().enabled = false;
 	}
 }

@@ -111,7 +111,6 @@ public static class cMainMenu
         }
 
 
-        bool isSpinDay = (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Saturday || System.DateTime.Now.DayOfWeek == System.DayOfWeek.Sunday);
         MenuRefs.spinStrip.SetActive(true);
         // SpinTokens of zero also counts here, so the badge shows "0".
         if (cMasterPrefs.Instance.SpinTokens >= 0)
@@ -187,7 +186,6 @@ public static class cMainMenu
     /// </summary>
     public static void UpdateBottomBanner()
     {
-        bool isSpinDay = (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Saturday || System.DateTime.Now.DayOfWeek == System.DayOfWeek.Sunday);
 
         int cellsReady = cQuestData.GetReadyToUnlockQuestCellsOfCurrentQuest();
         int recipeComplete = cUpgradesData.GetRecepiesReadyCount();

@@ -816,9 +816,7 @@ public class cMasterPrefs : MonoBehaviour
 			{MPK_SALE_SERVER_CHECK, SaleServerCheck},
 			{MPK_VIDEO_FOR_POTION_TIMESTAMP, VideoForPotionTimeStamp},
 		};
-		string stateJson = Newtonsoft.Json.JsonConvert.SerializeObject(stateDictionary);
-
-		return stateJson;
+		return Newtonsoft.Json.JsonConvert.SerializeObject(stateDictionary);
 	}
 
 	public List<mTableItemState> OceanTableItems
@@ -1442,8 +1440,7 @@ public class cMasterPrefs : MonoBehaviour
 
 	int InitCardState(int tierId)
 	{
-		int cardCannonState = InitializeCardStates(tierId);
-		return cardCannonState;
+		return InitializeCardStates(tierId);
 	}
 
 	int InitializeCardStates(int tierId)

@@ -108,10 +108,8 @@ public static class cPrizeCabinet
 
       }
       string prizeKey = (slotId +1).ToString();
-      mPrizeValues details = null;
-      
       // Values come from the slot's own table, as selling pays them.
-      details = tableId == 0 ? gEconomy.prizeValuesOcean[prizeKey] : gEconomy.prizeValuesJungle[prizeKey];
+      mPrizeValues details = tableId == 0 ? gEconomy.prizeValuesOcean[prizeKey] : gEconomy.prizeValuesJungle[prizeKey];
       
       refs.coinsLabel.text = details.Coins.ToString();
       refs.bucksLabel.text = details.Bucks.ToString();
@@ -229,11 +227,11 @@ public static class cPrizeCabinet
       {
          // The sprite name joins the prize and color ids, for example prize 3 color 1 gives
          // "prize_jungle_3_1".
-         pcRefs.dlgPrizeImg.spriteName = "prize_jungle_" + prizeId + "_" + colorId +string.Empty;
+         pcRefs.dlgPrizeImg.spriteName = "prize_jungle_" + prizeId + "_" + colorId;
       }
       else
       {
-	      pcRefs.dlgPrizeImg.spriteName = "prize_" + prizeId + "_" + colorId +string.Empty;
+	      pcRefs.dlgPrizeImg.spriteName = "prize_" + prizeId + "_" + colorId;
       }
 	}
 	
@@ -246,7 +244,6 @@ public static class cPrizeCabinet
 	public static void FloatCoinsAndBucks()
 	{
 	   UnityEngine.Debug.Log("Flaot away");
-	   pcRefs = pcRefs;
 	   // Calling Stop with no arguments ends every running iTween in the scene, not only the
 	   // floaters.
 	   iTween.Stop(); //Cancel all previous itweens

@@ -13,9 +13,7 @@ public static class cQuestCardConvertor
 
     public static int ConvertOldQuests()
     {
-        int unlockCount = GetConvertedUnlockQuestCount();
-
-        return unlockCount;
+        return GetConvertedUnlockQuestCount();
     }
 
     public static void ConvertServerQuestState()

@@ -43,13 +43,11 @@ public static class cQuestData
     /// </summary>
     public static void UnlockQuestCell(int tierId, int cellId)
     {
-        int cardTierState = 0;
         if (tierId == cMasterPrefs.Instance.CurrentQuestCard)
         {
             // Sets bit cellId in the stored mask; for example, state 0b011 with cellId 3 gives
             // 0b1011.
-            cardTierState = GetIntWithBitSet(GetCurrentTierQuestData(tierId), cellId);
-            cMasterPrefs.Instance.currentQuestCardState = cardTierState;
+            cMasterPrefs.Instance.currentQuestCardState = GetIntWithBitSet(GetCurrentTierQuestData(tierId), cellId);
 
             CalculateCardStateForCurrentQuest(tierId, cMasterPrefs.Instance.currentQuestCardState);
 
@@ -232,9 +230,7 @@ public static class cQuestData
             return 0;
         }
 
-        int totalUnlocableCells = (questId > MAX_QUEST) ? 0 : GetReadyToUnlockQuestCells(questId);
-
-        return totalUnlocableCells;
+        return (questId > MAX_QUEST) ? 0 : GetReadyToUnlockQuestCells(questId);
     }
 
     /// <summary>
@@ -468,9 +464,7 @@ public static class cQuestData
 
         //Quest is the current Quest.
 
-        int answer = GetNumberOfSetBits(cMasterPrefs.Instance.currentQuestCardState);
-
-        return answer;
+        return GetNumberOfSetBits(cMasterPrefs.Instance.currentQuestCardState);
     }
 
     /// <summary>

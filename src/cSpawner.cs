@@ -219,10 +219,9 @@ public static class cSpawner
         mNextPrize nextPrize = cNextBarPrize.GetNextPrize();
         cAnalyticsInterface.PlayAreaPrize(nextPrize.prizeId, nextPrize.prizeColor);
         GameObject prefab = GetPrizePrefabObject(nextPrize.prizeId, nextPrize.prizeColor);
-        bool isBuyLimit = false;
         // Passing false sends this prize through ExecPrizeBoxSpawn, which drops a PrizeBox at the
         // prize position.
-        GameObject prizeGo = DoPrizeSpawn(prefab, isBuyLimit);
+        DoPrizeSpawn(prefab, false);
         // The next prize is rolled only after this one is placed, so GetNextPrize always returns
         // the prize that was previously rolled.
         cNextBarPrize.DecideNextRandomPrize();
@@ -499,8 +498,7 @@ public static class cSpawner
     public static GameObject ExecPrizeBoxSpawn(Vector3 pos, Vector3 rot)
     {
         Quaternion rotation = Quaternion.Euler(rot);
-        GameObject box = GameObject.Instantiate(coinRefData.PrizeBox, pos, rotation);
-        return box;
+        return GameObject.Instantiate(coinRefData.PrizeBox, pos, rotation);
     }
 
     /// <summary>

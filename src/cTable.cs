@@ -615,7 +615,7 @@ public static class cTable
 
 		cAudio.PlaySound(cAudio.Sound.portalSpark);
 
-		GameObject.Instantiate(refs.portalCoinFirWork, new Vector3(pos.x, pos.y,pos.z), Quaternion.identity);
+		GameObject.Instantiate(refs.portalCoinFirWork, pos, Quaternion.identity);
 
 	}
 

@@ -29,10 +29,8 @@ public static class cTableCurrentKarmas
     public static int GetKarmaTypeForCurrentTable()
     {
         //get the selected karma type of current table.
-        int karmaType = GetKarmaTypeForTable(cMasterPrefs.Instance.TableId);
-
         // The returned type has already been forced into the range valid for the current table.
-        return karmaType;
+        return GetKarmaTypeForTable(cMasterPrefs.Instance.TableId);
     }
 
     //This function returns the restricted karmaType between the range for given tableId.
@@ -130,9 +128,7 @@ public static class cTableCurrentKarmas
     public static float GetKarmaFillForCurrentTable()
     {
         //Get the Karma points of selected karma of current table.
-        float karma = GetKarmaFillForTable(cMasterPrefs.Instance.TableId);
-
-        return karma;
+        return GetKarmaFillForTable(cMasterPrefs.Instance.TableId);
     }
 
     /// <summary>

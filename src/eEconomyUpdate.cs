@@ -104,13 +104,11 @@ public class eEconomyUpdate : MonoBehaviour
     {
         if (!gSimulation.isDevelopmentBuild)
         {
-            string url = gSimulation.assetBundleURL_Live + "live_coinparty_android_4_1_5.unity3d";
-            return url;
+            return gSimulation.assetBundleURL_Live + "live_coinparty_android_4_1_5.unity3d";
         }
         else
         {
-            string url = gSimulation.assetBundleURL_Dev + "dev_coinparty_android_4_1_5.unity3d";
-            return url;
+            return gSimulation.assetBundleURL_Dev + "dev_coinparty_android_4_1_5.unity3d";
         }
     }
 
@@ -118,13 +116,11 @@ public class eEconomyUpdate : MonoBehaviour
     {
         if (!gSimulation.isDevelopmentBuild)
         {
-            string url = gSimulation.assetBundleURL_Live + "live_coinparty_android_4_1_5_version.txt";
-            return url;
+            return gSimulation.assetBundleURL_Live + "live_coinparty_android_4_1_5_version.txt";
         }
         else
         {
-            string url = gSimulation.assetBundleURL_Dev + "dev_coinparty_android_4_1_5_version.txt";
-            return url;
+            return gSimulation.assetBundleURL_Dev + "dev_coinparty_android_4_1_5_version.txt";
         }
     }
 }

@@ -94,13 +94,6 @@ public class eObjectCollected : MonoBehaviour {
 
             origState.ignoreTrigger = true;
             
-            mPoolPrize prize;
-            // The prize fields are copied here, but the struct is not passed on below;
-            // CollectPrize gets the id and color directly.
-            prize.id = origState.id; 
-            prize.color = origState.color;
-            prize.requiredCount = 1;
-            
             cAudio.PlaySound(cAudio.Sound.applause);
             
             other.gameObject.GetComponent<PrizeFloatAway>().enabled=true;

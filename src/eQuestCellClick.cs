@@ -358,8 +358,7 @@ public class eQuestCellClick : MonoBehaviour
         }
         // Upgrade ids are passed 0-based here, one below the cell's 1-based prizeId.
         dlgRefs.upgradeNowClickScript.SetUpgradesSnapInfo(uType,cell.prizeId-1);
-        string upgradename = cData.GetNameStringForId(cell.prizeId - 1, uType);
-        dlgRefs.upgradeName.text = upgradename;
+        dlgRefs.upgradeName.text = cData.GetNameStringForId(cell.prizeId - 1, uType);
         dlgRefs.upgradesDialog.SetActive(true);
         ActivateTween(dlgRefs.upgradesDialog);
     }

@@ -293,10 +293,8 @@ public class mPlayerExt
 			}
 		}
 
-        string xmlString = string.Empty;
-
         //-- Load Notification Info -----------------------------------------
-        xmlString = LoadString(kNotificationData, kStringNotFound);
+        string xmlString = LoadString(kNotificationData, kStringNotFound);
         if (xmlString != kStringNotFound)
         {
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(cNotifications.NotificationInfo));
@@ -523,20 +521,17 @@ public class mPlayerExt
     /// </summary>
     private int LoadInt(string key, int kIntNotFound)
     {
-        int val = PlayerPrefs.GetInt(key, kIntNotFound);
-        return val;
+        return PlayerPrefs.GetInt(key, kIntNotFound);
     }
 
     private string LoadString(string key, string kStringNotFound)
     {
-        string val = PlayerPrefs.GetString(key, kStringNotFound);
-        return val;
+        return PlayerPrefs.GetString(key, kStringNotFound);
     }
 
     private float LoadFloat(string key, float kFloatNotFound)
     {
-        float val = PlayerPrefs.GetFloat(key, kFloatNotFound);
-        return val;
+        return PlayerPrefs.GetFloat(key, kFloatNotFound);
     }
 
     private double LoadDouble(string key, double kDoubleNotFound)
@@ -579,7 +574,6 @@ public class mPlayerExt
     private DateTime LoadDateTime(string key, DateTime kDateTimeNotFound)
     {
         string strVal = PlayerPrefs.GetString(key, string.Empty);
-        DateTime dateValue = new DateTime();
         if (strVal.Equals(string.Empty))
         {
             return kDateTimeNotFound;
@@ -587,8 +581,7 @@ public class mPlayerExt
 
         XmlSerializer xmlSerializer = new XmlSerializer(typeof(DateTime));
         StringReader stringReader = new StringReader(strVal);
-        dateValue = (DateTime)xmlSerializer.Deserialize(stringReader);
-        return dateValue;
+        return (DateTime)xmlSerializer.Deserialize(stringReader);
     }
 
     private void LoadStoredPrizes()
