@@ -160,15 +160,15 @@ public static class cCoinLab
 			for(int j = 0 ; j < level; j++)
 				NGUITools.SetActive(loadRefs.levelStars[j], true);		
 			
-			int playerId = 1;
+			int tableId = 1;
 			mRecipe recipe = cData.GetRecipeForUpgrade(type, index, level);
-			int prize1Count = cPrizeData.GetCountForPrizeWithColor (playerId,recipe.prize1,0);
-			int prize2Count = cPrizeData.GetCountForPrizeWithColor (playerId,recipe.prize2,1);
-			int prize3Count = cPrizeData.GetCountForPrizeWithColor (playerId,recipe.prize3,2);		
-			int researchProgress = cUpgradesData.GetUpgradeState(type, index);
+			int prize1Count = cPrizeData.GetCountForPrizeWithColor (tableId,recipe.prize1,0);
+			int prize2Count = cPrizeData.GetCountForPrizeWithColor (tableId,recipe.prize2,1);
+			int prize3Count = cPrizeData.GetCountForPrizeWithColor (tableId,recipe.prize3,2);		
+			int slotState = cUpgradesData.GetUpgradeState(type, index);
 			
 			//icon and count of prizes
-			if(prize1Count >= recipe.prize1Count || level == gConstants.UPGRADE_MAX_LEVEL || researchProgress == gConstants.SLOT_STATE_RESEARCHING)
+			if(prize1Count >= recipe.prize1Count || level == gConstants.UPGRADE_MAX_LEVEL || slotState == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				NGUITools.SetActive(loadRefs.checks[0],true);
 				NGUITools.SetActive(loadRefs.lblCount1.gameObject, false);
@@ -179,7 +179,7 @@ public static class cCoinLab
 				NGUITools.SetActive(loadRefs.lblCount1.gameObject, true);
 			}
 			
-			if(prize2Count >= recipe.prize2Count || level == gConstants.UPGRADE_MAX_LEVEL || researchProgress == gConstants.SLOT_STATE_RESEARCHING)
+			if(prize2Count >= recipe.prize2Count || level == gConstants.UPGRADE_MAX_LEVEL || slotState == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				NGUITools.SetActive(loadRefs.checks[1],true);				
 				NGUITools.SetActive(loadRefs.lblCount2.gameObject, false);
@@ -190,7 +190,7 @@ public static class cCoinLab
 				NGUITools.SetActive(loadRefs.lblCount2.gameObject, true);
 			}
 			
-			if(prize3Count >= recipe.prize3Count || level == gConstants.UPGRADE_MAX_LEVEL || researchProgress == gConstants.SLOT_STATE_RESEARCHING)
+			if(prize3Count >= recipe.prize3Count || level == gConstants.UPGRADE_MAX_LEVEL || slotState == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				NGUITools.SetActive(loadRefs.checks[2],true);				
 				NGUITools.SetActive(loadRefs.lblCount3.gameObject, false);
@@ -205,7 +205,7 @@ public static class cCoinLab
 			{
 				NGUITools.SetActive(loadRefs.maxedOut,true);	
 			}			
-			else if(researchProgress == gConstants.SLOT_STATE_NONE)
+			else if(slotState == gConstants.SLOT_STATE_NONE)
 			{
 
 				NGUITools.SetActive(loadRefs.btnResearch,true);
@@ -215,7 +215,7 @@ public static class cCoinLab
                 // every level below 10.
                 loadRefs.lblInstantCost.text = gEconomy.researchSpeedups[level + 1].instantCost.ToString();
             }
-			else if(researchProgress == gConstants.SLOT_STATE_RESEARCHING)
+			else if(slotState == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				NGUITools.SetActive(loadRefs.fillBar,true);
 				NGUITools.SetActive(loadRefs.fillBarCover,true);
@@ -744,12 +744,12 @@ public static class cCoinLab
 	/// consumed only when all three counts are met, otherwise the "need recipe" dialog opens and
 	/// nothing changes.
 	/// </summary>
-	public static void StartResearch(int upgradedId)
+	public static void StartResearch(int upgradeId)
 	{	
 
-		int currenLevel = cUpgradesData.GetUpgradeLevel(currentTab, upgradedId);
-		mRecipe recipe = cData.GetRecipeForUpgrade(currentTab, upgradedId, currenLevel);
-		int playerId = 1;
+		int currenLevel = cUpgradesData.GetUpgradeLevel(currentTab, upgradeId);
+		mRecipe recipe = cData.GetRecipeForUpgrade(currentTab, upgradeId, currenLevel);
+		int tableId = 1;
 		
 		if(PlayerHasItems(recipe, false) == false)
 		{
@@ -757,11 +757,11 @@ public static class cCoinLab
 		}
 		else
 		{	
-			cPrizeData.ConsumePrizeWithRecipe(playerId, recipe);
+			cPrizeData.ConsumePrizeWithRecipe(tableId, recipe);
 
 			// 0-based cell index for the id, e.g. upgrade 3 is cell 2.
-			int researchId = upgradedId-1;
-			cUpgradesData.StartUpgradeResearch(currentTab, upgradedId);
+			int researchId = upgradeId-1;
+			cUpgradesData.StartUpgradeResearch(currentTab, upgradeId);
 			
 			if (currentTab == UpgradeType.Chip)
 			{
@@ -785,7 +785,7 @@ public static class cCoinLab
 			TickSlots();
 
 			//show notification of upgrade finish    
-			cLabNotification.ShowNotification(currentTab, upgradedId, currenLevel + 1, true);
+			cLabNotification.ShowNotification(currentTab, upgradeId, currenLevel + 1, true);
 
 
 			// First research in the tutorial finishes that step and sends the player back to the
@@ -807,11 +807,11 @@ public static class cCoinLab
 	public static bool PlayerHasItems(mRecipe recipe, bool checkJungleRecipe = false)
 	{
 
-		int playerId = 1;
+		int tableId = 1;
 		
-		int prize1Count = cPrizeData.GetCountForPrizeWithColor (playerId,recipe.prize1,0);
-		int prize2Count = cPrizeData.GetCountForPrizeWithColor (playerId,recipe.prize2,1);
-		int prize3Count = cPrizeData.GetCountForPrizeWithColor (playerId,recipe.prize3,2);
+		int prize1Count = cPrizeData.GetCountForPrizeWithColor (tableId,recipe.prize1,0);
+		int prize2Count = cPrizeData.GetCountForPrizeWithColor (tableId,recipe.prize2,1);
+		int prize3Count = cPrizeData.GetCountForPrizeWithColor (tableId,recipe.prize3,2);
 		
 		bool prize1Check = (prize1Count >= recipe.prize1Count);
 		bool prize2Check = (prize2Count >= recipe.prize2Count);
@@ -973,124 +973,124 @@ public static class cCoinLab
 	public static void ShowInfoDialog(int buttonIndex)
 	{
 
-		UILabel dialog = refs.infoText.GetComponent<UILabel>();
+		UILabel infoLabel = refs.infoText.GetComponent<UILabel>();
 		GameObject infoDlgBg = refs.infoDlgBg;
 		
 		switch (buttonIndex)
 		{
 		case 0:
 			//Gold Chips
-			dialog.text = "Banking a Gold Bar Chip gives you gold bars that are used to unlock some quest squares. Upgrading this chip increases the chance for getting two Gold Bars instead of one.";
+			infoLabel.text = "Banking a Gold Bar Chip gives you gold bars that are used to unlock some quest squares. Upgrading this chip increases the chance for getting two Gold Bars instead of one.";
 			infoDlgBg.transform.localScale = new Vector3(450, 237, 1);
 
 			break;
 		case 1:
 			//XP Chips
-			dialog.text = "Banking an XP Chip gives you bonus XP. Upgrading this chip increases the amount of XP that you will get.";
+			infoLabel.text = "Banking an XP Chip gives you bonus XP. Upgrading this chip increases the amount of XP that you will get.";
 			infoDlgBg.transform.localScale = new Vector3(420, 186, 1);
 			break;			
 		case 2:
 			//Karma Chips
-			dialog.text = "Banking a Karma Chip gives you bonus karma. Upgrading this chip increases the amount of Karma that you will get.";
+			infoLabel.text = "Banking a Karma Chip gives you bonus karma. Upgrading this chip increases the amount of Karma that you will get.";
 			infoDlgBg.transform.localScale = new Vector3(420, 186, 1);
 			break;			
 		case 3:
 			//Blitz Chips
-			dialog.text = "A Blitz Chip drops a shower of free coins onto the table. Upgrading this chip increases the number coins in the shower.";
+			infoLabel.text = "A Blitz Chip drops a shower of free coins onto the table. Upgrading this chip increases the number coins in the shower.";
 			infoDlgBg.transform.localScale = new Vector3(420, 186, 1);
 			break;			
 		case 4:
-			dialog.text = "A Comet Chip summons a comet that lands on the table and helps you bank coins. Upgrading this chip increases the number of comets that land.";
+			infoLabel.text = "A Comet Chip summons a comet that lands on the table and helps you bank coins. Upgrading this chip increases the number of comets that land.";
 			infoDlgBg.transform.localScale = new Vector3(438, 199, 1);
 			break;			
 		case 5:
-			dialog.text = "A Portal Chip creates a portal on the sides of the table and coins that fall off the sides will be banked instead of lost while the portal is on. Upgrading this chip increases the amount of time that the portal remains on.";
+			infoLabel.text = "A Portal Chip creates a portal on the sides of the table and coins that fall off the sides will be banked instead of lost while the portal is on. Upgrading this chip increases the amount of time that the portal remains on.";
 			infoDlgBg.transform.localScale = new Vector3(509, 237, 1);
 			break;
 		case 6:
-			dialog.text = "A Prize Chip instantly spawns prizes on the table. Upgrading this chip increases the rarity of the prize that spawns and if you upgrade to level 5 and above, you will get two prizes to spawn.";
+			infoLabel.text = "A Prize Chip instantly spawns prizes on the table. Upgrading this chip increases the rarity of the prize that spawns and if you upgrade to level 5 and above, you will get two prizes to spawn.";
 			infoDlgBg.transform.localScale = new Vector3(509, 214, 1);
 			break;
 		case 7:
-			dialog.text = "A Buck Chip gives you Party Bucks that are used for instant upgrades and to unlock some quest squares. Upgrading this chip increases the chance for getting two Bucks instead of one.";
+			infoLabel.text = "A Buck Chip gives you Party Bucks that are used for instant upgrades and to unlock some quest squares. Upgrading this chip increases the chance for getting two Bucks instead of one.";
 			infoDlgBg.transform.localScale = new Vector3(458, 204, 1);
 			break;
 		case 8:
-			dialog.text = "A Joker Chip spawns a mix of special chips. Upgrading this chip increases the chance for getting more powerful chips in the mix, for example Prize Chips instead of XP Chips.";
+			infoLabel.text = "A Joker Chip spawns a mix of special chips. Upgrading this chip increases the chance for getting more powerful chips in the mix, for example Prize Chips instead of XP Chips.";
 			infoDlgBg.transform.localScale = new Vector3(493, 203, 1);
 			break;			
 		case 9:
-			dialog.text = "The Coin Shield summons shields onto the table that prevent coins from falling off the sides. Upgrading this power increases the time that the shield stays on the table.";
+			infoLabel.text = "The Coin Shield summons shields onto the table that prevent coins from falling off the sides. Upgrading this power increases the time that the shield stays on the table.";
 			infoDlgBg.transform.localScale = new Vector3(488, 204, 1);
 			break;
 		case 10:
-			dialog.text = "The Coin Quake shakes the table and helps you bank coins. Upgrading this power increases the duration of the quake and banks more coins.";
+			infoLabel.text = "The Coin Quake shakes the table and helps you bank coins. Upgrading this power increases the duration of the quake and banks more coins.";
 			infoDlgBg.transform.localScale = new Vector3(425, 193, 1);
 			break;
 		case 11:
-			dialog.text = "The Mega Dozer pushes the dozer out to a greater distance.Upgrading this power increases the distance that the dozer is pushed out.";
+			infoLabel.text = "The Mega Dozer pushes the dozer out to a greater distance.Upgrading this power increases the distance that the dozer is pushed out.";
 			infoDlgBg.transform.localScale = new Vector3(425, 193, 1);
 			break;
 		case 12:
-			dialog.text = "The Coin Cannon shoots cannon balls that help bank coins. Upgrading this power increases the number of cannon balls that shoot out.";
+			infoLabel.text = "The Coin Cannon shoots cannon balls that help bank coins. Upgrading this power increases the number of cannon balls that shoot out.";
 			infoDlgBg.transform.localScale = new Vector3(483, 193, 1);
 			break;
 		case 13:
-			dialog.text = "The Tornado calls forth a powerful swirling wind that helps bank coins. Upgrading this power increases the size of the tornado and banks more coins.";
+			infoLabel.text = "The Tornado calls forth a powerful swirling wind that helps bank coins. Upgrading this power increases the size of the tornado and banks more coins.";
 			infoDlgBg.transform.localScale = new Vector3(436, 193, 1);
 			break;
 		case 14:
-			dialog.text = "Offline Regen decides how many coins are regenerated while you are away from the game. Upgrading this ability increases the amount of coins that you regenerate.";
+			infoLabel.text = "Offline Regen decides how many coins are regenerated while you are away from the game. Upgrading this ability increases the amount of coins that you regenerate.";
 			infoDlgBg.transform.localScale = new Vector3(475, 193, 1);
 			break;
 		case 15:
-			dialog.text = "Regen Max decides how many coins you can regenerate at most while you are away. Upgrading this ability increases the total number of coins you can regenerate while away.";
+			infoLabel.text = "Regen Max decides how many coins you can regenerate at most while you are away. Upgrading this ability increases the total number of coins you can regenerate while away.";
 			infoDlgBg.transform.localScale = new Vector3(438, 227, 1);
 			break;
 		case 16:
-			dialog.text = "Prize Luck decides how often prizes appear on the table. Upgrading this ability increases the chance for prizes to spawn on the table.";
+			infoLabel.text = "Prize Luck decides how often prizes appear on the table. Upgrading this ability increases the chance for prizes to spawn on the table.";
 			infoDlgBg.transform.localScale = new Vector3(426, 205, 1);
 			break;
 		case 17:
-			dialog.text = "Chips Luck decides how often rare chips appear on the table. Upgrading this ability increases the chance for rare chips to spawn on the table.";
+			infoLabel.text = "Chips Luck decides how often rare chips appear on the table. Upgrading this ability increases the chance for rare chips to spawn on the table.";
 			infoDlgBg.transform.localScale = new Vector3(461, 207.5f, 1);
 			break;
 		case 18:
 			//XP Chips
-			dialog.text = "Banking an XP Chip gives you bonus XP.Upgrading this chip increases the amount of XP that you will get.";
+			infoLabel.text = "Banking an XP Chip gives you bonus XP.Upgrading this chip increases the amount of XP that you will get.";
 			infoDlgBg.transform.localScale = new Vector3(420, 186, 1);
 			break;					
 		case 19:
 			if(cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier)){
-				dialog.text = "Super Dozer Wall will summon a wall on the sides of table and shall make the dozer move quickly. Upgrading it increases the time for the wall to stay plus the dozer will move quicker.";
+				infoLabel.text = "Super Dozer Wall will summon a wall on the sides of table and shall make the dozer move quickly. Upgrading it increases the time for the wall to stay plus the dozer will move quicker.";
 			}else{
-				dialog.text = "The Dozer Wall summons walls on the table that prevent coins from falling off the sides. Upgrading this power increases the time that the walls stays on the table sides.";
+				infoLabel.text = "The Dozer Wall summons walls on the table that prevent coins from falling off the sides. Upgrading this power increases the time that the walls stays on the table sides.";
 			}
 			infoDlgBg.transform.localScale = new Vector3(450, 195, 1);
 			break;
 		case 20:
-			dialog.text = "The Coin Quake shakes the table and helps you bank coins. Upgrading this power increases the duration of the quake and banks more coins.";
+			infoLabel.text = "The Coin Quake shakes the table and helps you bank coins. Upgrading this power increases the duration of the quake and banks more coins.";
 			infoDlgBg.transform.localScale = new Vector3(465, 202, 1);
 			break;
 		case 21:
 			if(cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier)){
-				dialog.text = "The Super Mega dozer makes the dozer to reach farther at the table plus it creates a wall to prevent coins falling on sides. Upgrading it makes dozer to reach farther and to make the walls stay longer.";
+				infoLabel.text = "The Super Mega dozer makes the dozer to reach farther at the table plus it creates a wall to prevent coins falling on sides. Upgrading it makes dozer to reach farther and to make the walls stay longer.";
 			}else{
-				dialog.text = "The Mega Dozer pushes the dozer out to a greater distance. Upgrading this power increases the distance that the dozer is pushed out.";
+				infoLabel.text = "The Mega Dozer pushes the dozer out to a greater distance. Upgrading this power increases the distance that the dozer is pushed out.";
 			}
 
 			infoDlgBg.transform.localScale = new Vector3(491, 198, 1);
 			break;
 		case 22:
 			if(cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier)){
-				dialog.text = "Super Pharaoh Magic shoots fireballs and throws coins on your table. Upgrading it would increase the number of fire balls and coins.";
+				infoLabel.text = "Super Pharaoh Magic shoots fireballs and throws coins on your table. Upgrading it would increase the number of fire balls and coins.";
 			}else{
-				dialog.text = "The Pharaoh magic shoots fire balls that help bank coins. Upgrading this power increases the number of fire balls that shoot out.";
+				infoLabel.text = "The Pharaoh magic shoots fire balls that help bank coins. Upgrading this power increases the number of fire balls that shoot out.";
 			}
 			infoDlgBg.transform.localScale = new Vector3(458, 194, 1);
 			break;
 		case 23:
-			dialog.text = "The Sand Storm calls forth a powerful storm of wind that helps bank coins.Upgrading this power increases the size of the storm and banks more coins.";
+			infoLabel.text = "The Sand Storm calls forth a powerful storm of wind that helps bank coins.Upgrading this power increases the size of the storm and banks more coins.";
 			infoDlgBg.transform.localScale = new Vector3(434, 195, 1);
 			break;			
 		default:
@@ -1099,8 +1099,8 @@ public static class cCoinLab
 
 		}
 		// Fixed line width and count so every text wraps inside the scaled background.
-		dialog.maxLineCount = 7;
-		dialog.lineWidth = 420;
+		infoLabel.maxLineCount = 7;
+		infoLabel.lineWidth = 420;
 		NGUITools.SetActive(refs.infoDialog, true);
 		TweenAlpha bgTween = infoDlgBg.GetComponent<TweenAlpha>();
 		TweenAlpha tween = refs.infoText.GetComponent<TweenAlpha>();

@@ -77,23 +77,23 @@ public class cEventSaleBuilder : MonoBehaviour
     {
         // Uses the end of day given by GetCurrentEventSaleEndDate. Example: 1 day 3 h 5 min left
         // shows " 1d:03h:05m"; under a day shows hours, minutes and seconds instead.
-        TimeSpan letterTimespan = cEventsManager.GetCurrentEventSaleEndDate() - DateTime.Now;
+        TimeSpan timeLeft = cEventsManager.GetCurrentEventSaleEndDate() - DateTime.Now;
 
         string timeRemaining;
         // Days is truncated, so anything under 24 hours uses the finer format; after expiry all
         // parts turn negative.
-        if (letterTimespan.Days < 1)
+        if (timeLeft.Days < 1)
         {
-            timeRemaining = string.Format("{0,2:D1}", letterTimespan.Hours);
-            timeRemaining += "h:" + string.Format("{0,2:D2}", letterTimespan.Minutes);
-            timeRemaining += "m:" + string.Format("{0,2:D2}", letterTimespan.Seconds);
+            timeRemaining = string.Format("{0,2:D1}", timeLeft.Hours);
+            timeRemaining += "h:" + string.Format("{0,2:D2}", timeLeft.Minutes);
+            timeRemaining += "m:" + string.Format("{0,2:D2}", timeLeft.Seconds);
             timeRemaining += "s";
         }
         else
         {
-            timeRemaining = string.Format("{0,2:D1}", letterTimespan.Days);
-            timeRemaining += "d:" + string.Format("{0,2:D2}", letterTimespan.Hours);
-            timeRemaining += "h:" + string.Format("{0,2:D2}", letterTimespan.Minutes);
+            timeRemaining = string.Format("{0,2:D1}", timeLeft.Days);
+            timeRemaining += "d:" + string.Format("{0,2:D2}", timeLeft.Hours);
+            timeRemaining += "h:" + string.Format("{0,2:D2}", timeLeft.Minutes);
             timeRemaining += "m";
         }
 

@@ -28,10 +28,10 @@ public class cGameServiceAmazon : MonoBehaviour
 
     private void ClientInit()
     {
-        bool fo = true;
-        bool fo2 = true;
-        bool fo3 = false;
-        AGSClient.Init(fo, fo2, fo3);
+        bool supportsLeaderboards = true;
+        bool supportsAchievements = true;
+        bool supportsWhispersync = false;
+        AGSClient.Init(supportsLeaderboards, supportsAchievements, supportsWhispersync);
         
     }
 
@@ -114,7 +114,7 @@ public class cGameServiceAmazon : MonoBehaviour
         }
     }
 
-    private void updateAchievementsFailed(string leaderBoardId, string error)
+    private void updateAchievementsFailed(string achievementId, string error)
     {
         Debug.Log("updateAchievementsFailed......." + error);
         cLeaderboards.unlockAchievementFailedEvent();

@@ -135,9 +135,9 @@ public class cGameServiceGoogle :MonoBehaviour
     {
         // Progress 100 unlocks the achievement; the callback maps the id back to its index.
         Social.ReportProgress(gConstants.achievementIds[id], 100.0,
-            success1 =>
+            success =>
         {
-            if (success1)
+            if (success)
             {
                 unlockAchievementSucceededEvent(gConstants.achievementIds[id], true);
             }

@@ -82,21 +82,21 @@ public class cGrantAWish : MonoBehaviour
     private void SetTimerLabel()
     {
         // Counts down to 23:59:59 of the current event's last day, formatted like the sale timer.
-        TimeSpan letterTimespan = cEventsManager.GetCurrentEventEndDate() - DateTime.Now;
+        TimeSpan timeLeft = cEventsManager.GetCurrentEventEndDate() - DateTime.Now;
 
         string timeRemaining;
-        if (letterTimespan.Days < 1)
+        if (timeLeft.Days < 1)
         {
-            timeRemaining = string.Format("{0,2:D1}", letterTimespan.Hours);
-            timeRemaining += "h:" + string.Format("{0,2:D2}", letterTimespan.Minutes);
-            timeRemaining += "m:" + string.Format("{0,2:D2}", letterTimespan.Seconds);
+            timeRemaining = string.Format("{0,2:D1}", timeLeft.Hours);
+            timeRemaining += "h:" + string.Format("{0,2:D2}", timeLeft.Minutes);
+            timeRemaining += "m:" + string.Format("{0,2:D2}", timeLeft.Seconds);
             timeRemaining += "s";
         }
         else
         {
-            timeRemaining = string.Format("{0,2:D1}", letterTimespan.Days);
-            timeRemaining += "d:" + string.Format("{0,2:D2}", letterTimespan.Hours);
-            timeRemaining += "h:" + string.Format("{0,2:D2}", letterTimespan.Minutes);
+            timeRemaining = string.Format("{0,2:D1}", timeLeft.Days);
+            timeRemaining += "d:" + string.Format("{0,2:D2}", timeLeft.Hours);
+            timeRemaining += "h:" + string.Format("{0,2:D2}", timeLeft.Minutes);
             timeRemaining += "m";
         }
 

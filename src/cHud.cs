@@ -193,7 +193,7 @@ public static class cHud
 		}
 		NGUITools.SetActive(refs.tutorialArrowMenu, false);
 		NGUITools.SetActive(refs.tutorialArrowKarma, false);
-		int num = cUtils.ConvertFromTimeToUnix(DateTime.Now);
+		int now = cUtils.ConvertFromTimeToUnix(DateTime.Now);
 		// Turns the starter offer back on for any user who has not sent the paid-user event. Paid
 		// users keep whatever value is stored.
 		if (!cMasterPrefs.Instance.ShowStarterPack && !cMasterPrefs.Instance.PaidUserEventSent)
@@ -205,7 +205,7 @@ public static class cHud
 		// Hides the starter-pack button when the current time is before its first stamp, more than
 		// 604800 seconds (7 days) after it, or when the offer flag is off. SetStarterPackTimer
 		// applies the same window again on each tick.
-		if (num < starterPackFirstTimeStamp || num > starterPackFirstTimeStamp + gConstants.starterPackTimer || !cMasterPrefs.Instance.ShowStarterPack)
+		if (now < starterPackFirstTimeStamp || now > starterPackFirstTimeStamp + gConstants.starterPackTimer || !cMasterPrefs.Instance.ShowStarterPack)
 		{
 			NGUITools.SetActive(refs.starterPackBtn, false);
 		}
@@ -252,8 +252,8 @@ public static class cHud
 		}
 		if (cMasterPrefs.Instance.ShouldShowEventRewardBtn && cEventsManager.IsEventValid())
 		{
-			UISprite component = refs.freeCupidBtn.transform.GetChild(0).GetComponent<UISprite>();
-			cEventsManager.SetHudSprite(component);
+			UISprite cupidSprite = refs.freeCupidBtn.transform.GetChild(0).GetComponent<UISprite>();
+			cEventsManager.SetHudSprite(cupidSprite);
 			shouldShowVideoButton = false;
 			refs.freeCupidBtn.SetActive(true);
 			refs.specialOfferBtn.SetActive(false);
@@ -295,19 +295,19 @@ public static class cHud
 
 	public static void GlowCoinCounter()
 	{
-		TweenAlpha component = counter_Glow.GetComponent<TweenAlpha>();
-		component.Reset();
-		component.enabled = true;
+		TweenAlpha glowTween = counter_Glow.GetComponent<TweenAlpha>();
+		glowTween.Reset();
+		glowTween.enabled = true;
 	}
 
 	public static void Tick()
 	{
-		float num = Time.time;
+		float now = Time.time;
 		// Throttles the body to at most once per second of Time.time. tickStamp moves only when
 		// the body runs.
-		if (!(num - tickStamp < 1f))
+		if (!(now - tickStamp < 1f))
 		{
-			tickStamp = num;
+			tickStamp = now;
 			SetStarterPackTimer();
 			// Exact float equality works here because timePassed only moves in steps of 1. With
 			// flyingBoxInvisibleTime at 180, ads preload once timePassed reaches 160, which is 20
@@ -335,11 +335,11 @@ public static class cHud
 
 	private static void SetStarterPackTimer()
 	{
-		int num = cUtils.ConvertFromTimeToUnix(DateTime.Now);
+		int now = cUtils.ConvertFromTimeToUnix(DateTime.Now);
 		// Seconds left in the 7-day starter window. Once the window has passed this is negative,
 		// and the TimeSpan parts are negative too.
-		int num2 = starterPackFirstTimeStamp + gConstants.starterPackTimer - num;
-		TimeSpan timeSpan = TimeSpan.FromSeconds(num2);
+		int secondsLeft = starterPackFirstTimeStamp + gConstants.starterPackTimer - now;
+		TimeSpan timeSpan = TimeSpan.FromSeconds(secondsLeft);
 		string text;
 		// Under a day the format is hours, minutes and seconds, e.g. 3725 s gives " 1h:02m:05s".
 		// From one day up it is days, hours and minutes, e.g. 90061 s gives " 1d:01h:01m". The
@@ -362,7 +362,7 @@ public static class cHud
 		dlgRefs.starterPackTimer.text = text;
 		// The button is hidden only while the main menu is active and the current time is outside
 		// the window. Otherwise the method returns after updating both timer labels.
-		if (cUI.activeId != cUI.UI.mainMenu || (num >= starterPackFirstTimeStamp && num <= starterPackFirstTimeStamp + gConstants.starterPackTimer))
+		if (cUI.activeId != cUI.UI.mainMenu || (now >= starterPackFirstTimeStamp && now <= starterPackFirstTimeStamp + gConstants.starterPackTimer))
 		{
 			return;
 		}
@@ -554,82 +554,81 @@ public static class cHud
 		// redraws the icon and bar for the new type.
 		cTableCurrentKarmas.SetKarmaFillForCurrentTable(0f);
 		UpdateKarmaFill();
-		List<int> list = new List<int>();
+		List<int> candidates = new List<int>();
 		if (cTable.IsOceanTable())
 		{
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.COIN_SHIELD)
 			{
-				list.Add(cKarma.COIN_SHIELD);
+				candidates.Add(cKarma.COIN_SHIELD);
 			}
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.COIN_CANNON)
 			{
-				list.Add(cKarma.COIN_CANNON);
+				candidates.Add(cKarma.COIN_CANNON);
 			}
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.COIN_QUAKE)
 			{
-				list.Add(cKarma.COIN_QUAKE);
+				candidates.Add(cKarma.COIN_QUAKE);
 			}
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.MEGA_DOZER)
 			{
-				list.Add(cKarma.MEGA_DOZER);
+				candidates.Add(cKarma.MEGA_DOZER);
 			}
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(0) != cKarma.TORNADO && cQuestData.IsQuestCardRevealed(4))
 			{
-				list.Add(cKarma.TORNADO);
+				candidates.Add(cKarma.TORNADO);
 			}
 			// The candidate list is never empty: on ocean tables at least three of types 1 to 4
 			// differ from the current type. Any pick that is not 1, 2, 3 or 4 maps to type 5.
-			int index = list[UnityEngine.Random.Range(0, list.Count)];
-			int num = cTableCurrentKarmas.GetKarmaTypeForTable(0);
-			if (index == cKarma.COIN_SHIELD)
+			int pickedType = candidates[UnityEngine.Random.Range(0, candidates.Count)];
+			int newType = cTableCurrentKarmas.GetKarmaTypeForTable(0);
+			if (pickedType == cKarma.COIN_SHIELD)
 			{
-				num = cKarma.COIN_SHIELD;
+				newType = cKarma.COIN_SHIELD;
 			}
-			else if (index == cKarma.COIN_CANNON)
+			else if (pickedType == cKarma.COIN_CANNON)
 			{
-				num = cKarma.COIN_CANNON;
+				newType = cKarma.COIN_CANNON;
 			}
-			else if (index == cKarma.COIN_QUAKE)
+			else if (pickedType == cKarma.COIN_QUAKE)
 			{
-				num = cKarma.COIN_QUAKE;
+				newType = cKarma.COIN_QUAKE;
 			}
-			else if (index == cKarma.MEGA_DOZER)
+			else if (pickedType == cKarma.MEGA_DOZER)
 			{
-				num = cKarma.MEGA_DOZER;
+				newType = cKarma.MEGA_DOZER;
 			}
 			else
 			{
-				num = cKarma.TORNADO;
+				newType = cKarma.TORNADO;
 			}
-			cTableCurrentKarmas.SetKarmaTypeForTable(0, num);
+			cTableCurrentKarmas.SetKarmaTypeForTable(0, newType);
 		}
 		else if (cTable.IsJungleTable())
 		{
 			// Type 6 is always a candidate, even when it is already the current type, so
 			// Random.Range always has at least one entry.
-			list.Add(cKarma.MONKEY_DRUM);
+			candidates.Add(cKarma.MONKEY_DRUM);
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kWallsTier))
 			{
-				list.Add(cKarma.DOZER_WALL);
+				candidates.Add(cKarma.DOZER_WALL);
 			}
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kDozerTier))
 			{
-				list.Add(cKarma.MONKEY_MEGA_DOZER);
+				candidates.Add(cKarma.MONKEY_MEGA_DOZER);
 			}
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kCanonTier))
 			{
-				list.Add(cKarma.PHARAOH_MAGIC);
+				candidates.Add(cKarma.PHARAOH_MAGIC);
 			}
 			if (cTableCurrentKarmas.GetKarmaTypeForTable(1) != cKarma.SANDSTORM && cQuestData.IsQuestCardRevealed(gConstants.kStormTier))
 			{
-				list.Add(cKarma.SANDSTORM);
+				candidates.Add(cKarma.SANDSTORM);
 			}
-			int index2 = list[UnityEngine.Random.Range(0, list.Count)];
-			int num2 = 10;
+			int pickedType = candidates[UnityEngine.Random.Range(0, candidates.Count)];
 			// Maps the pick to a type: 9, 8, 6 or 7 stay as they are, and anything else becomes
 			// 10.
-			num2 = ((index2 == cKarma.DOZER_WALL) ? cKarma.DOZER_WALL : ((index2 == cKarma.MONKEY_MEGA_DOZER) ? cKarma.MONKEY_MEGA_DOZER : ((index2 != cKarma.MONKEY_DRUM) ? (((index2 != cKarma.PHARAOH_MAGIC) ? cKarma.SANDSTORM : cKarma.PHARAOH_MAGIC)) : cKarma.MONKEY_DRUM)));
-			cTableCurrentKarmas.SetKarmaTypeForTable(1, num2);
+			int newType = ((pickedType == cKarma.DOZER_WALL) ? cKarma.DOZER_WALL : ((pickedType == cKarma.MONKEY_MEGA_DOZER) ? cKarma.MONKEY_MEGA_DOZER : ((pickedType != cKarma.MONKEY_DRUM) ? (((pickedType != cKarma.PHARAOH_MAGIC) ? cKarma.SANDSTORM : cKarma.PHARAOH_MAGIC)) : cKarma.MONKEY_DRUM)));
+			cTableCurrentKarmas.SetKarmaTypeForTable(1, newType);
 		}
 		karmaShine1 = false;
 		karmaShine2 = false;
@@ -648,29 +647,29 @@ public static class cHud
 		// Fill is capped at 100 and drawn over 90% of the bar, so 50 karma gives a fillAmount of
 		// 0.45. Only the segment for the current tier (min, mid, max thresholds) gets the value;
 		// the other three stay at 0.
-		float num = Mathf.Min(100f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
-		float num2 = num / 100f * 0.9f;
-		if (num < gEconomy.generalSettings.minKarma)
+		float karma = Mathf.Min(100f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+		float barFill = karma / 100f * 0.9f;
+		if (karma < gEconomy.generalSettings.minKarma)
 		{
-			karmaFill0.fillAmount = num2;
+			karmaFill0.fillAmount = barFill;
 		}
-		else if (num < gEconomy.generalSettings.midKarma)
+		else if (karma < gEconomy.generalSettings.midKarma)
 		{
-			karmaFill1.fillAmount = num2;
+			karmaFill1.fillAmount = barFill;
 		}
-		else if (num < gEconomy.generalSettings.maxKarma)
+		else if (karma < gEconomy.generalSettings.maxKarma)
 		{
-			karmaFill2.fillAmount = num2;
+			karmaFill2.fillAmount = barFill;
 		}
 		else
 		{
-			karmaFill3.fillAmount = num2;
+			karmaFill3.fillAmount = barFill;
 		}
 		int karmaTypeForCurrentTable = cTableCurrentKarmas.GetKarmaTypeForCurrentTable();
 		// At or above minKarma the button is enabled and the icon switches to its active sprite.
 		// Type 2 falls into the final else and gets "quake". Below minKarma each type gets its
 		// inactive sprite.
-		if (num >= gEconomy.generalSettings.minKarma)
+		if (karma >= gEconomy.generalSettings.minKarma)
 		{
 			EnableKarmaBtn();
 			if (karmaTypeForCurrentTable == cKarma.COIN_SHIELD)
@@ -763,46 +762,46 @@ public static class cHud
 		{
 			refs.type_img.spriteName = "spirit_call_inactive";
 		}
-		bool flag = false;
-		int num3 = 0;
+		bool reachedNewTier = false;
+		int reachedTier = 0;
 		// Each shine flag fires once per tier, and only the highest newly reached tier fires per
 		// call. Reaching max plays the level-up sound and shows the neon. ResetKarma clears flags
 		// 1 to 3 but not karmaShine0.
-		if (num >= gEconomy.generalSettings.maxKarma && !karmaShine3)
+		if (karma >= gEconomy.generalSettings.maxKarma && !karmaShine3)
 		{
-			flag = true;
+			reachedNewTier = true;
 			karmaShine3 = true;
-			num3 = 3;
+			reachedTier = 3;
 			cAudio.PlaySound(cAudio.Sound.karmaUp);
 			refs.karmaNeon.SetActive(true);
 		}
-		else if (num >= gEconomy.generalSettings.midKarma && !karmaShine2)
+		else if (karma >= gEconomy.generalSettings.midKarma && !karmaShine2)
 		{
-			flag = true;
+			reachedNewTier = true;
 			karmaShine2 = true;
-			num3 = 2;
+			reachedTier = 2;
 		}
-		else if (num >= gEconomy.generalSettings.minKarma && !karmaShine1)
+		else if (karma >= gEconomy.generalSettings.minKarma && !karmaShine1)
 		{
-			flag = true;
+			reachedNewTier = true;
 			karmaShine1 = true;
-			num3 = 1;
+			reachedTier = 1;
 		}
-		if (flag)
+		if (reachedNewTier)
 		{
 			NGUITools.AddChild(refs.karmaBtn, inactiveReferences.pfx_karmaShine);
 			if (cTableCurrentKarmas.GetKarmaTypeForCurrentTable() == cKarma.COIN_CANNON)
 			{
-				cTableCannon.UpdateFlares(num3);
+				cTableCannon.UpdateFlares(reachedTier);
 			}
 		}
-		if (cTable.IsJungleTable() && num >= gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(1) == cKarma.PHARAOH_MAGIC)
+		if (cTable.IsJungleTable() && karma >= gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(1) == cKarma.PHARAOH_MAGIC)
 		{
 			PigmeUmbrella.ActivatePigmeUmbrella();
 		}
 		// Skipped when the max tier is reached on this call, so its own sound is not doubled.
 		// SetKarma passes useFx false so the fill is redrawn without sound.
-		if (num3 < 3 && useFx)
+		if (reachedTier < 3 && useFx)
 		{
 			cAudio.PlaySound(cAudio.Sound.karmaCollect);
 			refs.karmaBlink.StartAlpha();
@@ -847,9 +846,9 @@ public static class cHud
 			cMasterPrefs.Instance.PrizeDropperCoins = 80 * prizeDropRate / 100;
 			cPlayerPrefs.IsDefaultUser = false;
 		}
-		float num = 1f / prizeDropRate * cMasterPrefs.Instance.PrizeDropperCoins;
-		refs.prizeDropperFill.fillAmount = num;
-		NGUITools.SetActive(refs.prizeBarGlow, num >= 0.8f);
+		float fill = 1f / prizeDropRate * cMasterPrefs.Instance.PrizeDropperCoins;
+		refs.prizeDropperFill.fillAmount = fill;
+		NGUITools.SetActive(refs.prizeBarGlow, fill >= 0.8f);
 		// The visibility flag is set to true just before it is read, so the show branch always
 		// runs.
 		cMasterPrefs.Instance.SetHudPrizeVisible(cMasterPrefs.Instance.TableId, val: true);
@@ -863,7 +862,7 @@ public static class cHud
 		}
 		// A full bar resets the stored coins, refreshes the next-prize icon, clears the fill and
 		// spawns the prize.
-		if (num >= 1f)
+		if (fill >= 1f)
 		{
 			cData.ResetPrizeDroperCoins();
 			ShowNextPrizeOnFillBar2D();
@@ -998,12 +997,12 @@ public static class cHud
 		{
 			NGUITools.SetActive(refs.flyingBox, true);
 			refs.flyingBox.GetComponent<BoxCollider>().enabled = true;
-			TweenAlpha component = refs.flyingBox.GetComponent<TweenAlpha>();
-			component.Reset();
-			component.from = 0f;
-			component.to = 1f;
-			component.duration = 1f;
-			component.Play(true);
+			TweenAlpha fadeTween = refs.flyingBox.GetComponent<TweenAlpha>();
+			fadeTween.Reset();
+			fadeTween.from = 0f;
+			fadeTween.to = 1f;
+			fadeTween.duration = 1f;
+			fadeTween.Play(true);
 			isFlyingBoxVisible = true;
 			cAudio.PlaySound(cAudio.Sound.fairySpawn);
 		}
@@ -1016,12 +1015,12 @@ public static class cHud
 			// The object is deactivated before the fade-out tween starts. AnimateFlyingBox
 			// deactivates it again one second later.
 			NGUITools.SetActive(refs.flyingBox, false);
-			TweenAlpha component = refs.flyingBox.GetComponent<TweenAlpha>();
-			component.Reset();
-			component.from = 1f;
-			component.to = 0f;
-			component.duration = 1f;
-			component.Play(true);
+			TweenAlpha fadeTween = refs.flyingBox.GetComponent<TweenAlpha>();
+			fadeTween.Reset();
+			fadeTween.from = 1f;
+			fadeTween.to = 0f;
+			fadeTween.duration = 1f;
+			fadeTween.Play(true);
 			refs.flyingBox.GetComponent<BoxCollider>().enabled = false;
 		}
 		// Cleared in every case so that Tick can start counting toward the next box again.

@@ -166,12 +166,12 @@ public static class cLeaderboards
     /// </summary>
     public static void Tick()
     {
-        float c = Time.time;
+        float now = Time.time;
         // For example, with leaderboardTick at 30 and tickStamp at 10, the pass runs on the first
         // call after Time.time passes 40.
-        if (c - tickStamp > gSimulation.leaderboardTick)
+        if (now - tickStamp > gSimulation.leaderboardTick)
         {
-            tickStamp = c;
+            tickStamp = now;
             ProcessLeaderboardAndAchivments();
         }
     }
@@ -449,9 +449,9 @@ public static class cLeaderboards
 
     public static void ValidateQuestCardsAchievement()
     {
-        int val = cQuestData.GetUnlockedQuestCount();
+        int unlockedQuestCount = cQuestData.GetUnlockedQuestCount();
         if (
-            val >= 1 &&
+            unlockedQuestCount >= 1 &&
             IsNotProcessed((int)ACHV_TYPE.ACHV_EARNED_1_QUEST_CARD)
             )
         {
@@ -459,7 +459,7 @@ public static class cLeaderboards
         }
 
         if (
-            val >= 5 &&
+            unlockedQuestCount >= 5 &&
             IsNotProcessed((int)ACHV_TYPE.ACHV_EARNED_5_QUEST_CARD)
             )
         {
@@ -467,7 +467,7 @@ public static class cLeaderboards
         }
 
         if (
-            val >= 10 &&
+            unlockedQuestCount >= 10 &&
             IsNotProcessed((int)ACHV_TYPE.ACHV_EARNED_10_QUEST_CARD)
             )
         {
@@ -475,7 +475,7 @@ public static class cLeaderboards
         }
 
         if (
-            val >= 25 &&
+            unlockedQuestCount >= 25 &&
             IsNotProcessed((int)ACHV_TYPE.ACHV_EARNED_25_QUEST_CARD)
             )
         {
@@ -483,7 +483,7 @@ public static class cLeaderboards
         }
 
         if (
-            val >= 50 &&
+            unlockedQuestCount >= 50 &&
             IsNotProcessed((int)ACHV_TYPE.ACHV_EARNED_50_QUEST_CARD)
             )
         {
@@ -491,7 +491,7 @@ public static class cLeaderboards
         }
 
         if (
-            val >= 70 &&
+            unlockedQuestCount >= 70 &&
             IsNotProcessed((int)ACHV_TYPE.ACHV_EARNED_70_QUEST_CARD)
             )
         {
@@ -773,35 +773,35 @@ public static class cLeaderboards
     /// </summary>
     private static bool IsUnLocked(int achvId)
     {
-        int r = cMasterPrefs.Instance.GetAchievement(achvId);
-        if (r == -1)
+        int state = cMasterPrefs.Instance.GetAchievement(achvId);
+        if (state == -1)
         {//wierd bug on privateLoadInstance()
             return false;
         }
         else
-        return r == (int)ACHV_STATE.ACHV_UNLOCKED;
+        return state == (int)ACHV_STATE.ACHV_UNLOCKED;
     }
 
 
     private static bool IsLocked(int achvId)
     {
-        int r = cMasterPrefs.Instance.GetAchievement(achvId);
-        if (r == -1)
+        int state = cMasterPrefs.Instance.GetAchievement(achvId);
+        if (state == -1)
         {//wierd bug on privateLoadInstance()
             return false;
         }
         else
-            return r == (int)ACHV_STATE.ACHV_LOCKED;
+            return state == (int)ACHV_STATE.ACHV_LOCKED;
     }
     private static bool IsProcessed(int achvId)
     {
-        int r = cMasterPrefs.Instance.GetAchievement(achvId);
-        if (r == -1)
+        int state = cMasterPrefs.Instance.GetAchievement(achvId);
+        if (state == -1)
         {//wierd bug on privateLoadInstance()
             return true;
         }
         else
-        return r == (int)ACHV_STATE.ACHV_PROCESSED;
+        return state == (int)ACHV_STATE.ACHV_PROCESSED;
     }
     /// <summary>
     /// Also false for entries that read -1, so the Validate methods skip them.

@@ -244,9 +244,9 @@ public static class cMainMenu
         {
             // The value is in [0, 2), so the diamonds banner shows about 45% of the time (below
             // 0.9) and the bucks banner about 55%.
-            float coinorbucks = UnityEngine.Random.Range(0.0f, 2.0f);
-            UnityEngine.Debug.Log(coinorbucks);
-            if (coinorbucks < 0.9)
+            float diamondsOrBucks = UnityEngine.Random.Range(0.0f, 2.0f);
+            UnityEngine.Debug.Log(diamondsOrBucks);
+            if (diamondsOrBucks < 0.9)
             {
                 MenuRefs.defaultBannerDiamonds.SetActive(true);
             }
@@ -413,43 +413,43 @@ public static class cMainMenu
     /// Once quest cards 41, 51 or 61 are revealed, karma ids 7, 8 and 9 are upgraded to the super
     /// versions at ids 11, 12 and 13. GetKarmaUpgradeName has to apply the same mapping.
     /// </summary>
-    private static string GetKarmaUpgradeSpriteName(int KarmaID)
+    private static string GetKarmaUpgradeSpriteName(int karmaId)
     {
-        if (KarmaID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
+        if (karmaId == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
         {
-            KarmaID = gConstants.kPowerUpSuperCanon;
+            karmaId = gConstants.kPowerUpSuperCanon;
         }
         else
-        if (KarmaID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
+        if (karmaId == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
         {
-            KarmaID = gConstants.kPowerUpSuperMegaDozer;
+            karmaId = gConstants.kPowerUpSuperMegaDozer;
         }
         else
-        if (KarmaID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
+        if (karmaId == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
         {
-            KarmaID = gConstants.kPowerUpSuperWalls;
+            karmaId = gConstants.kPowerUpSuperWalls;
         }
 
-        return recipecompleteKarmaCoins[KarmaID - 1];
+        return recipecompleteKarmaCoins[karmaId - 1];
     }
 
-    private static string GetKarmaUpgradeName(int cellID)
+    private static string GetKarmaUpgradeName(int karmaId)
     {
-        if (cellID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
+        if (karmaId == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
         {
-            cellID = gConstants.kPowerUpSuperCanon;
+            karmaId = gConstants.kPowerUpSuperCanon;
         }
         else
-        if (cellID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
+        if (karmaId == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
         {
-            cellID = gConstants.kPowerUpSuperMegaDozer;
+            karmaId = gConstants.kPowerUpSuperMegaDozer;
         }
         else
-        if (cellID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
+        if (karmaId == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
         {
-            cellID = gConstants.kPowerUpSuperWalls;
+            karmaId = gConstants.kPowerUpSuperWalls;
         }
 
-        return recipecompleteKarmaText[cellID - 1];
+        return recipecompleteKarmaText[karmaId - 1];
     }
 }

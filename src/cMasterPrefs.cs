@@ -472,11 +472,11 @@ public class cMasterPrefs : MonoBehaviour
 				return errorDesc;
 			}
 
-			string usedFbId = serverData[MPK_USER_FB_ID].ToString();
+			string serverFbId = serverData[MPK_USER_FB_ID].ToString();
 
 			Debug.Log(serverData[MPK_OCEAN_TABLE_ITEMS].ToString());
 
-			if(Instance.UserFbId.Equals(usedFbId))
+			if(Instance.UserFbId.Equals(serverFbId))
 			{
 				SRSetTableItems(0, serverData[MPK_OCEAN_TABLE_ITEMS]);
 				SRSetTableItems(1, serverData[MPK_JUNGLE_TABLE_ITEMS]);
@@ -715,16 +715,16 @@ public class cMasterPrefs : MonoBehaviour
 	}
 	void SRSetTablePrizes(int tableId, Dictionary<string, object> wholeDict)
 	{
-		string used =  wholeDict[GetPrefsKeyForTablePrizes(tableId)].ToString();
-		Dictionary<int, mPrizeSet> tablePrizes = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<int, mPrizeSet>>(used);
+		string prizesJson =  wholeDict[GetPrefsKeyForTablePrizes(tableId)].ToString();
+		Dictionary<int, mPrizeSet> tablePrizes = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<int, mPrizeSet>>(prizesJson);
 		Debug.Log(tableId+"=-==-="+tablePrizes.Count);
 		SetPrizesDictForTable(tableId, tablePrizes);
 		SaveTablePrizes(tableId, tablePrizes);
 	}
 	void SRSetUpgrades(UpgradeType upType, Dictionary<string, object> wholeDict)
 	{
-		string used =  wholeDict[GetUpgradesKey(upType)].ToString();
-		Dictionary<int, mUpgradeState> upData =  Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<int, mUpgradeState>>(used);
+		string upgradesJson =  wholeDict[GetUpgradesKey(upType)].ToString();
+		Dictionary<int, mUpgradeState> upData =  Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<int, mUpgradeState>>(upgradesJson);
 		Debug.Log(upType+"=-==-="+upData.Count);
 		SetUpgradesDict(upType, upData);
 		SaveUpgrades(upType);
@@ -1238,8 +1238,8 @@ public class cMasterPrefs : MonoBehaviour
 		// new binary saving 
 		if (_questCardsData == null) 
 		{
-			string jsonCardCannon = PlayPrefs.GetString(MPK_QUEST_DATA_BINARY, string.Empty);
-			if(string.IsNullOrEmpty(jsonCardCannon))
+			string jsonQuestCardsData = PlayPrefs.GetString(MPK_QUEST_DATA_BINARY, string.Empty);
+			if(string.IsNullOrEmpty(jsonQuestCardsData))
 			{
 				_questCardsData = new int[cQuestData.MAX_QUEST];
 				for (int i = 0; i < _questCardsData.Length; i++) 
@@ -1250,7 +1250,7 @@ public class cMasterPrefs : MonoBehaviour
 			}
 			else
 			{
-				_questCardsData = Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(jsonCardCannon);
+				_questCardsData = Newtonsoft.Json.JsonConvert.DeserializeObject<int[]>(jsonQuestCardsData);
 			}
 		}
 		return _questCardsData[tierID - 1];
@@ -1269,8 +1269,8 @@ public class cMasterPrefs : MonoBehaviour
 
 	void SaveQuestCardData()
 	{
-		string jsonTypes = Newtonsoft.Json.JsonConvert.SerializeObject(_questCardsData);
-		PlayPrefs.SetString(MPK_QUEST_DATA_BINARY, jsonTypes);
+		string jsonQuestCardsData = Newtonsoft.Json.JsonConvert.SerializeObject(_questCardsData);
+		PlayPrefs.SetString(MPK_QUEST_DATA_BINARY, jsonQuestCardsData);
 	}
 
 	public int QuestCardTornado
@@ -1428,13 +1428,13 @@ public class cMasterPrefs : MonoBehaviour
 
 	int GetSavedCardState(int tierId, string cardSaveKey)
 	{
-		int cardCannonState = PlayPrefs.GetInt(cardSaveKey, INT_NOT_SAVED);
-		if(cardCannonState == INT_NOT_SAVED)
+		int cardState = PlayPrefs.GetInt(cardSaveKey, INT_NOT_SAVED);
+		if(cardState == INT_NOT_SAVED)
 		{
-			cardCannonState = cMasterPrefsConverter.GetConvertedQuestCardState(tierId);
-			PlayPrefs.SetInt(cardSaveKey, cardCannonState);
+			cardState = cMasterPrefsConverter.GetConvertedQuestCardState(tierId);
+			PlayPrefs.SetInt(cardSaveKey, cardState);
 		}
-		return cardCannonState;
+		return cardState;
 	}
 
 

@@ -63,20 +63,20 @@ public static class cMasterPrefsConverter
     /// </summary>
     public static Dictionary<int, mPrizeSet> GetConvertedPrizes(int tableId)
     {
-        Dictionary<int, mPrizeSet> dateToReturn = new Dictionary<int, mPrizeSet>();
+        Dictionary<int, mPrizeSet> dataToReturn = new Dictionary<int, mPrizeSet>();
 
-        ConvertPrize(1, gPlayer.storedPrizes.prize1, tableId, dateToReturn);
-        ConvertPrize(2, gPlayer.storedPrizes.prize2, tableId, dateToReturn);
-        ConvertPrize(3, gPlayer.storedPrizes.prize3, tableId, dateToReturn);
-        ConvertPrize(4, gPlayer.storedPrizes.prize4, tableId, dateToReturn);
-        ConvertPrize(5, gPlayer.storedPrizes.prize5, tableId, dateToReturn);
-        ConvertPrize(6, gPlayer.storedPrizes.prize6, tableId, dateToReturn);
-        ConvertPrize(7, gPlayer.storedPrizes.prize7, tableId, dateToReturn);
-        ConvertPrize(8, gPlayer.storedPrizes.prize8, tableId, dateToReturn);
-        ConvertPrize(9, gPlayer.storedPrizes.prize9, tableId, dateToReturn);
-        ConvertPrize(10, gPlayer.storedPrizes.prize10, tableId, dateToReturn);
+        ConvertPrize(1, gPlayer.storedPrizes.prize1, tableId, dataToReturn);
+        ConvertPrize(2, gPlayer.storedPrizes.prize2, tableId, dataToReturn);
+        ConvertPrize(3, gPlayer.storedPrizes.prize3, tableId, dataToReturn);
+        ConvertPrize(4, gPlayer.storedPrizes.prize4, tableId, dataToReturn);
+        ConvertPrize(5, gPlayer.storedPrizes.prize5, tableId, dataToReturn);
+        ConvertPrize(6, gPlayer.storedPrizes.prize6, tableId, dataToReturn);
+        ConvertPrize(7, gPlayer.storedPrizes.prize7, tableId, dataToReturn);
+        ConvertPrize(8, gPlayer.storedPrizes.prize8, tableId, dataToReturn);
+        ConvertPrize(9, gPlayer.storedPrizes.prize9, tableId, dataToReturn);
+        ConvertPrize(10, gPlayer.storedPrizes.prize10, tableId, dataToReturn);
 
-        return dateToReturn;
+        return dataToReturn;
     }
 
     /// <summary>
@@ -116,7 +116,7 @@ public static class cMasterPrefsConverter
 
     private static Dictionary<int, mUpgradeState> GetConvertedCoinUpgrades()
     {
-        Dictionary<int, mUpgradeState> dateToReturn = new Dictionary<int, mUpgradeState>();
+        Dictionary<int, mUpgradeState> dataToReturn = new Dictionary<int, mUpgradeState>();
 
         int length = gPlayer.data.coinUpgrades.Length;
 
@@ -133,10 +133,10 @@ public static class cMasterPrefsConverter
             int id = i + 1;
             state.upgradelevel = GetOldCoinLevelById(id);
 
-            dateToReturn.Add(id, state);
+            dataToReturn.Add(id, state);
         }
 
-        return dateToReturn;
+        return dataToReturn;
     }
 
     /// <summary>
@@ -179,14 +179,14 @@ public static class cMasterPrefsConverter
     /// </summary>
     private static Dictionary<int, mUpgradeState> GetConvertedKarmaUpgrades()
     {
-        Dictionary<int, mUpgradeState> dateToReturn = new Dictionary<int, mUpgradeState>();
+        Dictionary<int, mUpgradeState> dataToReturn = new Dictionary<int, mUpgradeState>();
 
         int lengthJungle = 4;
 
         int karmaId = 1;
         for (int i = 0; i < lengthJungle; i++)
         {
-            ConvertKarmaUpgrade(karmaId, gPlayer.data.karmaUpgrades[i], dateToReturn);
+            ConvertKarmaUpgrade(karmaId, gPlayer.data.karmaUpgrades[i], dataToReturn);
             karmaId++;
         }
 
@@ -195,11 +195,11 @@ public static class cMasterPrefsConverter
         int lengthCave = 6;
         for (int i = 0; i < lengthCave; i++)
         {
-            ConvertKarmaUpgrade(karmaId, gPlayer.dataExt.karmaUpgrades[i], dateToReturn);
+            ConvertKarmaUpgrade(karmaId, gPlayer.dataExt.karmaUpgrades[i], dataToReturn);
             karmaId++;
         }
 
-        return dateToReturn;
+        return dataToReturn;
     }
 
     private static void ConvertKarmaUpgrade(int karmaId, mUpgradeSlot oldInfo, Dictionary<int, mUpgradeState> karmaUpgrades)
@@ -249,7 +249,7 @@ public static class cMasterPrefsConverter
 
     private static Dictionary<int, mUpgradeState> GetConvertedSpecialUpgrades()
     {
-        Dictionary<int, mUpgradeState> dateToReturn = new Dictionary<int, mUpgradeState>();
+        Dictionary<int, mUpgradeState> dataToReturn = new Dictionary<int, mUpgradeState>();
 
         int length = gPlayer.data.specialUpgrades.Length;
 
@@ -263,10 +263,10 @@ public static class cMasterPrefsConverter
             state.slotState = (int)info.slotState;
             state.upgradelevel = GetOldSpecialLevelById(specialId);
 
-            dateToReturn.Add(specialId, state);
+            dataToReturn.Add(specialId, state);
         }
 
-        return dateToReturn;
+        return dataToReturn;
     }
 
     /// <summary>
@@ -328,15 +328,15 @@ public static class cMasterPrefsConverter
     /// </summary>
     public static Dictionary<int, int> InitializeAchievements()
     {
-        Dictionary<int, int> dateToReturn = new Dictionary<int, int>();
+        Dictionary<int, int> dataToReturn = new Dictionary<int, int>();
 
         int totalAchievements = gConstants.kMaxAchievements;
         for (int i = 0; i < totalAchievements; i++)
         {
-            dateToReturn.Add(i, 0);
+            dataToReturn.Add(i, 0);
         }
 
-        return dateToReturn;
+        return dataToReturn;
     }
 
     public static mNotificationInfo GetConvertedNotification()

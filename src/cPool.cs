@@ -64,23 +64,23 @@ public static class cPool
       // revealed.
       bool isTableCompleted = (questCardInProgressId == -1);
       
-      UpdateVariable (tableId, isTableCompleted);
+      SetAllCardsRevealed (tableId, isTableCompleted);
       
       if (!isTableCompleted)
       {
          mQuestCard questCard = gEconomy.questCardsList [questCardInProgressId];
          
          int questItemsCount = questCard.questCells;
-         int questGridC = 0;
+         int cellIndex = 0;
          mQuestCell questCell;
          mPoolPrize prize;
          
-         for (questGridC = 0; questGridC < questItemsCount; questGridC++)
+         for (cellIndex = 0; cellIndex < questItemsCount; cellIndex++)
          {
-            questCell = questCard.cellsList[questGridC];
+            questCell = questCard.cellsList[cellIndex];
             // Only type 3 cells that are still locked become needed prizes; cells already opened
             // stay out of the pool.
-            if (questCell.type == 3 && cQuestData.IsQuestCellLocked(questCardInProgressId, questGridC))
+            if (questCell.type == gConstants.kPrizeCell && cQuestData.IsQuestCellLocked(questCardInProgressId, cellIndex))
             {
                prize = new mPoolPrize();
                prize.id = questCell.prizeId;
@@ -91,7 +91,7 @@ public static class cPool
       }
    }
    
-   static void UpdateVariable (int tableId, bool allRevealed)
+   static void SetAllCardsRevealed (int tableId, bool allRevealed)
    {
       if (tableId == 0)
       {

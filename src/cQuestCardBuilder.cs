@@ -187,48 +187,48 @@ public class cQuestCardBuilder : MonoBehaviour
 	{
 		// Integer division picks the world: quest 30 gives 3. Values outside 1..7 leave the label
 		// text unchanged.
-		int temp = questId / 10;
+		int world = questId / 10;
 		
-		if(temp == 1)
+		if(world == 1)
 		{
 			powerpLbl.text = "Pharaoh's Magic can unleash the fire balls.";
 			// Reaching card 11 means quest 10 is done, so its unlock is shown as earned.
 			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kCanonTier)
 				powerpLbl.text = "CONGRATULATIONS! \n \t\t\t\t\t\t\t\t\t\t\t\t\t\t\tPharaoh's Magic can unleash the fire balls.";
 		}
-		else if(temp == 2)
+		else if(world == 2)
 		{
 			powerpLbl.text = "Push the dozer, win big and sober.";
 			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kDozerTier)
 				powerpLbl.text = "CONGRATULATIONS! \n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tYour Mega Dozer will extend to the mid of table to push maximum coins.";
 		}
-		else if(temp == 3)
+		else if(world == 3)
 		{
 			powerpLbl.text = "Let's get the wall out to get the treasure get in.";
 			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kWallsTier)
 				powerpLbl.text = "CONGRATULATIONS! \n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tDozer Wall can now summon walls on the sides of your table";
 
 		}
-		else if(temp == 4)
+		else if(world == 4)
 		{
 			powerpLbl.text = "A super pharaoh can win all he can get his hands on.";
 			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kSuperCannonTier)
 				powerpLbl.text = "CONGRATULATIONS! \n \t\t\t\t\t\t\t\t\t\t\t\t\t\t\tPharaoh's Magic can unleash the fire balls and coins.";
 
 		}
-		else if(temp == 5)
+		else if(world == 5)
 		{
 			powerpLbl.text = "Be a Super Pharaoh. Let's get the most out of it.";
 			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kSuperMegaDozerTier)
 				powerpLbl.text = "CONGRATULATIONS! \n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tSuper Mega Dozer will extend to the mid of table, creates a portal along the sides.";
 		}
-		else if(temp == 6)
+		else if(world == 6)
 		{
 			powerpLbl.text = "Super pharaoh's have super dozer walls.";
 			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kSuperWallsTier)
 				powerpLbl.text = "CONGRATULATIONS!\n\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tSuper Dozer wall, summon walls on sides of the table and speed up your dozer.";
 		}
-		else if(temp == 7)
+		else if(world == 7)
 		{
 			powerpLbl.text = "May the winds flow in favor of the pharaoh!";
 			if(cMasterPrefs.Instance.CurrentQuestCard >= gConstants.kStormTier)

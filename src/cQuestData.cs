@@ -470,15 +470,15 @@ public static class cQuestData
     /// <summary>
     /// cellId must be from 0 to 30 so the shift stays inside a positive int.
     /// </summary>
-    private static int GetIntWithBitSet(int cardTier, int cellId)
+    private static int GetIntWithBitSet(int cardState, int cellId)
     {
-        return cardTier | (1 << cellId);
+        return cardState | (1 << cellId);
     }
 
 
-    private static bool IsBitSet(int cardTier, int cellId)
+    private static bool IsBitSet(int cardState, int cellId)
     {
-        return (cardTier & (1 << cellId)) != 0;
+        return (cardState & (1 << cellId)) != 0;
     }
 
     //This is used only for albums for now.

@@ -270,8 +270,8 @@ public static class cSpawner
             cAudio.PlaySound(cAudio.Sound.specialAppear);
 
             Quaternion rot = Quaternion.Euler(0f, 0f, 0f);
-            var go2 = GameObject.Instantiate(coinRefData.pfx_special_spawn, go.transform.position, rot);
-            go2.transform.parent = go.transform;
+            var spawnEffect = GameObject.Instantiate(coinRefData.pfx_special_spawn, go.transform.position, rot);
+            spawnEffect.transform.parent = go.transform;
         }
     }
 
@@ -397,8 +397,8 @@ public static class cSpawner
             cAudio.PlaySound(cAudio.Sound.specialAppear);
 
             Quaternion rot = Quaternion.Euler(0f, 0f, 0f);
-            var go = GameObject.Instantiate(coinRefData.pfx_special_spawn, spawnObject.transform.position, rot);
-            go.transform.parent = spawnObject.transform;
+            var spawnEffect = GameObject.Instantiate(coinRefData.pfx_special_spawn, spawnObject.transform.position, rot);
+            spawnEffect.transform.parent = spawnObject.transform;
 
             //Remove the landing sounds...
             GameObject.Destroy(spawnObject.GetComponent<eCoinLand>());
@@ -833,7 +833,7 @@ public static class cSpawner
 
         float startX = -1.1f;
         float startZ = 5f;
-        float stepZ = 0.70f;
+        float step = 0.70f;
         float x = startX;
         float z = startZ;
         var prefab = coinRefData.coinSmall;
@@ -844,42 +844,42 @@ public static class cSpawner
             {
                 Vector3 pos = new Vector3(x, y, z);
                 DoSpawn(prefab, pos, rot, true);
-                x -= stepZ;
+                x -= step;
             }
 
-            z -= stepZ;
+            z -= step;
             x = startX;
         }
 
         // next 5...
-        x -= stepZ / 2f;
+        x -= step / 2f;
         for (int j = 0; j < 5; j++)
         {
             Vector3 pos = new Vector3(x, y, z);
             DoSpawn(prefab, pos, rot, true);
-            x -= stepZ;
+            x -= step;
         }
 
         //next 5...
-        z -= stepZ;
-        x = startX - stepZ / 2f; //also move over to the left..
+        z -= step;
+        x = startX - step / 2f; //also move over to the left..
 
         for (int j = 0; j < 5; j++)
         {
             Vector3 pos = new Vector3(x, y, z);
             DoSpawn(prefab, pos, rot, true);
-            x -= stepZ;
+            x -= step;
         }
 
         //next 4...
-        z -= stepZ;
-        x = startX - stepZ; //also move over to the left..
+        z -= step;
+        x = startX - step; //also move over to the left..
 
         for (int j = 0; j < 4; j++)
         {
             Vector3 pos = new Vector3(x, y, z);
             DoSpawn(prefab, pos, rot, true);
-            x -= stepZ;
+            x -= step;
         }
     }
 
@@ -994,8 +994,8 @@ public static class cSpawner
         GameObject prefab, Vector3 position, Vector3 rotation)
     {
         GameObject go = DoSpawn(prefab, position, Quaternion.Euler(rotation), false);
-        var go2 = GameObject.Instantiate(coinRefData.pfx_special_spawn, go.transform.position, Quaternion.Euler(0f, 0f, 0f));
-        go2.transform.parent = go.transform;
+        var spawnEffect = GameObject.Instantiate(coinRefData.pfx_special_spawn, go.transform.position, Quaternion.Euler(0f, 0f, 0f));
+        spawnEffect.transform.parent = go.transform;
         cAudio.PlaySound(cAudio.Sound.specialAppear);
     }
 

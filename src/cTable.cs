@@ -177,12 +177,12 @@ public static class cTable
 				Vector3 pos					=	Vector3.zero;
 				pos.y 						= 	0;
 				
-				float zx					=	Random.value;
+				float randomX					=	Random.value;
 				// Random impact spot inside the table area: x in [-4.4, -1.3], z in [-0.1, 4.3].
-				pos.x						= -4.4f + zx*3.1f;
+				pos.x						= -4.4f + randomX*3.1f;
 				
-				float zy					=	Random.value;
-				pos.z						= -0.1f + zy*4.4f;
+				float randomZ					=	Random.value;
+				pos.z						= -0.1f + randomZ*4.4f;
 				
 				
 				GameObject.Instantiate(refs.pfx_groundImpact,pos,Quaternion.Euler(0,0,0));
@@ -432,11 +432,11 @@ public static class cTable
 				Vector3 pos					=	Vector3.zero;
 				pos.y 						= 	11;
 				
-				float zx					=	Random.value;
-				pos.x						= -4.4f + zx*3.1f;
+				float randomX					=	Random.value;
+				pos.x						= -4.4f + randomX*3.1f;
 				
-				float zy					=	Random.value;
-				pos.z						= -0.1f + zy*4.4f;
+				float randomZ					=	Random.value;
+				pos.z						= -0.1f + randomZ*4.4f;
 				
 				
 				GameObject child 			= 	GameObject.Instantiate(refs.cometFall, pos, Quaternion.Euler(0, 0, 0));

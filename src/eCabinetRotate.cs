@@ -31,7 +31,7 @@ public class eCabinetRotate : MonoBehaviour
     {
         // About 0.3 per second. A swing covers 2 units, since the count restarts from 0 at each
         // end, so one swing lasts about 6.7 seconds.
-        float isrotatenow = 0.3f * Time.deltaTime;
+        float rotationStep = 0.3f * Time.deltaTime;
 
         if (rotateForward)
         {
@@ -43,7 +43,7 @@ public class eCabinetRotate : MonoBehaviour
         }
         else
         {
-            isrotatenow = isrotatenow * (-1);
+            rotationStep = rotationStep * (-1);
 
             if (amountRotated < -2) // left margin
             {
@@ -55,9 +55,9 @@ public class eCabinetRotate : MonoBehaviour
 
         // The count tracks the net turn since the last reversal, and the margins are checked
         // against it.
-        amountRotated = amountRotated + isrotatenow;
+        amountRotated = amountRotated + rotationStep;
 
-        transform.RotateAroundLocal(Vector3.up, isrotatenow);
+        transform.RotateAroundLocal(Vector3.up, rotationStep);
     }
 
     #endregion

@@ -367,21 +367,21 @@ public class eQuestCellClick : MonoBehaviour
     /// Karma ids 7, 8 and 9 switch to sprites 11, 12 and 13 once quest cards 41, 51 and 61 are
     /// revealed.
     /// </summary>
-    string GetKarmaUpgradeSpriteName(int cellID)
+    string GetKarmaUpgradeSpriteName(int karmaId)
     {
-        if (cellID == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
+        if (karmaId == cKarma.PHARAOH_MAGIC && cQuestData.IsQuestCardRevealed(gConstants.kSuperCannonTier))
         {
-            cellID = gConstants.kPowerUpSuperCanon;
+            karmaId = gConstants.kPowerUpSuperCanon;
         }
-        else if (cellID == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
+        else if (karmaId == cKarma.MONKEY_MEGA_DOZER && cQuestData.IsQuestCardRevealed(gConstants.kSuperMegaDozerTier))
         {
-            cellID = gConstants.kPowerUpSuperMegaDozer;
+            karmaId = gConstants.kPowerUpSuperMegaDozer;
         }
-        else if (cellID == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
+        else if (karmaId == cKarma.DOZER_WALL && cQuestData.IsQuestCardRevealed(gConstants.kSuperWallsTier))
         {
-            cellID = gConstants.kPowerUpSuperWalls;
+            karmaId = gConstants.kPowerUpSuperWalls;
         }
-        return karmaChips[cellID - 1];
+        return karmaChips[karmaId - 1];
     }
 
     /// <summary>

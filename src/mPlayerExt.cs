@@ -516,25 +516,24 @@ public class mPlayerExt
     }
 
     /// <summary>
-    /// The parameter hides the class constant of the same name. Every caller passes its own
-    /// default.
+    /// Every caller passes its own default.
     /// </summary>
-    private int LoadInt(string key, int kIntNotFound)
+    private int LoadInt(string key, int defaultValue)
     {
-        return PlayerPrefs.GetInt(key, kIntNotFound);
+        return PlayerPrefs.GetInt(key, defaultValue);
     }
 
-    private string LoadString(string key, string kStringNotFound)
+    private string LoadString(string key, string defaultValue)
     {
-        return PlayerPrefs.GetString(key, kStringNotFound);
+        return PlayerPrefs.GetString(key, defaultValue);
     }
 
-    private float LoadFloat(string key, float kFloatNotFound)
+    private float LoadFloat(string key, float defaultValue)
     {
-        return PlayerPrefs.GetFloat(key, kFloatNotFound);
+        return PlayerPrefs.GetFloat(key, defaultValue);
     }
 
-    private double LoadDouble(string key, double kDoubleNotFound)
+    private double LoadDouble(string key, double defaultValue)
     {
         string strVal = PlayerPrefs.GetString(key, string.Empty);
 
@@ -550,12 +549,12 @@ public class mPlayerExt
     /// Booleans are stored as strings. Any text other than kStringTrue, including "True", reads as
     /// false.
     /// </summary>
-    private bool LoadBool(string key, bool dvalue)
+    private bool LoadBool(string key, bool defaultValue)
     {
         string boolString = PlayerPrefs.GetString(key, string.Empty);
         if (boolString.Equals(string.Empty))
         {
-            return dvalue;
+            return defaultValue;
         }
 
         if (boolString.Equals(kStringTrue))
@@ -571,12 +570,12 @@ public class mPlayerExt
     /// <summary>
     /// A stored value is XML for a DateTime, and malformed text makes the deserializer throw.
     /// </summary>
-    private DateTime LoadDateTime(string key, DateTime kDateTimeNotFound)
+    private DateTime LoadDateTime(string key, DateTime defaultValue)
     {
         string strVal = PlayerPrefs.GetString(key, string.Empty);
         if (strVal.Equals(string.Empty))
         {
-            return kDateTimeNotFound;
+            return defaultValue;
         }
 
         XmlSerializer xmlSerializer = new XmlSerializer(typeof(DateTime));
