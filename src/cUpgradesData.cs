@@ -7,8 +7,6 @@ using UnityEngine;
 /// </summary>
 public static class cUpgradesData
 {
-	public const int kMaxLevel = 10;
-
 	public static mUpgradeState GetUpgrade(UpgradeType type, int id)
 	{
 		return cMasterPrefs.Instance.GetUpgrade(type, id);
@@ -38,8 +36,8 @@ public static class cUpgradesData
 	public static void IncrementUpgradeLevel(UpgradeType type, int id)
 	{
 		mUpgradeState upgrade = GetUpgrade(type, id);
-		upgrade.upgradelevel = Math.Min(kMaxLevel, upgrade.upgradelevel + 1);
-		upgrade.slotState = (int)(upgrade.upgradelevel == kMaxLevel ? SlotState.maxed : SlotState.none);
+		upgrade.upgradelevel = Math.Min(gConstants.UPGRADE_MAX_LEVEL, upgrade.upgradelevel + 1);
+		upgrade.slotState = (int)(upgrade.upgradelevel == gConstants.UPGRADE_MAX_LEVEL ? SlotState.maxed : SlotState.none);
 		cMasterPrefs.Instance.SaveUpgrades(type);
 		cAnalyticsInterface.PUUpgrade(type + "_" + id, upgrade.upgradelevel);
 	}
@@ -50,7 +48,7 @@ public static class cUpgradesData
 	public static bool IsUpgradeReady(UpgradeType type, int id)
 	{
 		mUpgradeState upgrade = GetUpgrade(type, id);
-		return upgrade.slotState == (int)SlotState.none && upgrade.upgradelevel < kMaxLevel
+		return upgrade.slotState == (int)SlotState.none && upgrade.upgradelevel < gConstants.UPGRADE_MAX_LEVEL
 			&& cCoinLab.PlayerHasItems(cData.GetRecipeForUpgrade(type, id, upgrade.upgradelevel));
 	}
 
@@ -85,7 +83,7 @@ public static class cUpgradesData
 			for (int id = 1; id <= IdCount(type); id++)
 			{
 				gained += GetUpgradeLevel(type, id) - 1;
-				total += kMaxLevel - 1;
+				total += gConstants.UPGRADE_MAX_LEVEL - 1;
 			}
 		return gained / (float)total;
 	}
